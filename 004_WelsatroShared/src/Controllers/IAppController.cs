@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Welsatro.Shared.Controllers;
+
+public interface IAppController
+{
+    void AddQueryString(string key, object value) { }
+    void AddQueryStrings(Dictionary<string, object> queryString) { }
+}

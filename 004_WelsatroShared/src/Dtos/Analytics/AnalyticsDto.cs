@@ -1,0 +1,57 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using Welsatro.Shared.Enums;
+
+namespace Welsatro.Shared.Dtos.Analytics
+{
+    public class Analytics 
+    {
+        public int ViewerCount { get; set; }
+        public int PublisherCount { get; set; }
+        public int UniqueOpens { get; set; }
+        public int NonUniqueOpens { get; set; }
+        public int ContentCount { get; set; }
+    }
+
+    public class AnalyticsLog : AuditableEntity
+    {
+        public int? Opens { get; set; }
+        public int? TimeSpentInSeconds { get; set; }
+        public int? UserId { get; set; }
+        public int? CollectionId { get; set; }
+        public int? CategoryId { get; set; }
+        public int? ActivationId { get; set; }
+        public string? SerialKey { get; set; }
+
+        public Guid? PlaylistId { get; set; }
+        public Guid? TenantId { get; set; }
+        public Guid? ContentId { get; set; }
+        public DateTimeOffset? LastSyncedAt { get; set; }
+
+        public DateTimeOffset? StartAt { get; set; }
+        public DateTimeOffset? EndAt { get; set; }
+        
+        public string? DeviceId { get; set; }
+        public string? IpAddress { get; set; }
+        public string? DeviceKey { get; set; }
+        public int? DeviceSessionId { get; set; }
+
+
+        public string? UserDisplayName { get; set; }
+        public string? UserMobileNumber { get; set; }
+        public string? UserEmail { get; set; }
+        public string? ContentName { get; set; }
+        public string? PlaylistName { get; set; }
+        public string? CollectionName { get; set; }
+        public string? CategoryName { get; set; }
+        public string? TenantName { get; set; }        
+        public DateTimeOffset? ActivationDate { get; set; }
+        public DateTimeOffset? ExpiryDate { get; set; }        
+        public string? ContentTypeText { get; set; }
+        public DateTimeOffset? InsertDate { get; set; }
+        public int? InsertUserId { get; set; }
+        public EMediaType? ContentType { get; set; }
+
+    }        
+   
+}

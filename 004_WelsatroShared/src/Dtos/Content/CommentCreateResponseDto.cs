@@ -1,0 +1,5 @@
+namespace Welsatro.Shared.Dtos.Content;
+public class CommentCreateResponseDto
+{
+    public int? EntityId { get; set; }
+}

@@ -1,0 +1,6 @@
+namespace Welsatro.Shared.Dtos.Content;
+public class CommentListRequestDto
+{
+    public Guid? ContentId { get; set; }
+    public Guid? TenantId { get; set; }
+}

@@ -1,0 +1,7 @@
+using System;
+
+namespace Welsatro.Shared.Dtos.Content;
+public class QuizRetrieveDto
+{
+    public Guid ContentId { get; set; }
+}

@@ -1,0 +1,9 @@
+/*
+ * Carries one nullable tenant Guid, where null leaves the tenant unset.
+ */
+namespace Welsatro.Shared.Dtos.ContentSpace;
+
+public class UserExamAttemptSingleTenant
+{
+    public Guid? TenantId { get; set; }
+}

@@ -1,0 +1,10 @@
+/*
+ * Envelope whose single optional Entity carries an ActivationResponseDto.
+ */
+namespace Welsatro.Shared.Dtos.SerialKeyActivation
+{
+    public class Root
+    {
+        public ActivationResponseDto? Entity { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Text.Json.Serialization;
+
+namespace Welsatro.Shared.Enums;
+
+[JsonConverter(typeof(JsonStringEnumConverter<ExamResultTypes>))]
+public enum ExamResultTypes
+{
+    AFTER_EXAM_ON_SERVER,
+    AFTER_EXAM_ON_CLIENT,
+    AFTER_QUESTION_ON_CLIENT
+}

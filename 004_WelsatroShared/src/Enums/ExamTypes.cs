@@ -1,0 +1,12 @@
+using System.Text.Json.Serialization;
+
+namespace Welsatro.Shared.Enums;
+
+[JsonConverter(typeof(JsonStringEnumConverter<ExamTypes>))]
+public enum ExamTypes
+{
+    Objective = 0,
+    Subjective = 1,
+    Hybrid = 2,
+    HybridOnline = 3
+}

@@ -1,0 +1,12 @@
+using System.Text.Json.Serialization;
+
+namespace Welsatro.Shared.Enums;
+
+[JsonConverter(typeof(JsonStringEnumConverter<QuestionAttemptStatus>))]
+public enum QuestionAttemptStatus
+{
+    NotAttempted = 3,
+    Completed = 4,
+    InProgress = 5,
+    Skipped = 7,
+}

@@ -1,0 +1,9 @@
+namespace Welsatro.Shared.Enums;
+
+public enum VideoState
+{
+    None,
+    Watched,
+    Playing,
+    Locked
+}

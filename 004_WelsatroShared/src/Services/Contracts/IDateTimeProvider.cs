@@ -1,0 +1,6 @@
+namespace Welsatro.Shared.Services.Contracts;
+
+public interface IDateTimeProvider
+{
+    DateTimeOffset GetCurrentDateTime();
+}

@@ -1,0 +1,5 @@
+using Microsoft.Extensions.DependencyInjection;
+
+namespace Welsatro.Shared.Services;
+
+public delegate AsyncServiceScope RootServiceScopeProvider();

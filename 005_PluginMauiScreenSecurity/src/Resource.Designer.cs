@@ -1,0 +1,8 @@
+#pragma warning disable 1591
+
+namespace Plugin.Maui.ScreenSecurity {
+	public class Resource : global::_Microsoft.Android.Resource.Designer.Resource {
+		public Resource() {}
+	}
+}
+#pragma warning restore 1591

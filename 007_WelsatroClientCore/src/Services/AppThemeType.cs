@@ -1,0 +1,10 @@
+/*
+ * Lists the two app themes: light and dark.
+ */
+namespace Welsatro.Client.Core.Services;
+
+public enum AppThemeType
+{
+    Light,
+    Dark,
+}

@@ -1,0 +1,8 @@
+namespace Welsatro.Client.Maui;
+
+public class _Imports
+{
+    protected void Execute()
+    {
+    }
+}

@@ -25,6 +25,18 @@ namespace Welsatro.Shared.Enums
         [Description("Teacher_Checked")]
         TeacherChecked = 8,
         [Description("Student_Recheck")]
-        StudentRecheck = 9
+        StudentRecheck = 9,
+        NotStarted = 10,
+        Started = 11,
+        Saved = 12,
+        SavedOffline = 13,
+        SavedOnline = 14,
+        Submitted = 15,
+        SubmittedOnline = 16,
+        CheckingStarted = 17,
+        Checked = 18,
+        CheckedOffline = 19,
+        Completed = 20,
+        Rejected = 21
     }
 }

@@ -1,7 +1,6 @@
 using Welsatro.Shared.Controllers.TemplateExam;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.LiveSessions;
-using Welsatro.Shared.IForms;
 
 namespace Welsatro.Shared.Controllers.LiveSession
 {

@@ -1,5 +1,4 @@
 using Welsatro.Shared.Dtos.Exams;
-using Welsatro.Shared.Utility;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;

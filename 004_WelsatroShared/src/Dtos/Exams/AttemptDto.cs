@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations.Schema;
 using System.Text.Json.Serialization;
 using Welsatro.Shared.Enums;
-using Welsatro.Shared.Utility;
 
 namespace Welsatro.Shared.Dtos.Exams
 {

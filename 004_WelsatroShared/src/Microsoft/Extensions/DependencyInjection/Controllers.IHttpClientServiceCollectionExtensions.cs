@@ -49,7 +49,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 url = $"{url}?{queryString}";
             }
 
-            return await ym.GetValue(url, async () =>
+            return await prerenderStateService.GetValue(url, async () =>
             {
                 using var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, url);
                 httpRequestMessage.Options.TryAdd("IControllerType", typeof(IContentMediaController));
@@ -61,8 +61,8 @@ public static partial class IHttpClientServiceCollectionExtensions
                 });
                 httpRequestMessage.Options.TryAdd("RequestType", typeof(QuizRetrieveDto));
                 httpRequestMessage.Options.TryAdd("ResponseType", typeof(string));
-                httpRequestMessage.Content = JsonContent.Create(quizRetrieveDto, yl.GetTypeInfo<QuizRetrieveDto>()!);
-                using var httpResponseMessage = await yk.SendAsync(httpRequestMessage, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                httpRequestMessage.Content = JsonContent.Create(quizRetrieveDto, options.GetTypeInfo<QuizRetrieveDto>()!);
+                using var httpResponseMessage = await httpClient.SendAsync(httpRequestMessage, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
                 return await httpResponseMessage.Content.ReadAsStringAsync(cancellationToken);
             })!;
         }
@@ -80,7 +80,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 url = $"{url}?{queryString}";
             }
 
-            return await ym.GetValue(url, async () =>
+            return await prerenderStateService.GetValue(url, async () =>
             {
                 using var httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, url);
                 httpRequestMessage.Options.TryAdd("IControllerType", typeof(IContentMediaController));
@@ -91,8 +91,8 @@ public static partial class IHttpClientServiceCollectionExtensions
                 });
                 httpRequestMessage.Options.TryAdd("RequestType", typeof(ContentMediaListRequestDto));
                 httpRequestMessage.Options.TryAdd("ResponseType", typeof(string));
-                httpRequestMessage.Content = JsonContent.Create(contentMediaListRequestDto, yl.GetTypeInfo<ContentMediaListRequestDto>()!);
-                using var httpResponseMessage = await yk.SendAsync(httpRequestMessage, HttpCompletionOption.ResponseHeadersRead);
+                httpRequestMessage.Content = JsonContent.Create(contentMediaListRequestDto, options.GetTypeInfo<ContentMediaListRequestDto>()!);
+                using var httpResponseMessage = await httpClient.SendAsync(httpRequestMessage, HttpCompletionOption.ResponseHeadersRead);
                 return await httpResponseMessage.Content.ReadAsStringAsync();
             })!;
         }

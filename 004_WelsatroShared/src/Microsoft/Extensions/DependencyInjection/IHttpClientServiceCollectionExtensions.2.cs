@@ -17,11 +17,9 @@ using System.Net.Http.Json;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.JSInterop;
 using Welsatro.Shared.Controllers.TemplateExam;
-using Welsatro.Shared.Models;
 using Welsatro.Shared.Dtos.Categories;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.ContentSpace;
-using Welsatro.Client;
 
 namespace Microsoft.Extensions.DependencyInjection;
 
@@ -40,7 +38,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 requestUrl += '?' + __dynamicQueryString;
             }
 
-            return await vy.GetValue(requestUrl, async () =>
+            return await prerenderStateService.GetValue(requestUrl, async () =>
             {
                 using HttpRequestMessage __request = new(HttpMethod.Put, requestUrl);
 
@@ -57,12 +55,12 @@ public static partial class IHttpClientServiceCollectionExtensions
                 _ = __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.Categories.CategoryDto));
 
 #pragma warning disable IL3050 we save the type here so it can be used in prerendering
-                __request.Content = JsonContent.Create(dto, options: vx.GetTypeInfo<Welsatro.Shared.Dtos.Categories.CategoryDto>());
+                __request.Content = JsonContent.Create(dto, jsonTypeInfo: options.GetTypeInfo<Welsatro.Shared.Dtos.Categories.CategoryDto>());
 #pragma warning restore IL3050
 
-                using HttpResponseMessage __response = await vw.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                using HttpResponseMessage __response = await httpClient.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
-                return await __response.Content.ReadFromJsonAsync(vx.GetTypeInfo<Welsatro.Shared.Dtos.Categories.CategoryDto>(), cancellationToken);
+                return await __response.Content.ReadFromJsonAsync(options.GetTypeInfo<Welsatro.Shared.Dtos.Categories.CategoryDto>(), cancellationToken);
             
             });
         }
@@ -92,7 +90,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             });
 #pragma warning restore IL3050
 
-            using HttpResponseMessage __response = await vw.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            using HttpResponseMessage __response = await httpClient.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
         }
     }
     internal class ActivationLogController : AppControllerBase, Welsatro.Shared.Controllers.ContentSpace.IActivationLogController, IAppController
@@ -136,7 +134,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 _ = __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.ContentSpace.ActivationLogDto));
 
 #pragma warning disable IL3050 we save the type here so it can be used in prerendering
-                __request.Content = JsonContent.Create(request, options: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.SerialKeyActivationDto>());
+                __request.Content = JsonContent.Create(request, jsonTypeInfo: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.SerialKeyActivationDto>());
 #pragma warning restore IL3050
 
                 using HttpResponseMessage __response = await _client.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
@@ -173,7 +171,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 _ = __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.ContentSpace.ActivationLogDto));
 
 #pragma warning disable IL3050 we save the type here so it can be used in prerendering
-                __request.Content = JsonContent.Create(request, options: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.SerialKeyActivationDtoWithTenantId>());
+                __request.Content = JsonContent.Create(request, jsonTypeInfo: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.SerialKeyActivationDtoWithTenantId>());
 #pragma warning restore IL3050
 
                 using HttpResponseMessage __response = await _client.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
@@ -256,7 +254,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 _ = __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.ContentSpace.LiveSessionLogDto));
 
 #pragma warning disable IL3050 we save the type here so it can be used in prerendering
-                __request.Content = JsonContent.Create(dto, options: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.LiveSessionLogDto>());
+                __request.Content = JsonContent.Create(dto, jsonTypeInfo: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.LiveSessionLogDto>());
 #pragma warning restore IL3050
 
                 using HttpResponseMessage __response = await _client.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
@@ -293,7 +291,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 _ = __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.ContentSpace.LiveSessionLogDto));
 
 #pragma warning disable IL3050 we save the type here so it can be used in prerendering
-                __request.Content = JsonContent.Create(dto, options: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.LiveSessionLogDto>());
+                __request.Content = JsonContent.Create(dto, jsonTypeInfo: _options.GetTypeInfo<Welsatro.Shared.Dtos.ContentSpace.LiveSessionLogDto>());
 #pragma warning restore IL3050
 
                 using HttpResponseMessage __response = await _client.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);

@@ -12,18 +12,10 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.Extensions.Localization;
 using Microsoft.Extensions.DependencyInjection;
 using System.Security.Claims;
-using Welsatro.Shared.Controllers.AccountManager;
 using Welsatro.Shared.Controllers.ContentSpace;
-using Welsatro.Shared.Controllers.Utilities;
 using Welsatro.Shared.Controllers.TemplateExam;
 using Welsatro.Shared.Dtos;
-using Welsatro.Shared.Dtos.Common;
-using Welsatro.Shared.Dtos.AccountManager;
 using Welsatro.Shared.Dtos.ContentSpace;
-using Welsatro.Shared.Dtos.CrmManager;
-using Welsatro.Shared.Dtos.SecurityCenter;
-using Welsatro.Shared.Dtos.Utilities;
-using Welsatro.Shared.Dtos.Settings;
 using Welsatro.Shared.Services.Contracts;
 
 namespace Microsoft.Extensions.DependencyInjection;
@@ -171,7 +163,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += $"?{dynamicQueryString}";
             }
-            return await this.we.GetValue<List<LiveSessionStatus>>(__url, async () =>
+            return await this._BITPrerenderStateService.GetValue<List<LiveSessionStatus>>(__url, async () =>
             {
                 using HttpRequestMessage __request = new(HttpMethod.Get, __url);
                 __request.Options.TryAdd("IControllerType", typeof(ILiveSessionLogController));
@@ -179,9 +171,9 @@ public static partial class IHttpClientServiceCollectionExtensions
                 __request.Options.TryAdd("ActionParametersInfo", new Dictionary<string, Type> { ["cancellationToken"] = typeof(CancellationToken) });
                 __request.Options.TryAdd("ResponseType", typeof(List<LiveSessionStatus>));
 
-                using var __response = await this.wc.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                using var __response = await this._client.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
-                return await __response.Content.ReadFromJsonAsync<List<LiveSessionStatus>>(wd.GetTypeInfo<List<LiveSessionStatus>>(), cancellationToken);
+                return await __response.Content.ReadFromJsonAsync<List<LiveSessionStatus>>(_options.GetTypeInfo<List<LiveSessionStatus>>(), cancellationToken);
             });
         }
     }

@@ -9,6 +9,17 @@ namespace Microsoft.Extensions.DependencyInjection
     {
         internal partial class UserExamAttemptController : AppControllerBase, global::Welsatro.Shared.Controllers.Exams.IUserExamAttemptController, global::Welsatro.Shared.Controllers.TemplateExam.IAppController
         {
+            private global::System.Net.Http.HttpClient httpClient;
+            private global::System.Text.Json.JsonSerializerOptions jsonSerializerOptions;
+            private global::Welsatro.Shared.Services.Contracts.IPrerenderStateService prerenderStateService;
+
+            public UserExamAttemptController(global::System.Net.Http.HttpClient httpClient, global::System.Text.Json.JsonSerializerOptions options, global::Welsatro.Shared.Services.Contracts.IPrerenderStateService prerenderStateService)
+            {
+                this.httpClient = httpClient;
+                jsonSerializerOptions = options;
+                this.prerenderStateService = prerenderStateService;
+            }
+
             public async global::System.Threading.Tasks.Task<global::Welsatro.Shared.Dtos.PagedResult<global::Welsatro.Shared.Dtos.ExamSpace.UserExamAttemptDto>> UserExamAttemptByTenantList(global::Welsatro.Shared.Dtos.ContentSpace.UserExamAttemptSingleTenant userExamAttemptSingleTenant, global::System.Threading.CancellationToken cancellationToken)
             {
                 string __url = "/api/UserExamAttempt/UserExamAttemptByTenantList";

@@ -26,8 +26,8 @@ public static partial class IHttpClientServiceCollectionExtensions
 ["cancellationToken"] = typeof(global::System.Threading.CancellationToken),
 });
             _ = __request.Options.TryAdd("RequestType", typeof(global::Welsatro.Shared.Dtos.Identity.ChangeUserNameRequestDto));
-            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, xk.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.ChangeUserNameRequestDto>());
-            using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, _JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.ChangeUserNameRequestDto>());
+            using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             return;
         }
 
@@ -48,8 +48,8 @@ public static partial class IHttpClientServiceCollectionExtensions
 ["cancellationToken"] = typeof(global::System.Threading.CancellationToken),
 });
             _ = __request.Options.TryAdd("RequestType", typeof(global::Welsatro.Shared.Dtos.Identity.SendEmailTokenRequestDto));
-            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, xk.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.SendEmailTokenRequestDto>());
-            using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, _JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.SendEmailTokenRequestDto>());
+            using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             return;
         }
 
@@ -70,8 +70,8 @@ public static partial class IHttpClientServiceCollectionExtensions
 ["cancellationToken"] = typeof(global::System.Threading.CancellationToken),
 });
             _ = __request.Options.TryAdd("RequestType", typeof(global::Welsatro.Shared.Dtos.Identity.ChangeEmailRequestDto));
-            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, xk.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.ChangeEmailRequestDto>());
-            using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, _JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.ChangeEmailRequestDto>());
+            using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             return;
         }
 
@@ -92,8 +92,8 @@ public static partial class IHttpClientServiceCollectionExtensions
 ["cancellationToken"] = typeof(global::System.Threading.CancellationToken),
 });
             _ = __request.Options.TryAdd("RequestType", typeof(global::Welsatro.Shared.Dtos.Identity.SendPhoneTokenRequestDto));
-            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, xk.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.SendPhoneTokenRequestDto>());
-            using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, _JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.SendPhoneTokenRequestDto>());
+            using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             return;
         }
 
@@ -114,8 +114,8 @@ public static partial class IHttpClientServiceCollectionExtensions
 ["cancellationToken"] = typeof(global::System.Threading.CancellationToken),
 });
             _ = __request.Options.TryAdd("RequestType", typeof(global::Welsatro.Shared.Dtos.Identity.ChangePhoneNumberRequestDto));
-            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, xk.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.ChangePhoneNumberRequestDto>());
-            using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, _JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.ChangePhoneNumberRequestDto>());
+            using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             return;
         }
 
@@ -134,7 +134,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
 ["cancellationToken"] = typeof(global::System.Threading.CancellationToken),
 });
-            using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             return;
         }
 
@@ -146,7 +146,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + dynamicQueryString;
             }
-            return await xl.GetValue(__url, async () =>
+            return await _PrerenderStateService.GetValue(__url, async () =>
             {
                 using global::System.Net.Http.HttpRequestMessage __request = new(global::System.Net.Http.HttpMethod.Post, __url);
                 _ = __request.Options.TryAdd("IControllerType", typeof(global::Welsatro.Shared.Controllers.Identity.IUserController));
@@ -158,9 +158,9 @@ public static partial class IHttpClientServiceCollectionExtensions
 });
                 _ = __request.Options.TryAdd("RequestType", typeof(global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthRequestDto));
                 _ = __request.Options.TryAdd("ResponseType", typeof(global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthResponseDto));
-                __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, xk.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthRequestDto>());
-                using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
-                return (await __response.Content.ReadFromJsonAsync<global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthResponseDto>(xk.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthResponseDto>(), cancellationToken))!;
+                __request.Content = global::System.Net.Http.Json.JsonContent.Create(request, _JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthRequestDto>());
+                using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                return (await __response.Content.ReadFromJsonAsync<global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthResponseDto>(_JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.Identity.TwoFactorAuthResponseDto>(), cancellationToken))!;
             });
         }
 
@@ -179,7 +179,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
 ["cancellationToken"] = typeof(global::System.Threading.CancellationToken),
 });
-            using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+            using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
             return;
         }
 
@@ -191,7 +191,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + dynamicQueryString;
             }
-            return await xl.GetValue(__url, async () =>
+            return await _PrerenderStateService.GetValue(__url, async () =>
             {
                 using global::System.Net.Http.HttpRequestMessage __request = new(global::System.Net.Http.HttpMethod.Put, __url);
                 _ = __request.Options.TryAdd("IControllerType", typeof(global::Welsatro.Shared.Controllers.Identity.IUserController));
@@ -203,9 +203,9 @@ public static partial class IHttpClientServiceCollectionExtensions
 });
                 _ = __request.Options.TryAdd("RequestType", typeof(global::System.Collections.Generic.Dictionary<string,object>));
                 _ = __request.Options.TryAdd("ResponseType", typeof(global::Welsatro.Shared.Dtos.ContentSpace.SessionLocker));
-                __request.Content = global::System.Net.Http.Json.JsonContent.Create(pairs, xk.GetTypeInfo<global::System.Collections.Generic.Dictionary<string,global::System.Object>>());
-                using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
-                return (await __response.Content.ReadFromJsonAsync<global::Welsatro.Shared.Dtos.ContentSpace.SessionLocker>(xk.GetTypeInfo<global::Welsatro.Shared.Dtos.ContentSpace.SessionLocker>(), cancellationToken))!;
+                __request.Content = global::System.Net.Http.Json.JsonContent.Create(pairs, _JsonSerializerOptions.GetTypeInfo<global::System.Collections.Generic.Dictionary<string,global::System.Object>>());
+                using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                return (await __response.Content.ReadFromJsonAsync<global::Welsatro.Shared.Dtos.ContentSpace.SessionLocker>(_JsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.ContentSpace.SessionLocker>(), cancellationToken))!;
             });
         }
 
@@ -217,7 +217,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + dynamicQueryString;
             }
-            return await xl.GetValue(__url, async () =>
+            return await _PrerenderStateService.GetValue(__url, async () =>
             {
                 using global::System.Net.Http.HttpRequestMessage __request = new(global::System.Net.Http.HttpMethod.Put, __url);
                 _ = __request.Options.TryAdd("IControllerType", typeof(global::Welsatro.Shared.Controllers.Identity.IUserController));
@@ -229,9 +229,9 @@ public static partial class IHttpClientServiceCollectionExtensions
 });
                 _ = __request.Options.TryAdd("RequestType", typeof(global::System.Collections.Generic.Dictionary<string,object>));
                 _ = __request.Options.TryAdd("ResponseType", typeof(bool));
-                __request.Content = global::System.Net.Http.Json.JsonContent.Create(pairs, xk.GetTypeInfo<global::System.Collections.Generic.Dictionary<string,global::System.Object>>());
-                using var __response = await xj.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
-                return (await __response.Content.ReadFromJsonAsync<bool>(xk.GetTypeInfo<bool>(), cancellationToken));
+                __request.Content = global::System.Net.Http.Json.JsonContent.Create(pairs, _JsonSerializerOptions.GetTypeInfo<global::System.Collections.Generic.Dictionary<string,global::System.Object>>());
+                using var __response = await _HttpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                return (await __response.Content.ReadFromJsonAsync<bool>(_JsonSerializerOptions.GetTypeInfo<bool>(), cancellationToken));
             });
         }
     }

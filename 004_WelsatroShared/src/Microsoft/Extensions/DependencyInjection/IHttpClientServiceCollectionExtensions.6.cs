@@ -13,162 +13,26 @@ using System.Text.Json;
 using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
-using Welsatro.Shared.Controllers.Account;
-using Welsatro.Shared.Controllers.Account.books;
-using Welsatro.Shared.Controllers.Account.Media;
-using Welsatro.Shared.Controllers.Account.Model;
-using Welsatro.Shared.Controllers.AccountHistory;
-using Welsatro.Shared.Controllers.AccountInfo;
-using Welsatro.Shared.Controllers.AccountInfo.messages;
-using Welsatro.Shared.Controllers.Admin.Department;
-using Welsatro.Shared.Controllers.AppInfo;
-using Welsatro.Shared.Controllers.ApplicationBasicDefinition;
-using Welsatro.Shared.Controllers.ApplicationTranslates.Address;
-using Welsatro.Shared.Controllers.ApplicationUserManagerExtensions;
-using Welsatro.Shared.Controllers.ApplicationUserManagerExtensions.Media;
-using Welsatro.Shared.Controllers.Books;
-using Welsatro.Shared.Controllers.Charts;
-using Welsatro.Shared.Controllers.ConfigurationWithDbContext;
-using Welsatro.Shared.Controllers.ConfigureMedia;
-using Welsatro.Shared.Controllers.ConfigurePages.InfoButtonSeo;
-using Welsatro.Shared.Controllers.ConfigurePages.YearlyPrice;
-using Welsatro.Shared.Controllers.EmailSender;
-using Welsatro.Shared.Controllers.Forms;
-using Welsatro.Shared.Controllers.GeneralMessage;
-using Welsatro.Shared.Controllers.General_Messages;
-using Welsatro.Shared.Controllers.GroupBasic;
-using Welsatro.Shared.Controllers.GroupBasic.Permissions;
-using Welsatro.Shared.Controllers.GroupBasic.Subjects;
-using Welsatro.Shared.Controllers.GroupBasic.SubmitSolutionLesson;
-using Welsatro.Shared.Controllers.Home;
-using Welsatro.Shared.Controllers.Invoice;
-using Welsatro.Shared.Controllers.KeyValueGeneric;
-using Welsatro.Shared.Controllers.Learning.learningOperationHistoryBooks;
 using Welsatro.Shared.Controllers.LiveSession;
-using Welsatro.Shared.Controllers.LiveSession.Student;
-using Welsatro.Shared.Controllers.LiveSession.Teacher;
-using Welsatro.Shared.Controllers.LiveSession.VerifyStudentOj;
-using Welsatro.Shared.Controllers.LmsContent;
-using Welsatro.Shared.Controllers.MediaConfigure;
-using Welsatro.Shared.Controllers.Organization.ModelConfigPages;
-using Welsatro.Shared.Controllers.Organization.ModelConfigPages.YearlyPriceGroups;
-using Welsatro.Shared.Controllers.Organization.OrganizeGroupBasics;
-using Welsatro.Shared.Controllers.Organization.OrganizeGroupBasics.Catalog;
-using Welsatro.Shared.Controllers.PartiInfo;
-using Welsatro.Shared.Controllers.PartiInfo.Messages;
 using Welsatro.Shared.Controllers.Playlist;
-using Welsatro.Shared.Controllers.Publisher;
-using Welsatro.Shared.Controllers.Publisher.Catalog;
-using Welsatro.Shared.Controllers.Quizes;
-using Welsatro.Shared.Controllers.Setting;
-using Welsatro.Shared.Controllers.SiteInfo;
-using Welsatro.Shared.Controllers.Tax;
-using Welsatro.Shared.Controllers.TeacherInfo;
-using Welsatro.Shared.Controllers.TeacherInfo.Messages;
-using Welsatro.Shared.Controllers.Templates;
-using Welsatro.Shared.Controllers.Templates.OrganizeLmsContent;
 using Welsatro.Shared.Controllers.TemplateExam;
-using Welsatro.Shared.Controllers.TokenInfo;
-using Welsatro.Shared.Controllers.Upload;
-using Welsatro.Shared.Controllers.UploadFiles;
-using Welsatro.Shared.Controllers.User;
-using Welsatro.Shared.Controllers.User.Addresses;
-using Welsatro.Shared.Controllers.User.Banks;
-using Welsatro.Shared.Controllers.User.Workflow;
-using Welsatro.Shared.Controllers.Userfavoritess;
-using Welsatro.Shared.Controllers.VersionWS;
-using Welsatro.Shared.Controllers.VersionWS.Management;
-using Welsatro.Shared.Controllers.VersionWS.Web;
 using Welsatro.Shared.Dtos;
-using Welsatro.Shared.Dtos.GroupBasic;
-using Welsatro.Shared.Dtos.UploadFiles;
-using Welsatro.Shared.Dtos.EnumModels;
-using Welsatro.Shared.Dtos.Account;
-using Welsatro.Shared.Dtos.Account.books;
-using Welsatro.Shared.Dtos.Account.Media;
-using Welsatro.Shared.Dtos.Account.Model;
-using Welsatro.Shared.Dtos.AccountHistory;
-using Welsatro.Shared.Dtos.AccountInfo;
-using Welsatro.Shared.Dtos.AccountInfo.messages;
-using Welsatro.Shared.Dtos.Admin.DepartmentDto;
-using Welsatro.Shared.Dtos.AppInfo;
-using Welsatro.Shared.Dtos.ApplicationBasicDefinition;
-using Welsatro.Shared.Dtos.ApplicationTranslates.Address;
-using Welsatro.Shared.Dtos.ApplicationUserManagerExtensionDtos;
-using Welsatro.Shared.Dtos.ApplicationUserManagerExtensionDtos.Media;
-using Welsatro.Shared.Dtos.Books;
-using Welsatro.Shared.Dtos.Charts;
-using Welsatro.Shared.Dtos.ConfigurationWithDbContext;
-using Welsatro.Shared.Dtos.ConfigureMedia;
-using Welsatro.Shared.Dtos.ConfigurePages.InfoButtonSeo;
-using Welsatro.Shared.Dtos.ConfigurePages.YearlyPrice;
 using Welsatro.Shared.Dtos.Content;
-using Welsatro.Shared.Dtos.EmailSender;
-using Welsatro.Shared.Dtos.Forms;
-using Welsatro.Shared.Dtos.GeneralMessage;
-using Welsatro.Shared.Dtos.General_Messages;
-using Welsatro.Shared.Dtos.GroupBasics;
-using Welsatro.Shared.Dtos.GroupBasics.Permissions;
-using Welsatro.Shared.Dtos.GroupBasics.Subjects;
-using Welsatro.Shared.Dtos.GroupBasics.SubmitSolutionLesson;
-using Welsatro.Shared.Dtos.Home;
-using Welsatro.Shared.Dtos.Invoice;
-using Welsatro.Shared.Dtos.KeyValueGeneric;
-using Welsatro.Shared.Dtos.Learnings;
-using Welsatro.Shared.Dtos.License.Apis.Management;
-using Welsatro.Shared.Dtos.License.Apis.Web;
-using Welsatro.Shared.Dtos.LicenseInfo.Enum;
 using Welsatro.Shared.Dtos.LiveSessions;
-using Welsatro.Shared.Dtos.LiveSessions.Student;
-using Welsatro.Shared.Dtos.LiveSessions.Teacher;
-using Welsatro.Shared.Dtos.LiveSessions.VerifyStudentOj;
-using Welsatro.Shared.Dtos.LmsContent;
-using Welsatro.Shared.Dtos.MediaConfigure;
-using Welsatro.Shared.Dtos.Organization.ModelConfigPages;
-using Welsatro.Shared.Dtos.Organization.ModelConfigPages.YearlyPriceGroups;
-using Welsatro.Shared.Dtos.Organization.OrganizeGroupBasics;
-using Welsatro.Shared.Dtos.Organization.OrganizeGroupBasics.Catalog;
-using Welsatro.Shared.Dtos.PartiInfo;
-using Welsatro.Shared.Dtos.PartiInfo.Messages;
-using Welsatro.Shared.Dtos.Playlist;
-using Welsatro.Shared.Dtos.Publisher;
-using Welsatro.Shared.Dtos.Publisher.Catalog;
-using Welsatro.Shared.Dtos.Quizes;
-using Welsatro.Shared.Dtos.Setting;
-using Welsatro.Shared.Dtos.SiteInfo;
-using Welsatro.Shared.Dtos.Tax;
-using Welsatro.Shared.Dtos.TeacherInfo;
-using Welsatro.Shared.Dtos.TeacherInfo.Messages;
-using Welsatro.Shared.Dtos.Templates;
-using Welsatro.Shared.Dtos.Templates.OrganizeLmsContent;
-using Welsatro.Shared.Dtos.TemplateExam;
-using Welsatro.Shared.Dtos.TokenInfo;
-using Welsatro.Shared.Dtos.Upload;
-using Welsatro.Shared.Dtos.User;
-using Welsatro.Shared.Dtos.User.Addresses;
-using Welsatro.Shared.Dtos.User.Banks;
-using Welsatro.Shared.Dtos.User.Workflow;
-using Welsatro.Shared.Dtos.Userfavoritess;
-using Welsatro.Shared.Dtos.VersionWS.Management;
-using Welsatro.Shared.Dtos.VersionWS.Web;
-using Welsatro.Shared.Extensions;
 using Welsatro.Shared.Helpers;
 using Welsatro.Shared.Services.Contracts;
 
 namespace Microsoft.Extensions.DependencyInjection;
 
-[GeneratedCode("Bit.SourceGenerators", "9.5.1.0")]
-[ExcludeFromCodeCoverage]
-[DebuggerNonUserCode]
 public static partial class IHttpClientServiceCollectionExtensions
 {
     internal partial class PlaylistMediaController : AppControllerBase, IPlaylistMediaController
     {
         public PlaylistMediaController(HttpClient httpClient, JsonSerializerOptions options, IPrerenderStateService prerenderStateService)
         {
-            yb = httpClient;
-            yc = options;
-            yd = prerenderStateService;
+            httpClient = httpClient;
+            options = options;
+            prerenderStateService = prerenderStateService;
         }
 
         public async Task<PagedResult<LiveSessionInfo>> PlaylistUserLiveSessionListByTennat(TenantDto tenantDto)
@@ -181,7 +45,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                     __url = $"{__url}?{__urlDynamicQuery}";
                 }
             }
-            return await yd.GetValue(__url, async () =>
+            return await prerenderStateService.GetValue(__url, async () =>
             {
                 using HttpRequestMessage __request = new(HttpMethod.Post, __url);
                 __request.Options.TryAdd(nameof(IControllerType), typeof(IPlaylistMediaController));
@@ -189,10 +53,10 @@ public static partial class IHttpClientServiceCollectionExtensions
                 __request.Options.TryAdd(nameof(RequestOptions.ActionParametersInfo), new Dictionary<string, Type> { [nameof(tenantDto)] = typeof(TenantDto) });
                 __request.Options.TryAdd(nameof(RequestOptions.RequestType), typeof(TenantDto));
                 __request.Options.TryAdd(nameof(RequestOptions.ResponseType), typeof(PagedResult<LiveSessionInfo>));
-                __request.Content = JsonContent.Create(tenantDto, jsonTypeInfo: yc.GetTypeInfo<TenantDto>());
+                __request.Content = JsonContent.Create(tenantDto, jsonTypeInfo: options.GetTypeInfo<TenantDto>());
 
-                using HttpResponseMessage __response = await yb.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead);
-                return await __response.Content.ReadFromJsonAsync(yc.GetTypeInfo<PagedResult<LiveSessionInfo>>());
+                using HttpResponseMessage __response = await httpClient.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead);
+                return await __response.Content.ReadFromJsonAsync(options.GetTypeInfo<PagedResult<LiveSessionInfo>>());
             });
         }
 
@@ -206,7 +70,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                     __url = $"{__url}?{__urlDynamicQuery}";
                 }
             }
-            return await yd.GetValue(__url, async () =>
+            return await prerenderStateService.GetValue(__url, async () =>
             {
                 using HttpRequestMessage __request = new(HttpMethod.Get, __url);
                 __request.Options.TryAdd(nameof(IControllerType), typeof(IPlaylistMediaController));
@@ -214,8 +78,8 @@ public static partial class IHttpClientServiceCollectionExtensions
                 __request.Options.TryAdd(nameof(RequestOptions.ActionParametersInfo), new Dictionary<string, Type> { [nameof(cancellationToken)] = typeof(CancellationToken) });
                 __request.Options.TryAdd(nameof(RequestOptions.ResponseType), typeof(PagedResult<TeacherLiveSessionInfo>));
 
-                using HttpResponseMessage __response = await yb.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
-                return await __response.Content.ReadFromJsonAsync(yc.GetTypeInfo<PagedResult<TeacherLiveSessionInfo>>(), cancellationToken);
+                using HttpResponseMessage __response = await httpClient.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                return await __response.Content.ReadFromJsonAsync(options.GetTypeInfo<PagedResult<TeacherLiveSessionInfo>>(), cancellationToken);
             });
         }
     }
@@ -328,6 +192,10 @@ public static partial class IHttpClientServiceCollectionExtensions
 
     internal partial class ContentMediaController(HttpClient httpClient, JsonSerializerOptions options, IPrerenderStateService prerenderStateService) : AppControllerBase, IContentMediaController
     {
+        private readonly HttpClient httpClient = httpClient;
+        private readonly JsonSerializerOptions options = options;
+        private readonly IPrerenderStateService prerenderStateService = prerenderStateService;
+
         public async Task<VodResponseDto> RetrieveVod(VodRequestDto vodRequest, CancellationToken cancellationToken)
         {
             var __url = "api/ContentMedia/RetrieveVod";

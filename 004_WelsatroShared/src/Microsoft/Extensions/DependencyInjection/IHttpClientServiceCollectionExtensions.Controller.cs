@@ -17,9 +17,9 @@ public static partial class IHttpClientServiceCollectionExtensions
     {
         public ContentUserController(HttpClient httpClient, JsonSerializerOptions options, IPrerenderStateService prerenderStateService)
         {
-            xs = httpClient;
-            xt = options;
-            xu = prerenderStateService;
+            httpClient = httpClient;
+            options = options;
+            prerenderStateService = prerenderStateService;
         }
         ///<inheritdoc/>
         public async Task<LiveSessionInfoDto?> ContentUserLiveSessionList()
@@ -32,7 +32,7 @@ public static partial class IHttpClientServiceCollectionExtensions
                 __url += $"?{__dynamicQueryString}";
             }
 
-            return await xu.GetValue(__url, async () =>
+            return await prerenderStateService.GetValue(__url, async () =>
             {
                 using var __request = new HttpRequestMessage(HttpMethod.Post, __url);
                         __request.Options.TryAdd("IControllerType", typeof(IContentUserController));
@@ -44,8 +44,8 @@ public static partial class IHttpClientServiceCollectionExtensions
                         __request.Options.TryAdd("ResponseType", typeof(LiveSessionInfoDto));
                         
 
-                using var __response = await xs.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead);
-                return await __response.Content.ReadFromJsonAsync(xt.GetTypeInfo<LiveSessionInfoDto>());
+                using var __response = await httpClient.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead);
+                return await __response.Content.ReadFromJsonAsync(options.GetTypeInfo<LiveSessionInfoDto>());
             });
         }
     }

@@ -23,7 +23,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + _dynamicQueryString;
             }
-            return await xi.GetValue(url: __url, getValue: async () =>
+            return await prerenderStateService.GetValue(__url, async () =>
             {
                 using var __request = new HttpRequestMessage(method: HttpMethod.Post, requestUri: __url);
                 __request.Options.TryAdd(key: "IControllerType", value: typeof(IIdentityController));
@@ -31,9 +31,9 @@ public static partial class IHttpClientServiceCollectionExtensions
                 __request.Options.TryAdd(key: "ActionParametersInfo", value: new Dictionary<string, Type?> { { "request", typeof(RefreshRequestDto) }, { "cancellationToken", typeof(CancellationToken) } });
                 __request.Options.TryAdd(key: "RequestType", value: typeof(RefreshRequestDto));
                 __request.Options.TryAdd(key: "ResponseType", value: typeof(TokenResponseDto));
-                __request.Content = JsonContent.Create<RefreshRequestDto>(inputValue: request, jsonTypeInfo: xh.GetTypeInfo<RefreshRequestDto>()!);
-                using var __response = await xg.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
-                return await __response.Content.ReadFromJsonAsync<TokenResponseDto>(jsonTypeInfo: xh.GetTypeInfo<TokenResponseDto>()!, cancellationToken: cancellationToken);
+                __request.Content = JsonContent.Create<RefreshRequestDto>(inputValue: request, jsonTypeInfo: jsonSerializerOptions.GetTypeInfo<RefreshRequestDto>()!);
+                using var __response = await httpClient.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
+                return await __response.Content.ReadFromJsonAsync<TokenResponseDto>(jsonTypeInfo: jsonSerializerOptions.GetTypeInfo<TokenResponseDto>()!, cancellationToken: cancellationToken);
             });
         }
 
@@ -50,8 +50,8 @@ public static partial class IHttpClientServiceCollectionExtensions
             __request.Options.TryAdd(key: "ActionName", value: nameof(SignUp));
             __request.Options.TryAdd(key: "ActionParametersInfo", value: new Dictionary<string, Type?> { { "request", typeof(SignUpRequestDto) }, { "cancellationToken", typeof(CancellationToken) } });
             __request.Options.TryAdd(key: "RequestType", value: typeof(SignUpRequestDto));
-            __request.Content = JsonContent.Create<SignUpRequestDto>(inputValue: request, jsonTypeInfo: xh.GetTypeInfo<SignUpRequestDto>()!);
-            using var __response = await xg.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
+            __request.Content = JsonContent.Create<SignUpRequestDto>(inputValue: request, jsonTypeInfo: jsonSerializerOptions.GetTypeInfo<SignUpRequestDto>()!);
+            using var __response = await httpClient.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
         }
 
         public async Task<SignInResponseDto> SignIn(SignInRequestDto request, CancellationToken cancellationToken)
@@ -62,7 +62,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + _dynamicQueryString;
             }
-            return await xi.GetValue(url: __url, getValue: async () =>
+            return await prerenderStateService.GetValue(__url, async () =>
             {
                 using var __request = new HttpRequestMessage(method: HttpMethod.Post, requestUri: __url);
                 __request.Options.TryAdd(key: "IControllerType", value: typeof(IIdentityController));
@@ -70,9 +70,9 @@ public static partial class IHttpClientServiceCollectionExtensions
                 __request.Options.TryAdd(key: "ActionParametersInfo", value: new Dictionary<string, Type?> { { "request", typeof(SignInRequestDto) }, { "cancellationToken", typeof(CancellationToken) } });
                 __request.Options.TryAdd(key: "RequestType", value: typeof(SignInRequestDto));
                 __request.Options.TryAdd(key: "ResponseType", value: typeof(SignInResponseDto));
-                __request.Content = JsonContent.Create<SignInRequestDto>(inputValue: request, jsonTypeInfo: xh.GetTypeInfo<SignInRequestDto>()!);
-                using var __response = await xg.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
-                return await __response.Content.ReadFromJsonAsync<SignInResponseDto>(jsonTypeInfo: xh.GetTypeInfo<SignInResponseDto>()!, cancellationToken: cancellationToken);
+                __request.Content = JsonContent.Create<SignInRequestDto>(inputValue: request, jsonTypeInfo: jsonSerializerOptions.GetTypeInfo<SignInRequestDto>()!);
+                using var __response = await httpClient.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
+                return await __response.Content.ReadFromJsonAsync<SignInResponseDto>(jsonTypeInfo: jsonSerializerOptions.GetTypeInfo<SignInResponseDto>()!, cancellationToken: cancellationToken);
             });
         }
 
@@ -89,8 +89,8 @@ public static partial class IHttpClientServiceCollectionExtensions
             __request.Options.TryAdd(key: "ActionName", value: nameof(SendTwoFactorToken));
             __request.Options.TryAdd(key: "ActionParametersInfo", value: new Dictionary<string, Type?> { { "request", typeof(SignInRequestDto) }, { "cancellationToken", typeof(CancellationToken) } });
             __request.Options.TryAdd(key: "RequestType", value: typeof(SignInRequestDto));
-            __request.Content = JsonContent.Create<SignInRequestDto>(inputValue: request, jsonTypeInfo: xh.GetTypeInfo<SignInRequestDto>()!);
-            using var __response = await xg.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
+            __request.Content = JsonContent.Create<SignInRequestDto>(inputValue: request, jsonTypeInfo: jsonSerializerOptions.GetTypeInfo<SignInRequestDto>()!);
+            using var __response = await httpClient.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
         }
 
         public async Task SendOtp(IdentityRequestDto request, string? returnUrl, CancellationToken cancellationToken)
@@ -107,8 +107,8 @@ public static partial class IHttpClientServiceCollectionExtensions
             __request.Options.TryAdd(key: "ActionName", value: nameof(SendOtp));
             __request.Options.TryAdd(key: "ActionParametersInfo", value: new Dictionary<string, Type?> { { "request", typeof(IdentityRequestDto) }, { "returnUrl", typeof(string) }, { "cancellationToken", typeof(CancellationToken) } });
             __request.Options.TryAdd(key: "RequestType", value: typeof(IdentityRequestDto));
-            __request.Content = JsonContent.Create<IdentityRequestDto>(inputValue: request, jsonTypeInfo: xh.GetTypeInfo<IdentityRequestDto>()!);
-            using var __response = await xg.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
+            __request.Content = JsonContent.Create<IdentityRequestDto>(inputValue: request, jsonTypeInfo: jsonSerializerOptions.GetTypeInfo<IdentityRequestDto>()!);
+            using var __response = await httpClient.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
         }
 
         public async Task<string> GetSocialSignInUri(string provider, string? returnUrl, int? localHttpPort, CancellationToken cancellationToken)
@@ -121,14 +121,14 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "&" + _dynamicQueryString;
             }
-            return await xi.GetValue(url: __url, getValue: async () =>
+            return await prerenderStateService.GetValue(__url, async () =>
             {
                 using var __request = new HttpRequestMessage(method: HttpMethod.Get, requestUri: __url);
                 __request.Options.TryAdd(key: "IControllerType", value: typeof(IIdentityController));
                 __request.Options.TryAdd(key: "ActionName", value: nameof(GetSocialSignInUri));
                 __request.Options.TryAdd(key: "ActionParametersInfo", value: new Dictionary<string, Type?> { { "provider", typeof(string) }, { "returnUrl", typeof(string) }, { "localHttpPort", typeof(int?) }, { "cancellationToken", typeof(CancellationToken) } });
                 __request.Options.TryAdd(key: "ResponseType", value: typeof(string));
-                using var __response = await xg.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
+                using var __response = await httpClient.SendAsync(request: __request, completionOption: HttpCompletionOption.ResponseHeadersRead, cancellationToken: cancellationToken);
                 return await __response.Content.ReadAsStringAsync(cancellationToken: cancellationToken);
             });
         }

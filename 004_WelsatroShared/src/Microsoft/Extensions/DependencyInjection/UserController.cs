@@ -35,7 +35,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + _dynamicQueryString;
             }
-            return await _PrerenderStateService!.GetValue(url: __url, getValue: async () =>
+            return await _PrerenderStateService!.GetValue(__url, async () =>
             {
                 using var __request = new HttpRequestMessage(method: HttpMethod.Get, requestUri: __url);
                 __request.Options.TryAdd(key: "IControllerType", value: typeof(IUserController));
@@ -55,7 +55,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + _dynamicQueryString;
             }
-            return await _PrerenderStateService!.GetValue(url: __url, getValue: async () =>
+            return await _PrerenderStateService!.GetValue(__url, async () =>
             {
                 using var __request = new HttpRequestMessage(method: HttpMethod.Get, requestUri: __url);
                 __request.Options.TryAdd(key: "IControllerType", value: typeof(IUserController));
@@ -105,7 +105,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             {
                 __url += "?" + _dynamicQueryString;
             }
-            return await _PrerenderStateService!.GetValue(url: __url, getValue: async () =>
+            return await _PrerenderStateService!.GetValue(__url, async () =>
             {
                 using var __request = new HttpRequestMessage(method: HttpMethod.Put, requestUri: __url);
                 __request.Options.TryAdd(key: "IControllerType", value: typeof(IUserController));

@@ -14,19 +14,12 @@ using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using Welsatro.Shared;
-using Welsatro.Shared.Components;
 using Welsatro.Shared.Controllers;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.ContentSpace;
-using Welsatro.Shared.Events;
-using Welsatro.Shared.Extensions;
-using Welsatro.Shared.Models;
 using Welsatro.Shared.Services;
 using Welsatro.Shared.Services.Contracts;
-using BlazorDownloadFile;
-using Welsatro.Client.PagesComponents.ContentSpace;
 using Welsatro.Shared.Controllers.ContentSpace;
-using Welsatro.Shared.Controllers.TemplateExam;
 
 #pragma warning disable 1573
 #nullable enable
@@ -47,7 +40,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await wk.GetValue(key: url, fetcher: async () =>
+            return await prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Get, url);
                 request.Options.TryAdd("IControllerType", typeof(IPushNotificationsController));
@@ -57,9 +50,9 @@ public static partial class IHttpClientServiceCollectionExtensions
 });
                 request.Options.TryAdd("ResponseType", typeof(PagedResult<PushNotificationsDto>));
 
-                using var response = await wi.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                using var response = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
-                var result = await response.Content.ReadFromJsonAsync(wj.GetTypeInfo<PagedResult<PushNotificationsDto>>(), cancellationToken);
+                var result = await response.Content.ReadFromJsonAsync(options.GetTypeInfo<PagedResult<PushNotificationsDto>>(), cancellationToken);
                 return result!;
             });
         }
@@ -71,7 +64,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await wk.GetValue(key: url, fetcher: async () =>
+            return await prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Get, url);
                 request.Options.TryAdd("IControllerType", typeof(IPushNotificationsController));
@@ -81,9 +74,9 @@ public static partial class IHttpClientServiceCollectionExtensions
 });
                 request.Options.TryAdd("ResponseType", typeof(List<PushNotificationsDto>));
 
-                using var response = await wi.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                using var response = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
-                var result = await response.Content.ReadFromJsonAsync(wj.GetTypeInfo<List<PushNotificationsDto>>(), cancellationToken);
+                var result = await response.Content.ReadFromJsonAsync(options.GetTypeInfo<List<PushNotificationsDto>>(), cancellationToken);
                 return result!;
             });
         }
@@ -95,7 +88,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await wk.GetValue(key: url, fetcher: async () =>
+            return await prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Get, url);
                 request.Options.TryAdd("IControllerType", typeof(IPushNotificationsController));
@@ -105,9 +98,9 @@ public static partial class IHttpClientServiceCollectionExtensions
 });
                 request.Options.TryAdd("ResponseType", typeof(List<PushNotificationsDto>));
 
-                using var response = await wi.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                using var response = await httpClient.SendAsync(request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
-                var result = await response.Content.ReadFromJsonAsync(wj.GetTypeInfo<List<PushNotificationsDto>>(), cancellationToken);
+                var result = await response.Content.ReadFromJsonAsync(options.GetTypeInfo<List<PushNotificationsDto>>(), cancellationToken);
                 return result!;
             });
         }

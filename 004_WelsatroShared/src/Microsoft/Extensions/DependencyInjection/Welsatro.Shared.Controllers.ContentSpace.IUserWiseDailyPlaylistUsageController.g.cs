@@ -14,19 +14,12 @@ using System.Text.Json.Serialization;
 using System.Threading;
 using System.Threading.Tasks;
 using Welsatro.Shared;
-using Welsatro.Shared.Components;
 using Welsatro.Shared.Controllers;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.ContentSpace;
-using Welsatro.Shared.Events;
-using Welsatro.Shared.Extensions;
-using Welsatro.Shared.Models;
 using Welsatro.Shared.Services;
 using Welsatro.Shared.Services.Contracts;
-using BlazorDownloadFile;
-using Welsatro.Client.PagesComponents.ContentSpace;
 using Welsatro.Shared.Controllers.ContentSpace;
-using Welsatro.Shared.Controllers.TemplateExam;
 
 #pragma warning disable 1573
 #nullable enable
@@ -58,7 +51,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await _prerenderStateService.GetValue(key: url, fetcher: async () =>
+            return await _prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Get, url);
                 request.Options.TryAdd("IControllerType", typeof(IUserWiseDailyPlaylistUsageController));
@@ -83,7 +76,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await _prerenderStateService.GetValue(key: url, fetcher: async () =>
+            return await _prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Post, url);
                 request.Options.TryAdd("IControllerType", typeof(IUserWiseDailyPlaylistUsageController));
@@ -110,7 +103,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await _prerenderStateService.GetValue(key: url, fetcher: async () =>
+            return await _prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Put, url);
                 request.Options.TryAdd("IControllerType", typeof(IUserWiseDailyPlaylistUsageController));
@@ -157,7 +150,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await _prerenderStateService.GetValue(key: url, fetcher: async () =>
+            return await _prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Get, url);
                 request.Options.TryAdd("IControllerType", typeof(IUserWiseDailyPlaylistUsageController));
@@ -181,7 +174,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await _prerenderStateService.GetValue(key: url, fetcher: async () =>
+            return await _prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Get, url);
                 request.Options.TryAdd("IControllerType", typeof(IUserWiseDailyPlaylistUsageController));
@@ -205,7 +198,7 @@ public static partial class IHttpClientServiceCollectionExtensions
             if (dynamicQuerystring is not null)
                 url = $"{url}?{dynamicQuerystring}";
 
-            return await _prerenderStateService.GetValue(key: url, fetcher: async () =>
+            return await _prerenderStateService.GetValue(url, async () =>
             {
                 using var request = new HttpRequestMessage(HttpMethod.Post, url);
                 request.Options.TryAdd("IControllerType", typeof(IUserWiseDailyPlaylistUsageController));

@@ -7,19 +7,12 @@ using System.Net.Http;
 using System.Net.Http.Json;
 using System.Runtime.CompilerServices;
 using Welsatro.Shared;
-using Welsatro.Shared.Components;
 using Welsatro.Shared.Controllers;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.ContentSpace;
-using Welsatro.Shared.Events;
-using Welsatro.Shared.Extensions;
-using Welsatro.Shared.Models;
 using Welsatro.Shared.Services;
 using Welsatro.Shared.Services.Contracts;
-using Welsatro.Client.PagesComponents.ContentSpace;
-using BlazorDownloadFile;
 using Welsatro.Shared.Controllers.Dashboard;
-using Welsatro.Shared.Controllers.TemplateExam;
 using System.Text.Json;
 
 #pragma warning disable 1573

@@ -4,9 +4,6 @@ using System.Text.Json;
 
 namespace Microsoft.Extensions.DependencyInjection
 {
-    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Bit.SourceGenerators", "9.5.1.0")]
-    [global::System.Diagnostics.DebuggerNonUserCode()]
-    [global::System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage()]
     public static partial class IHttpClientServiceCollectionExtensions
     {
         internal partial class DashboardController : AppControllerBase, Welsatro.Shared.Controllers.Dashboard.IDashboardController
@@ -21,7 +18,7 @@ namespace Microsoft.Extensions.DependencyInjection
                     __finalUrl = __url + "?" + __dynamicQueryString;
                 }
 
-                var __result = await wq.GetValue(__finalUrl, async () =>
+                var __result = await _prerenderStateService.GetValue(__finalUrl, async () =>
                 {
                     using var __request = new global::System.Net.Http.HttpRequestMessage(global::System.Net.Http.HttpMethod.Get, __finalUrl);
 
@@ -32,10 +29,10 @@ namespace Microsoft.Extensions.DependencyInjection
                         { "cancellationToken", typeof(global::System.Threading.CancellationToken) }
                     });
                     __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.Dashboard.OverallAnalyticsStatsDataResponseDto));
-                    using var __response = await this.wo.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                    using var __response = await this._httpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
 
-                    return await __response.Content.ReadFromJsonAsync(this.wp.GetTypeInfo<global::Welsatro.Shared.Dtos.Dashboard.OverallAnalyticsStatsDataResponseDto>(), cancellationToken);
+                    return await __response.Content.ReadFromJsonAsync(this._options.GetTypeInfo<global::Welsatro.Shared.Dtos.Dashboard.OverallAnalyticsStatsDataResponseDto>(), cancellationToken);
                 });
                 return __result;
             }
@@ -51,7 +48,7 @@ namespace Microsoft.Extensions.DependencyInjection
                     __finalUrl = __url + "?" + __dynamicQueryString;
                 }
 
-                var __result = await wq.GetValue(__finalUrl, async () =>
+                var __result = await _prerenderStateService.GetValue(__finalUrl, async () =>
                 {
                     using var __request = new global::System.Net.Http.HttpRequestMessage(global::System.Net.Http.HttpMethod.Get, __finalUrl);
 
@@ -62,10 +59,10 @@ namespace Microsoft.Extensions.DependencyInjection
                         { "cancellationToken", typeof(global::System.Threading.CancellationToken) }
                     });
                     __request.Options.TryAdd("ResponseType", typeof(global::System.Collections.Generic.List<Welsatro.Shared.Dtos.Dashboard.ProductsCountPerCategoryResponseDto>));
-                    using var __response = await this.wo.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                    using var __response = await this._httpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
 
-                    return await __response.Content.ReadFromJsonAsync(this.wp.GetTypeInfo<global::System.Collections.Generic.List<Welsatro.Shared.Dtos.Dashboard.ProductsCountPerCategoryResponseDto>>(), cancellationToken);
+                    return await __response.Content.ReadFromJsonAsync(this._options.GetTypeInfo<global::System.Collections.Generic.List<Welsatro.Shared.Dtos.Dashboard.ProductsCountPerCategoryResponseDto>>(), cancellationToken);
                 });
                 return __result;
             }
@@ -81,7 +78,7 @@ namespace Microsoft.Extensions.DependencyInjection
                     __finalUrl = __url + "?" + __dynamicQueryString;
                 }
 
-                var __result = await wq.GetValue(__finalUrl, async () =>
+                var __result = await _prerenderStateService.GetValue(__finalUrl, async () =>
                 {
                     using var __request = new global::System.Net.Http.HttpRequestMessage(global::System.Net.Http.HttpMethod.Get, __finalUrl);
 
@@ -92,10 +89,10 @@ namespace Microsoft.Extensions.DependencyInjection
                         { "cancellationToken", typeof(global::System.Threading.CancellationToken) }
                     });
                     __request.Options.TryAdd("ResponseType", typeof(global::System.Collections.Generic.List<Welsatro.Shared.Dtos.Dashboard.ProductPercentagePerCategoryResponseDto>));
-                    using var __response = await this.wo.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                    using var __response = await this._httpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
 
-                    return await __response.Content.ReadFromJsonAsync(this.wp.GetTypeInfo<global::System.Collections.Generic.List<Welsatro.Shared.Dtos.Dashboard.ProductPercentagePerCategoryResponseDto>>(), cancellationToken);
+                    return await __response.Content.ReadFromJsonAsync(this._options.GetTypeInfo<global::System.Collections.Generic.List<Welsatro.Shared.Dtos.Dashboard.ProductPercentagePerCategoryResponseDto>>(), cancellationToken);
                 });
                 return __result;
             }
@@ -142,7 +139,7 @@ namespace Microsoft.Extensions.DependencyInjection
                     });
                     __request.Options.TryAdd("RequestType", typeof(Welsatro.Shared.Dtos.WithinDevice));
                     __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.WithinDevice));
-                    __request.Content = global::System.Net.Http.Json.JsonContent.Create(device, options: this.options.GetTypeInfo<global::Welsatro.Shared.Dtos.WithinDevice>());
+                    __request.Content = global::System.Net.Http.Json.JsonContent.Create(device, jsonTypeInfo: this.options.GetTypeInfo<global::Welsatro.Shared.Dtos.WithinDevice>());
                     using var __response = await this.httpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
 
@@ -175,7 +172,7 @@ namespace Microsoft.Extensions.DependencyInjection
                     });
                     __request.Options.TryAdd("RequestType", typeof(global::System.Collections.Generic.Dictionary<string, object>));
                     __request.Options.TryAdd("ResponseType", typeof(Welsatro.Shared.Dtos.WithinDevice));
-                    __request.Content = global::System.Net.Http.Json.JsonContent.Create(device, options: this.options.GetTypeInfo<global::System.Collections.Generic.Dictionary<string, object>>());
+                    __request.Content = global::System.Net.Http.Json.JsonContent.Create(device, jsonTypeInfo: this.options.GetTypeInfo<global::System.Collections.Generic.Dictionary<string, object>>());
                     using var __response = await this.httpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead, cancellationToken);
 
 
@@ -366,7 +363,7 @@ namespace Microsoft.Extensions.DependencyInjection
                     });
                     __request.Options.TryAdd("RequestType", typeof(Welsatro.Shared.Dtos.Exams.AttemptRequestDto));
                     __request.Options.TryAdd("ResponseType", typeof(string));
-                    __request.Content = global::System.Net.Http.Json.JsonContent.Create(attempt, options: this.options.GetTypeInfo<global::Welsatro.Shared.Dtos.Exams.AttemptRequestDto>());
+                    __request.Content = global::System.Net.Http.Json.JsonContent.Create(attempt, jsonTypeInfo: this.options.GetTypeInfo<global::Welsatro.Shared.Dtos.Exams.AttemptRequestDto>());
                     using var __response = await this.httpClient.SendAsync(__request, global::System.Net.Http.HttpCompletionOption.ResponseHeadersRead);
 
 

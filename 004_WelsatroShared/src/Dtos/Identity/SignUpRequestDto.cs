@@ -1,0 +1,6 @@
+namespace Welsatro.Shared.Dtos.Identity;
+
+public class SignUpRequestDto : IdentityRequestDto
+{
+    public string? Password { get; set; }
+}

@@ -28,5 +28,23 @@ namespace Welsatro.Shared.Enums
         OPENLINK,
         [Description("ExamTemplate")]
         ExamTemplate,
+        Document = 12,
+        Presentation = 13,
+        File = 14,
+        LINK = 15,
+        SurveyJs = 16,
+        MyQuizzes = 17,
+        ZeroGravityExam = 18,
+        Conference = 19,
+        Image = 20,
+        Audio = 21,
+        Video = 22,
+        Pdf = 23,
+        Html = 24,
+        Exe = 25,
+        HTMLFile = 26,
+        PDFFile = 27,
+        LiveSession = 28,
+        Exam = 29
     }
 }

@@ -9,5 +9,7 @@ public enum ETLiveStatus
     [Description("Ended")]
     Ended = 1,
     [Description("Shedule")]
-    Shedule = 2
+    Shedule = 2,
+    Active = 3,
+    Processed = 4
 }

@@ -14,5 +14,13 @@ namespace Welsatro.Shared.Enums
 
         [Description("Unlisted")]
         Unlisted = 2,
+        Class = 3,
+        Global = 4,
+        AnonymousUsers = 5,
+        MemberUsers = 6,
+        Visible = 7,
+        Active = 8,
+        Draft = 9,
+        Everyone = 10
     }
 }

@@ -7,5 +7,7 @@ public enum ExamResultTypes
 {
     AFTER_EXAM_ON_SERVER,
     AFTER_EXAM_ON_CLIENT,
-    AFTER_QUESTION_ON_CLIENT
+    AFTER_QUESTION_ON_CLIENT,
+    ImmediatelyAfterEachQuestion = 3,
+    MANUAL = 4
 }

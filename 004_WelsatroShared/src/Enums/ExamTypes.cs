@@ -8,5 +8,7 @@ public enum ExamTypes
     Objective = 0,
     Subjective = 1,
     Hybrid = 2,
-    HybridOnline = 3
+    HybridOnline = 3,
+    Practice = 4,
+    Theory = 5
 }

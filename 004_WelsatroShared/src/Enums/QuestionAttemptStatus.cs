@@ -9,4 +9,8 @@ public enum QuestionAttemptStatus
     Completed = 4,
     InProgress = 5,
     Skipped = 7,
+    AttemptedAndSaved = 8,
+    SkippedAfterViewing = 9,
+    Unattempted = 10,
+    ViewedAsInIndex = 11
 }

@@ -34,5 +34,13 @@ public enum QuestionTypes
     SPREADSHEET_BASED = 10,
 
     [JsonPropertyName("descriptive")]
-    DESCRIPTIVE = 11
+    DESCRIPTIVE = 11,
+    SingleOption = 12,
+    ExactMatch = 13,
+    Excel = 14,
+    MultipleFillInTheBlanks = 15,
+    SingleChoice = 16,
+    MultipleChoice = 17,
+    FillInTheBlanks = 18,
+    Descriptive = 19
 }

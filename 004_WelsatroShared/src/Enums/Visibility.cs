@@ -7,5 +7,7 @@ public enum Visibility
 {
     Public = 0,
     Private = 1,
-    Unlisted = 2
+    Unlisted = 2,
+    Hidden = 3,
+    Registered = 4
 }

@@ -36,6 +36,15 @@ namespace Welsatro.Shared.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Store page title.
+        /// </summary>
+        public static string StorePageTitle {
+            get {
+                return ResourceManager.GetString("StorePageTitle", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Overrides the current thread's CurrentUICulture property for all
         ///   resource lookups using this strongly typed resource class.
         /// </summary>

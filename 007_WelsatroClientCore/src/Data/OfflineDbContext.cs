@@ -1,7 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Storage.ValueConversion;
-using Welsatro.Client.Core.Components.Pages.Authorized.PlaylistReport.PlaylistReport;
-using Welsatro.Client.Core.Services.Analytics;
+using static Welsatro.Client.Core.Components.Pages.Authorized.PlaylistReport.PlaylistReport;
 using Welsatro.Shared.Dtos.Analytics;
 using Welsatro.Shared.Dtos.ContentSpace;
 using Welsatro.Shared.Dtos.Dashboard;

@@ -12,19 +12,12 @@ using Welsatro.Shared.Controllers.Time;
 using Welsatro.Shared.Dtos.Content;
 using Welsatro.Shared.Dtos.Helpers;
 using Welsatro.Shared.Dtos.Identity;
-using Welsatro.Shared.Jobs;
-using Welsatro.Shared.Providers;
 using Welsatro.Client.Core.Data;
 using Welsatro.Client.Core.Services.Contracts;
-using Welsatro.Shared.Jobs.Messages;
-using Welsatro.Shared.Models;
-using Welsatro.Shared.Providers.Http;
 using Welsatro.Shared.Services;
 using System.Xml.XPath;
-using Welsatro.Shared.Dtos.Conferences;
 using Welsatro.Shared.Dtos.ContentSpace;
 using Microsoft.AspNetCore.Components.Forms;
-using Welsatro.Shared.Hubs.Session;
 using Downloader;
 using System.Text.Json;
 using Welsatro.Shared.Enums;
@@ -307,7 +300,7 @@ public partial class AutoplayService : IDisposable
                         break;
                     case EMediaType.ZeroGravityExam:
                         s3Controller.WithQuery("ExamtemplateId="+Content.ContentDownloadFileFallback1Url);
-                         var templateExamResponse = await s3Controller.ProcessExamJsonFromS3();
+                         var templateExamResponse = await s3Controller.ProcessExamJsonFromS3(default);
 
                         //get the Exam object from exam controller for counts and attempts and max marks
                         var exam = await examService.GetExamAsync(null, false, templateExamResponse.Url);
@@ -372,7 +365,7 @@ public partial class AutoplayService : IDisposable
         var videopath = Utility.GetFilePath(c.ContentDownloadFilePrimaryUrl, c.PlaylistName);
         if (File.Exists(videopath))
         {
-            var videouri = await localHttpServer.GetVideoUri(containerService, videopath);
+            var videouri = await localHttpServer.GetVideoUri(containerService, videopath, default);
             SendMessage((ContentActions.Play, [videouri, subtitleUrl, thumbnails, quizJson]));
         }
         else
@@ -439,7 +432,7 @@ public partial class AutoplayService : IDisposable
             {
                 if (platform == "browser")
                 {
-                    url = await localHttpServer.GetPdfUri(containerService, path);
+                    url = await localHttpServer.GetPdfUri(containerService, path, default);
                 }
                 else
                 {
@@ -450,7 +443,7 @@ public partial class AutoplayService : IDisposable
             {
                 if (platform == "browser")
                 {
-                    url = await localHttpServer.GetHtmlUri(containerService, path);
+                    url = await localHttpServer.GetHtmlUri(containerService, path, default);
                 }
                 else
                 {

@@ -1,5 +1,5 @@
 /*
- * Meets the local HTTP server contract but starts nothing; Start returns -1.
+ * Meets the local HTTP server contract but starts nothing; Start returns -1 and no file gets a URI.
  */
 using Welsatro.Client.Core.Services.Contracts;
 
@@ -11,4 +11,11 @@ public class NoOpLocalHttpServer : ILocalHttpServer
     {
         return -1;
     }
+
+    public Task<string> GetWebUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public Task<string> GetPdfUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public Task<string> GetVideoUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public Task<string> GetHtmlUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public int GetAudioUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public Task<Stream> GetPdfStream(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
 }

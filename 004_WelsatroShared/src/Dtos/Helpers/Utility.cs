@@ -77,7 +77,7 @@ public static class Utility
     }
 
     public static async ValueTask<(string BaseUrl, string Bucket, string Key)>
-        ParseS3CompatibleUrl(string url)
+        ParseS3CompatibleUrl(this string url)
     {
         var uri = new Uri(url);
         var hostParts = uri.Host.Split('.');

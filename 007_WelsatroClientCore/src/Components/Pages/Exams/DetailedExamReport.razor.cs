@@ -4,15 +4,10 @@ using Microsoft.JSInterop;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Welsatro.Client.Core.Components.Pages.Courses;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
-using Welsatro.Shared.Dtos.Courses;
 using Welsatro.Shared.Dtos.Exams;
-using Welsatro.Shared.Dtos.FileDepot;
 using Welsatro.Shared.Dtos.Playlists;
-using Welsatro.Shared.Dtos.Posts;
-using Welsatro.Shared.Models;
 using Bit.BlazorUI;
 using Welsatro.Client.Core.Data;
 using Welsatro.Shared.Dtos.ExamSpace;
@@ -79,7 +74,7 @@ public partial class DetailedExamReport : AppComponentBase
         }
         else
         {
-            pubSubService.Publish("BACK_TO_EXAM_REPORT", AttemptId);
+            PubSubService.Publish("BACK_TO_EXAM_REPORT", AttemptId);
         }
     }
 
@@ -108,16 +103,16 @@ public partial class DetailedExamReport : AppComponentBase
             if (playlistId != null && examId != null)
             {
                 var currentUrl = $"/playlist/{playlistId}/{examId}";
-                pubSubService.Publish("NAVIGATE_TO", currentUrl);
+                PubSubService.Publish("NAVIGATE_TO", currentUrl);
             }
             else
             {
-                pubSubService.Publish("BACK_TO_EXAM_REPORT", AttemptId);
+                PubSubService.Publish("BACK_TO_EXAM_REPORT", AttemptId);
             }
         }
         catch (Exception ex)
         {
-            pubSubService.Publish("BACK_TO_EXAM_REPORT", AttemptId);
+            PubSubService.Publish("BACK_TO_EXAM_REPORT", AttemptId);
         }
     }
 }

@@ -58,7 +58,7 @@ public partial class ExamHeader : AppComponentBase
 
         StartTimer();
 
-        pubSubDispose = pubSub.Subscribe("SECTION_TIMER", async e =>
+        pubSubDispose = PubSubService.Subscribe("SECTION_TIMER", async e =>
         {
             sectionTimerStr = (string)e!;
         });
@@ -151,12 +151,12 @@ public partial class ExamHeader : AppComponentBase
         // goes to the course list.
         if (device != "browser")
         {
-            pubSub.Publish("CLOSE_EXAM");
+            PubSubService.Publish("CLOSE_EXAM");
             await this.JSRuntime.InvokeVoidAsync("history.back");
         }
         else
         {
-            contentRouter.NavigateTo("/my-courses");
+            NavigationManager.NavigateTo("/my-courses");
         }
     }
 

@@ -2,7 +2,6 @@ using System.Security.Claims;
 using Welsatro.Shared.Dtos.Exams;
 using Welsatro.Shared.Enums;
 using Microsoft.JSInterop;
-using Welsatro.Client.Core.Components.Common;
 using Welsatro.Shared.Dtos.Playlists;
 using Welsatro.Shared.Controllers.Exams;
 using Microsoft.EntityFrameworkCore;
@@ -148,7 +147,7 @@ public partial class ExamInitPage : AppPageBase
         {
             await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
-            var exam = await dbContext.PlayExams.FirstOrDefaultAsync(p => p.ExamId == currentExam.Id && p.EVisibility == (int)EVisibility.Visible);
+            var exam = await dbContext.PlayExams.FirstOrDefaultAsync(p => p.ExamId == currentExam.Id && p.EVisibility == EVisibility.Visible);
             if (exam == null)
             {
                 NavigationManager.NavigateTo("/not-found");

@@ -9,7 +9,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.JSInterop;
 using Welsatro.Client.Core.Components.Layout;
 using Welsatro.Client.Core.Data;
-using Welsatro.Client.Core.Helpers;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
 using Welsatro.Shared.Controllers.Exams;
@@ -915,7 +914,7 @@ public partial class ExamPage2 : AppPageBase
 
             if (await deviceCoordinator.GetPlatformNameAsync() == "windows")
             {
-                BitPubSub.Publish("FINISH_EXAM");
+                PubSubService.Publish("FINISH_EXAM");
             }
             else
             {
@@ -1136,7 +1135,7 @@ public partial class ExamPage2 : AppPageBase
 
             case "DualScreen":
                 NavigationManager.NavigateTo("/my-courses");
-                BitPubSub.Publish("CLOSE_WINDOW");
+                PubSubService.Publish("CLOSE_WINDOW");
                 break;
         }
     }

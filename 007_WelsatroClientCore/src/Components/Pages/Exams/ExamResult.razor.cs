@@ -144,7 +144,7 @@ public class ExamResult : AppPageBase
                     // The attempt id is sent as a query string; the returned record is saved to
                     // the local store so later visits can skip the network call.
                     attemptController.WithQuery($"attemptId={AttemptId}");
-                    theoryExamAttempt = await attemptController.UserExamAttemptListWithAttemptId();
+                    theoryExamAttempt = await attemptController.UserExamAttemptListWithAttemptId(CurrentCancellationToken);
                     await context.UserExamAttempts.AddAsync(theoryExamAttempt);
                     await context.SaveChangesAsync();
                 }

@@ -22,7 +22,7 @@ namespace Welsatro.Client.Core.Components.Pages.Exams;
 [Route("{culture?}/exam-submit")]
 [Route("/exam-submit/{ExamId:guid?}")]
 [Route("{culture?}/exam-submit/{ExamId:guid?}")]
-public partial class ExamSubmitPage
+public partial class ExamSubmitPage : AppPageBase
 {
     [AutoInject] private IExamService examService = default!;
     [AutoInject] private IDbContextFactory<OfflineDbContext> dbContextFactory = default!;
@@ -216,7 +216,7 @@ public partial class ExamSubmitPage
         if (currentExam?.ResultType != ExamResultTypes.MANUAL
             && (await deviceCoordinator.GetPlatformNameAsync()) != "browser")
         {
-            BitMessageBus.Publish(WelsatroCommonConstants.AppMessageBusKeys.FinishExam, attemptDto?.AttemptId);
+            PubSubService.Publish(WelsatroCommonConstants.AppMessageBusKeys.FinishExam, attemptDto?.AttemptId);
         }
         else
         {

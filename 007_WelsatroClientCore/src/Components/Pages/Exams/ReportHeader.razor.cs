@@ -4,7 +4,6 @@
  */
 using Bit.BlazorUI;
 using Microsoft.AspNetCore.Components;
-using Welsatro.Shared.Models;
 
 namespace Welsatro.Client.Core.Components.Pages.Exams;
 

@@ -275,7 +275,7 @@ public partial class SectionsAndQuestions
             }   
             // Publishes the running section's time string and then re-renders on the renderer's
             // context through InvokeAsync.
-            Bus.Publish("SECTION_TIMER", SectionTimes1![currentSection],  false);
+            PubSubService.Publish("SECTION_TIMER", SectionTimes1![currentSection],  false);
             await InvokeAsync(StateHasChanged);
 
         }

@@ -31,8 +31,8 @@ public partial class HtmlViewer : AppComponentBase, IAsyncDisposable
     {
         if (firstRender)
         {
-            bjo.Publish("PROTECT_SCREEN", true, false);
-            bjo.Publish("LOG_CONTENT", null, false);
+            PubSubService.Publish("PROTECT_SCREEN", true, false);
+            PubSubService.Publish("LOG_CONTENT", null, false);
             await base.OnAfterRenderAsync(firstRender);
         }
     }
@@ -43,8 +43,8 @@ public partial class HtmlViewer : AppComponentBase, IAsyncDisposable
         if (_disposed) return;
         _disposed = true;
 
-        bjo.Publish("PROTECT_SCREEN", false, false);
-        bjo.Publish("STOP_LOGGING", "stop_logging", false);
+        PubSubService.Publish("PROTECT_SCREEN", false, false);
+        PubSubService.Publish("STOP_LOGGING", "stop_logging", false);
     }
     
 }

@@ -82,8 +82,8 @@ public partial class PdfViewer : AppComponentBase
                 
             }
             
-            bjo.Publish("PROTECT_SCREEN", true, false);
-            bjo.Publish("LOG_CONTENT", null, false);
+            PubSubService.Publish("PROTECT_SCREEN", true, false);
+            PubSubService.Publish("LOG_CONTENT", null, false);
         }
         await base.OnAfterRenderAsync(firstRender);
     }
@@ -93,8 +93,8 @@ public partial class PdfViewer : AppComponentBase
         if (_disposed) return;
         _disposed = true;
 
-        bjo.Publish("PROTECT_SCREEN", false, false);
-        bjo.Publish("STOP_LOGGING", "stop_logging", false);
+        PubSubService.Publish("PROTECT_SCREEN", false, false);
+        PubSubService.Publish("STOP_LOGGING", "stop_logging", false);
         sfPdfViewer!.Dispose();
         await base.DisposeAsync(disposing);
     }

@@ -130,14 +130,14 @@ public partial class VodPlayer
         _log = new string($"[{DateTimeOffset.Now.ToString("HH:mm:ss")}] event: {e}, id: {id}, data:{data}\n{_log}");
         if (e.Equals("start"))
         {
-            bjo.Publish("PROTECT_SCREEN", true);
+            PubSubService.Publish("PROTECT_SCREEN", true);
             //starting trace log
-            bjo.Publish("LOG_CONTENT", PlayContentDto.ContentId);
+            PubSubService.Publish("LOG_CONTENT", PlayContentDto.ContentId);
         }
         if (e.Equals("pause") || e.Equals("userpause"))
         {
             //stoping trace log
-            bjo.Publish("STOP_LOGGING");
+            PubSubService.Publish("STOP_LOGGING");
             paused = true;
         }
         // The paused flag makes play restart logging only after a pause, since start has already
@@ -145,17 +145,17 @@ public partial class VodPlayer
         if (e.Equals("play") && paused)
         {
             paused = false;
-            bjo.Publish("LOG_CONTENT");
+            PubSubService.Publish("LOG_CONTENT");
         }
         if (e.Equals("end") || e.Equals("loaderror") || e.Equals("error") || e.Equals("stop"))
         {
             //stoping trace log
-            bjo.Publish("STOP_LOGGING", PlayContentDto.ContentId);
+            PubSubService.Publish("STOP_LOGGING", PlayContentDto.ContentId);
             if (e.Equals("end"))
             {
                 // Setting videoEnded makes the next OnParamsSetAsync reload the player.
                 videoEnded = true;
-                bjo.Publish("PLAY_NEXT");
+                PubSubService.Publish("PLAY_NEXT");
             }
         }
         if (e.Equals("time"))
@@ -169,7 +169,7 @@ public partial class VodPlayer
             // history.
             if (device == "windows")
             {
-                bjo.Publish("BACK_BTN_PRESSED");
+                PubSubService.Publish("BACK_BTN_PRESSED");
             }
             else if(device != "windows")
             {
@@ -242,8 +242,8 @@ public partial class VodPlayer
         await base.DisposeAsync(disposing);
         // Base disposal runs first, and the messages are published only when disposing is true.
         if (_disposed || !disposing) return;
-        bjo.Publish("STOP_LOGGING", PlayContentDto.ContentId);
-        bjo.Publish("PROTECT_SCREEN", false);
+        PubSubService.Publish("STOP_LOGGING", PlayContentDto.ContentId);
+        PubSubService.Publish("PROTECT_SCREEN", false);
     }
 
     /// <summary>
@@ -255,7 +255,7 @@ public partial class VodPlayer
     {
         if (device == "windows")
         {
-            bjo.Publish("BACK_BTN_PRESSED");
+            PubSubService.Publish("BACK_BTN_PRESSED");
         }
         else if (device != "windows")
         {

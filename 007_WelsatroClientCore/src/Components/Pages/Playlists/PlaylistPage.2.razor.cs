@@ -4,14 +4,11 @@ using System.Text.Json;
 using Bit.BlazorUI;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Components;
-using Welsatro.Client.Core.Components.Pages.Home;
 using Welsatro.Client.Core.Services;
-using Welsatro.Client.Core.Services.ConnectivityManager;
 using Welsatro.Shared.Dtos.Content;
 using Welsatro.Shared.Dtos.ContentSpace;
 using Welsatro.Shared.Dtos.Playlists;
 using Welsatro.Shared.Enums;
-using Welsatro.Shared.Lib;
 using Syncfusion.Blazor.SplitButtons;
 
 namespace Welsatro.Client.Core.Components.Pages.Playlists;

@@ -4,17 +4,11 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using Microsoft.EntityFrameworkCore;
 
-using Welsatro.Client.Core.Components.Pages.ContentSpace;
-using Welsatro.Client.Core.Components.Pages.Shared;
 using Welsatro.Client.Core.Data;
 using Welsatro.Shared.Dtos.ContentSpace;
-using Welsatro.Shared.Dtos.Live;
 using Welsatro.Shared.Dtos.Playlists;
-using Welsatro.Shared.Dtos.Users;
 using Welsatro.Shared.Enums;
-using Welsatro.Shared.PublishEvents;
 using Welsatro.Shared.Resources;
-using Welsatro.Shared.Utils;
 
 using Bit.BlazorUI;
 using BlazorApplicationInsights;
@@ -24,12 +18,9 @@ using System.Net.Http.Json;
 using System.Security.Cryptography;
 using Microsoft.AspNetCore.Components.Authorization;
 using Welsatro.Shared.Dtos.Content;
-using Welsatro.Shared.Dtos.Quiz;
 using Welsatro.Shared.Dtos.SerialKeyActivation;
 using Welsatro.Shared.Dtos;
-using Welsatro.Client.Core.Localizations;
 using Microsoft.Extensions.Localization;
-using Welsatro.Client.Core.Components.Services;
 
 namespace Welsatro.Client.Core.Components.Pages.Playlists;
 

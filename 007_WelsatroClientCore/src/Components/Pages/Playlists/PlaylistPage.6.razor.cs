@@ -1,4 +1,3 @@
-using Welsatro.Shared.Dtos.PlaylistSchedules;
 using static Welsatro.Client.Core.Components.Pages.Home.HomePage;
 using static Welsatro.Shared.SharedVariables;
 

@@ -1,17 +1,7 @@
 using Microsoft.EntityFrameworkCore;
-using Welsatro.Client.Core.Components.Playlists;
-using Welsatro.Client.Core.Components.Playlists.Carriers;
 using Welsatro.Client.Core.Data;
-using Welsatro.Client.Core.Infrastructure.Services.ContentAccess;
-using Welsatro.Client.Core.Infrastructure.Services.FileStorage;
-using Welsatro.Client.Core.Infrastructure.Services.FileStore;
-using Welsatro.Client.Core.Infrastructure.Services.Playlists;
-using Welsatro.Shared.Constants;
-using Welsatro.Shared.Dtos.Permissions;
 using Welsatro.Shared.Dtos.Exams;
 using Welsatro.Shared.Enums;
-using Welsatro.Shared.ExtensionMethods;
-using Welsatro.Shared.Models;
 using AttemptDto = Welsatro.Shared.Dtos.Exams.AttemptDto;
 using ExamDto = Welsatro.Shared.Dtos.Exams.ExamDto;
 using PlayExamDto = Welsatro.Shared.Dtos.Playlists.PlayExamDto;

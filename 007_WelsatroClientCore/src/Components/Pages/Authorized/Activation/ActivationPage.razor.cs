@@ -47,7 +47,7 @@ public partial class ActivationPage : AppPageBase
             {
                 var serialKeyActivationDtoWithTenantId = new SerialKeyActivationDtoWithTenantId() { SerialKey = SerialKey, TenantId = AppConstants.TenantId };
 
-                var result = await activationLogController.ActivateSerialKeyByTenant(serialKeyActivationDtoWithTenantId);
+                var result = await activationLogController.ActivateSerialKeyByTenant(serialKeyActivationDtoWithTenantId, CurrentCancellationToken);
 
                 if (result?.ActivationId is not null && result != null && result.ActivationId != 0)
                 {

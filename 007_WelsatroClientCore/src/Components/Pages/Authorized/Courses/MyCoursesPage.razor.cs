@@ -18,7 +18,6 @@ using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.EntityFrameworkCore;
 using Welsatro.Client.Core.Components.Layout;
 using Welsatro.Client.Core.Data;
-using Welsatro.Client.Core.Resources.Localizations;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
 using Welsatro.Shared;
@@ -26,7 +25,6 @@ using Welsatro.Shared.Controllers.DeviceDeatils;
 using Welsatro.Shared.Controllers.Products;
 using Welsatro.Shared.Controllers.Time;
 using Welsatro.Shared.Dtos;
-using Welsatro.Shared.Dtos.Constants;
 using Welsatro.Shared.Dtos.ContentSpace;
 using Welsatro.Shared.Dtos.Helpers;
 using Welsatro.Shared.Dtos.Playlists;
@@ -638,7 +636,7 @@ public partial class MyCoursesPage : AppPageBase
                 try
                 {
                     deviceDetailsController.WithQuery($"ActivationId={playlist.ActivationId}");
-                    activeDevices = await deviceDetailsController.GetDeviceDetailsWithActivation();
+                    activeDevices = await deviceDetailsController.GetDeviceDetailsWithActivation(CurrentCancellationToken);
                 }
                 catch (Exception ex) when (ex is NotFoundException)
                 {
@@ -695,7 +693,7 @@ public partial class MyCoursesPage : AppPageBase
                             string inUseKey = freeDevice.Name.Replace("Key", "InUse").Insert(0, "Is");
                             parameters[inUseKey] = true;
 
-                            await deviceDetailsController.UpdateDeviceDetails(parameters);
+                            await deviceDetailsController.UpdateDeviceDetails(parameters, CurrentCancellationToken);
                             return true;
                         }
                         else
@@ -731,7 +729,7 @@ public partial class MyCoursesPage : AppPageBase
                     SerialKeyId = playlist.SerialkeyId,
                     UserId = playlist.LocalUserId
                 };
-                await deviceDetailsController.Create(newDevice);
+                await deviceDetailsController.Create(newDevice, CurrentCancellationToken);
                 return true;
 
             case 0:

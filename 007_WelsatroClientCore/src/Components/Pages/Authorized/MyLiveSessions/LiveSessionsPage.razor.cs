@@ -34,7 +34,6 @@ using Welsatro.Shared.Dtos.ContentSpace;
 using Welsatro.Shared.Dtos.LiveSessions;
 using Welsatro.Shared.Dtos.SerialKeyActivation;
 using Welsatro.Shared.Exceptions;
-using Welsatro.Shared.Models;
 
 namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
 {

@@ -7,13 +7,9 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.AspNetCore.Components.Routing;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web.Virtualization;
-using Welsatro.Client.Core.Components.Pages.Authorized.CheckIn;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.ContentSpace;
-using Welsatro.Shared.Models;
-using Welsatro.Shared.Dtos.Setting;
 
-using static Welsatro.Shared.Constants.ProjectConstants;
 using Welsatro.Client.Core.Services.Contracts;
 
 namespace Welsatro.Client.Core.Components.Pages.Authorized.PushNotification;

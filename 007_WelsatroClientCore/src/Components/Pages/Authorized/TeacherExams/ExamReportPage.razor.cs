@@ -99,7 +99,7 @@ public partial class ExamReportPage : AppComponentBase
         }
         catch
         {
-            return BitDataGridItemsProviderResult.From(
+            return BitDataGridItemsProviderResult.From<AttemptDataDto>(
            items: [],
            totalItemCount: 0);
         }

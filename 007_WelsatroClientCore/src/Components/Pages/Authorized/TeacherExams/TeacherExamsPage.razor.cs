@@ -191,20 +191,20 @@ public partial class TeacherExamsPage : AppComponentBase
     private async Task ViewAnswerSheet(TheoryExamAttemptDto exam)
     {
         AppConstants.LocalFilePath = exam.StudentSheet;
-        bjp.NavigateTo("/pdfpage");
+        NavigationManager.NavigateTo("/pdfpage");
     }
     private async Task AcceptAnswerSheet(TheoryExamAttemptDto exam)
     {
         if (exam.AcptBtnName == "Continue Checking")
         {
-            bjp.NavigateTo($"/teacher-exam/{exam.Id}");
+            NavigationManager.NavigateTo($"/teacher-exam/{exam.Id}");
         }
         else
         {
             var response = await attemptController.ChangeStatus(new ChangeStatusRequest()
             {
                 ExamAttemptId = exam.Id,
-                ETheoryExamStatus = ETheoryExamStatus.CheckingStarted,
+                ETheoryExamStatus = (int)ETheoryExamStatus.CheckingStarted,
                 ExamId = exam.ExamId,
             });
             if (response is not null)
@@ -216,7 +216,7 @@ public partial class TeacherExamsPage : AppComponentBase
                 dbContext.TheoryExamsAttempts.Update(exam);
                 await dbContext.SaveChangesAsync();
                 StateHasChanged();
-                bjp.NavigateTo($"/teacher-exam/{exam.Id}");
+                NavigationManager.NavigateTo($"/teacher-exam/{exam.Id}");
             }
         }
     }
@@ -230,12 +230,12 @@ public partial class TeacherExamsPage : AppComponentBase
     private async Task ViewCheckedPaper(TheoryExamAttemptDto checkedExam)
     {
         AppConstants.LocalFilePath = checkedExam.TeacherSheet;
-        bjp.NavigateTo("/pdfpage");
+        NavigationManager.NavigateTo("/pdfpage");
     }
     private async Task ViewReport(TheoryExamAttemptDto checkedExam)
     {
         var dbContext = OfflineContextFactory!.CreateDbContext();
-        bjp.NavigateTo($"/report/{checkedExam.Id}");
+        NavigationManager.NavigateTo($"/report/{checkedExam.Id}");
     }
     #region CloseBlockDlg
     private async Task HandleBlockDlgAction()
@@ -246,7 +246,7 @@ public partial class TeacherExamsPage : AppComponentBase
         {
             var response = await attemptController.ChangeStatus(new ChangeStatusRequest()
             {
-                ETheoryExamStatus = ETheoryExamStatus.Rejected,
+                ETheoryExamStatus = (int)ETheoryExamStatus.Rejected,
                 ExamAttemptId = AssignedExam.Id,
                 ExamId = AssignedExam.ExamId,
                 TeacherNote = comment

@@ -176,7 +176,7 @@ public partial class TLiveSessionsPage : AppPageBase
                 ExceptionHandler.Handle(exp);
                 // Any failure is handed to the exception handler, and the grid then shows no rows
                 // and a total of zero instead of faulting.
-                return BitDataGridItemsProviderResult.From([], 0);
+                return BitDataGridItemsProviderResult.From<TeacherLiveSessionInfo>([], 0);
             }
             finally
             {

@@ -8,8 +8,17 @@ using Welsatro.Shared.Services;
 
 namespace Welsatro.Client.Core.Components.Layout;
 
-public partial class Footer
+public partial class Header
 {
+    [AutoInject] private CarrierService carrierService = default!;
+
+    /// <summary>
+    /// The page that shows a search box gets the header's search text here.
+    /// </summary>
+    public Action<string>? SearchText { get; set; }
+
+    private string searchText = "";
+
     [AutoInject] private Cookie cookie = default!;
     [AutoInject] private CultureInfoManager cultureInfoManager = default!;
 
@@ -25,6 +34,7 @@ public partial class Footer
     protected override async Task OnInitAsync()
     {
         isBlazorHybrid = AppPlatform.IsBlazorHybrid;
+        carrierService.Object = this;
 
         // The payload must be a (string, string) tuple, or the cast throws.
         unsubscribePageTitleChanged = Observer.Subscribe("PAGE_TITLE_CHANGED", async payload =>
@@ -35,6 +45,12 @@ public partial class Footer
         });
     }
 
+
+    private void SearchTextChanged(string? text)
+    {
+        searchText = text ?? "";
+        SearchText?.Invoke(searchText);
+    }
 
     private void OpenNavPanel()
     {

@@ -1,0 +1,54 @@
+namespace Welsatro.Shared.Enums;
+
+public enum AttemptedStatus
+{
+    Answered = 0,
+    Skipped = 1,
+    Correct = 2,
+    CheckComplete = 3,
+    AddAnnotation = 4
+}
+
+public enum EExamStatus
+{
+    Start = 0,
+    Pause = 1,
+    End = 2
+}
+
+public enum EExamKind
+{
+    Exam = 0,
+    ExamTemplate = 1
+}
+
+public enum EExamKinds
+{
+    AssessVerse = 0,
+    LearnVerse = 1
+}
+
+public enum EStateType
+{
+    NotStarted = 0,
+    Started = 1,
+    Finished = 2
+}
+
+public enum ActivationViewsTypeEnum
+{
+    NoView = 0,
+    Limited = 1
+}
+
+public enum ActivationWatchTimetypeEnum
+{
+    NoWatchTime = 0,
+    Limited = 1
+}
+
+public enum EContentType
+{
+    Content = 0,
+    HtmlContent = 1
+}

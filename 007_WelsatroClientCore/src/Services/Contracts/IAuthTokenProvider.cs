@@ -1,0 +1,6 @@
+namespace Welsatro.Client.Core.Services.Contracts;
+
+public interface IAuthTokenProvider
+{
+    Task<string?> GetAccessToken();
+}

@@ -4,6 +4,7 @@ using Welsatro.Shared.Dtos.Content;
 using Welsatro.Shared.Dtos.ContentSpace;
 using Welsatro.Shared.Dtos.Dashboard;
 using Welsatro.Shared.Dtos.Exams;
+using Welsatro.Shared.Dtos.Identity;
 using Welsatro.Shared.Dtos.ExamSpace;
 using Welsatro.Shared.Dtos.LiveSessions;
 using Welsatro.Shared.Dtos.Playlists;
@@ -122,6 +123,12 @@ namespace Welsatro.Shared.Dtos;
 [JsonSerializable(typeof(List<TheoryExamAttemptDto>))]
 [JsonSerializable(typeof(TemplateExamResponse))]
 [JsonSerializable(typeof(PagedResult<PublisherWiseExamAttempt>))]
+[JsonSerializable(typeof(SignInRequestDto))]
+[JsonSerializable(typeof(SignInResponseDto))]
+[JsonSerializable(typeof(SignUpRequestDto))]
+[JsonSerializable(typeof(RefreshRequestDto))]
+[JsonSerializable(typeof(TokenResponseDto))]
+[JsonSerializable(typeof(UserDto))]
 [JsonSourceGenerationOptions(PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
 public partial class AppJsonContext : JsonSerializerContext
 {

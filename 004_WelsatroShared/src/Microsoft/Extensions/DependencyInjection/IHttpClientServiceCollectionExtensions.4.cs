@@ -108,6 +108,23 @@ namespace Microsoft.Extensions.DependencyInjection
                     return await __response.Content.ReadFromJsonAsync(jsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.ExamSpace.UserExamAttemptDto>(), cancellationToken);
                 });
             }
+
+            public async global::System.Threading.Tasks.Task<global::Welsatro.Shared.Dtos.PagedResult<global::Welsatro.Shared.Dtos.ExamSpace.UserExamAttemptDto>> UserExamAttemptList(global::System.Threading.CancellationToken cancellationToken)
+            {
+                var __url = $"/api/UserExamAttempt/UserExamAttemptList";
+                string? __dynamicQueryString = GetDynamicQueryString();
+                if (__dynamicQueryString is not null)
+                {
+                    __url += "?" + __dynamicQueryString;
+                }
+                using var __request = new HttpRequestMessage(HttpMethod.Post, __url);
+                __request.Options.TryAdd("IControllerType", typeof(global::Welsatro.Shared.Controllers.Exams.IUserExamAttemptController));
+                __request.Options.TryAdd("ActionName", "UserExamAttemptList");
+                __request.Options.TryAdd("ActionParametersInfo", new Dictionary<string, Type> { { "cancellationToken", typeof(CancellationToken) } });
+                __request.Options.TryAdd("ResponseType", typeof(global::Welsatro.Shared.Dtos.PagedResult<global::Welsatro.Shared.Dtos.ExamSpace.UserExamAttemptDto>));
+                using var __response = await httpClient.SendAsync(__request, HttpCompletionOption.ResponseHeadersRead, cancellationToken);
+                return await __response.Content.ReadFromJsonAsync(jsonSerializerOptions.GetTypeInfo<global::Welsatro.Shared.Dtos.PagedResult<global::Welsatro.Shared.Dtos.ExamSpace.UserExamAttemptDto>>(), cancellationToken);
+            }
         }
 
         internal class AttachmentController : AppControllerBase, global::Welsatro.Shared.Controllers.IAttachmentController, global::Welsatro.Shared.Controllers.TemplateExam.IAppController

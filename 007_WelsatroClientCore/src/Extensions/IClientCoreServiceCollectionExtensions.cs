@@ -1,6 +1,7 @@
 using System.Reflection;
 using Amazon.Runtime;
 using Microsoft.AspNetCore.Components.Authorization;
+using Microsoft.AspNetCore.Components.WebAssembly.Services;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection.Extensions;
 using Welsatro.Client.Core;
@@ -22,11 +23,13 @@ public static class IClientCoreServiceCollectionExtensions
         services.TryAddSingleton(settings);
         services.TryAddSingleton(new AbsoluteServerAddressProvider { GetAddress = () => new Uri(configuration.GetServerAddress()) });
 
+        services.AddLogging();
         services.AddLocalization();
         services.AddAuthorizationCore();
         services.AddCascadingAuthenticationState();
         services.AddBitBlazorUIServices();
         services.AddBitButilServices();
+        services.TryAddScoped<LazyAssemblyLoader>();
 
         services.TryAddSingleton(new JsonSerializerOptions(JsonSerializerDefaults.Web) { TypeInfoResolver = AppJsonContext.Default });
         services.AddTypedHttpClients();

@@ -1,0 +1,149 @@
+// Stand-in for the BlazorWebView of the Windows (006) and MAUI (008) hosts, which can't run here: it builds the
+// client services as those starts do (AddClientCoreProjectServices plus the host-side services) and shows 007's
+// Routes in the browser with interactive server rendering, on 127.0.0.1. The host-side services are the plain
+// ones a host with no device, no vault and no native window would give.
+using System.ComponentModel;
+using Microsoft.AspNetCore.Components.Web;
+using System.Collections.Concurrent;
+using Welsatro.Client.Core.Components;
+using Welsatro.Client.Core.Services;
+using Welsatro.Client.Core.Services.Contracts;
+using Welsatro.Shared.Dtos.Files;
+using Welsatro.Shared.Dtos.PushNotification;
+
+var builder = WebApplication.CreateBuilder(args);
+builder.WebHost.UseStaticWebAssets();
+if (builder.Configuration["urls"] is null)
+    builder.WebHost.UseUrls("http://127.0.0.1:5080");
+
+var configuration = new ConfigurationBuilder().AddClientConfigurations().AddCommandLine(args).Build();
+
+builder.Services.AddWebViewHostServices(configuration);
+builder.Services.AddServerSideBlazor(options => options.RootComponents.RegisterForJavaScript<Routes>("routes"));
+
+var app = builder.Build();
+app.UseStaticFiles();
+
+// The host page that the BlazorWebView loads, with the server's Blazor script in place of the web view's, and
+// Routes added in #app2 as the Windows host does.
+var hostPage = File.ReadAllText(Path.Combine(app.Environment.WebRootPath ?? "", "_content/Welsatro.Client.Core/index.html") is var path && File.Exists(path)
+    ? path
+    : app.Environment.WebRootFileProvider.GetFileInfo("_content/Welsatro.Client.Core/index.html").PhysicalPath!)
+    .Replace("<script src=\"_framework/blazor.webview.js\"></script>",
+        "<script src=\"_framework/blazor.server.js\" autostart=\"false\"></script>\n    <script>Blazor.start().then(() => Blazor.rootComponents.add(document.querySelector('#app2'), 'routes', {}));</script>");
+
+app.MapStaticAssets();
+app.MapBlazorHub();
+app.MapFallback(() => Results.Content(hostPage, "text/html"));
+app.Run();
+
+public static class WebViewHostServices
+{
+    /// <summary>What the BlazorWebView host registers: the client's services and the host-side ones.</summary>
+    public static void AddWebViewHostServices(this IServiceCollection services, IConfiguration configuration)
+    {
+        services.AddClientCoreProjectServices(configuration);
+        services.AddScoped<IStorageService, InMemoryStorageService>();
+        services.AddScoped<IBitDeviceCoordinator, WebViewHostDeviceCoordinator>();
+        services.AddScoped<IExceptionHandler, WebViewHostExceptionHandler>();
+        services.AddScoped<ILocalHttpServer, NoOpLocalHttpServer>();
+        services.AddScoped<IContainerService, NoVaultContainerService>();
+        services.AddScoped<IFilePickerService, NoFilePickerService>();
+        services.AddScoped<IPushNotificationService, NoPushNotificationService>();
+        services.AddScoped<ICloseable, NoCloseable>();
+        services.AddScoped<IAppCloser, NoCloseable>();
+    }
+}
+
+/// <summary>The browser tab's storage: kept while the tab's circuit lives.</summary>
+class InMemoryStorageService : IStorageService
+{
+    private readonly ConcurrentDictionary<string, string> items = new();
+    public ValueTask SetItem(string key, string value, bool persistent = true) { items[key] = value; return ValueTask.CompletedTask; }
+    public ValueTask<string> GetItem(string key) => ValueTask.FromResult(items.TryGetValue(key, out var value) ? value : null!);
+    public ValueTask<bool> IsPersistent(string key) => ValueTask.FromResult(false);
+    public ValueTask RemoveItem(string key) { items.TryRemove(key, out _); return ValueTask.CompletedTask; }
+}
+
+/// <summary>A browser on this machine: one screen, no virtual machine, no remote desktop.</summary>
+class WebViewHostDeviceCoordinator : IBitDeviceCoordinator
+{
+    public Task ApplyTheme(bool isDark) => Task.CompletedTask;
+    public Task<string> GetDeviceIdAsync() => Task.FromResult(Environment.MachineName);
+    public Task<string> GetPlatformNameAsync() => Task.FromResult("web");
+    public Task<string> GetSecondaryPlatformNameAsync() => Task.FromResult("web");
+    public Task<int> GetScreenCountAsync() => Task.FromResult(1);
+    public Task<bool> IsLaptopAsync() => Task.FromResult(false);
+    public Task<bool> IsVirtualizedEnvironmentAsync() => Task.FromResult(false);
+    public Task<bool> IsDeveloperModeEnabled() => Task.FromResult(false);
+    public bool IsRemoteDesktop() => false;
+    public Task SetSecureAsync(string secureKey = "") => Task.CompletedTask;
+    public bool HasMultipleScreensAsync() => false;
+    public bool IsRunningInVirtualMachineAsync() => false;
+    public Task<string> GetSystemInfoAsync() => Task.FromResult($"{Environment.OSVersion}, {Environment.MachineName}");
+}
+
+partial class WebViewHostExceptionHandler : ClientExceptionHandlerBase;
+
+/// <summary>No vault here: nothing opens.</summary>
+class NoVaultContainerService : IContainerService
+{
+    public bool Active => false;
+    public Guid ContentId => Guid.Empty;
+    public string ContentName => "";
+    public string FileType => "";
+    public string FileName => "";
+    public long FileSizeInBytes => 0;
+    public string Extension => "";
+    public double DurationInSeconds => 0;
+    public string MimeType => "";
+    public DateTimeOffset EncryptedAt => default;
+    public Guid TenantId => Guid.Empty;
+    public short Revision => 0;
+    public bool IsFileEncrypted => false;
+    public bool IsFileUploaded => false;
+    public string? FileUploadUrl => null;
+    public bool IsFileTranscoded => false;
+    public bool IsTsFilesUploaded => false;
+    public bool IsM3u8FilesUploaded => false;
+    public bool IsKeyFilesUploaded => false;
+    public bool IsVodFileUploaded => false;
+    public bool IsContentCreated { get; set; }
+    public string? SelectedQuality => null;
+    public string FileDtoFileName => "";
+    public Task<bool> Open(string containerFile, string key, bool readOnly = false) => Task.FromResult(false);
+    public Task<bool> FileExistsAsync(string fileName) => Task.FromResult(false);
+    public Task<Stream?> OpenFileAsync(string fileName, string key, string password = "") => Task.FromResult<Stream?>(null);
+    public Task<Stream?> OpenFileExAsync(string fileName, string key) => Task.FromResult<Stream?>(null);
+    public Task<Stream> CreateFileExAsync(string fileName) => throw new NotSupportedException();
+    public Task DeleteFileAsync(string fileName) => Task.CompletedTask;
+    public Task CloseAsync(bool force = false) => Task.CompletedTask;
+    public Task<Stream> GetStreamAsync(string filePath, string fileName) => throw new NotSupportedException();
+    public Task<FileDto> GetFileDto() => throw new NotSupportedException();
+}
+
+/// <summary>No native file dialog here: nothing is picked.</summary>
+class NoFilePickerService : IFilePickerService
+{
+    public Task<FileDto?> GetFileAsync() => Task.FromResult<FileDto?>(null);
+    public Task<List<FileDto>> GetFilesAsync() => Task.FromResult(new List<FileDto>());
+    public Task<List<FileDto>> GetFilesFromFolderAsync(bool Recursive = true, int MaxFiles = 9999) => Task.FromResult(new List<FileDto>());
+    public Task<string> GetFolderAsync() => Task.FromResult("");
+    public Task<FileDto?> GetFileAsync(string title = "", string filter = "") => Task.FromResult<FileDto?>(null);
+}
+
+class NoPushNotificationService : IPushNotificationService
+{
+    public string? Token { get; set; }
+    public Task<bool> IsPushNotificationSupported(CancellationToken cancellationToken) => Task.FromResult(false);
+    public Task<PushNotificationSubscriptionDto?> GetSubscription(CancellationToken cancellationToken) => Task.FromResult<PushNotificationSubscriptionDto?>(null);
+    public Task Subscribe(CancellationToken cancellationToken) => Task.CompletedTask;
+}
+
+/// <summary>A browser tab has no window of the host's to close.</summary>
+class NoCloseable : ICloseable, IAppCloser
+{
+    public event EventHandler<CancelEventArgs>? WindowClosed;
+    public void OnClosing(CancelEventArgs e) { }
+    public void CloseApp() { }
+}

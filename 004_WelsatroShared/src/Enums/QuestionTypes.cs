@@ -42,5 +42,6 @@ public enum QuestionTypes
     SingleChoice = 16,
     MultipleChoice = 17,
     FillInTheBlanks = 18,
-    Descriptive = 19
+    Descriptive = 19,
+    FileUpload = 20
 }

@@ -19,8 +19,21 @@ export function removeBeforeUnload() {
     window.onbeforeunload = null;
 }
 
+const listeners = {};
+let lastListener = 0;
+
 export function keyboardAdd(code, dotNet) {
-    document.addEventListener('keydown', e => {
+    const listener = e => {
         if (e.code === code) dotNet.invokeMethodAsync('Invoke');
-    });
+    };
+    document.addEventListener('keydown', listener);
+    listeners[++lastListener] = listener;
+    return lastListener;
+}
+
+export function keyboardRemove(ids) {
+    for (const id of ids) {
+        document.removeEventListener('keydown', listeners[id]);
+        delete listeners[id];
+    }
 }

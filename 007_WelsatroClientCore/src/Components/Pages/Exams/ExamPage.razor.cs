@@ -6,11 +6,14 @@ using Bit.BlazorUI;
 using Welsatro.Shared.Dtos.Exams;
 using Welsatro.Client.Core.Components.Layout;
 using System.Runtime.InteropServices.JavaScript;
-using static Welsatro.Client.Core.Infrastructure.Constants;
 
 namespace Welsatro.Client.Core.Components.Pages.Exams;
 
-public partial class ExamPage
+[Route("/exam")]
+[Route("{culture?}/exam")]
+[Route("/exam/{ExamId:guid?}")]
+[Route("{culture?}/exam/{ExamId:guid?}")]
+public partial class ExamPage : ExamPageBase
 {
     protected override void BuildRenderTree(Microsoft.AspNetCore.Components.Rendering.RenderTreeBuilder __builder)
     {
@@ -32,7 +35,7 @@ public partial class ExamPage
             __builder.AddComponentParameter(10, "ExamDisplayName", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<string>(ExamDisplayName));
             __builder.AddComponentParameter(11, "ExamDurationInSeconds", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<int>(ExamDurationInSeconds));
             __builder.AddComponentParameter(12, "OnSubmitButtonClick", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, HandleSubmitButtonClick)));
-            __builder.AddComponentParameter(13, "UpdateTime", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback<int>>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, UpdateExamTime)));
+            __builder.AddComponentParameter(13, "UpdateTime", global::Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<global::Microsoft.AspNetCore.Components.EventCallback<int>>(global::Microsoft.AspNetCore.Components.EventCallback.Factory.Create<int>(this, UpdateExamTime)));
             __builder.AddComponentReferenceCapture(14, (__value) => {
                 examHeaderRef = (global::Welsatro.Client.Core.Components.Pages.Exams.ExamHeader)__value;
             }

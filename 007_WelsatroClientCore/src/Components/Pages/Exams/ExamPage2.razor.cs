@@ -26,7 +26,12 @@ namespace Welsatro.Client.Core.Components.Pages.Exams;
 [Route($"/{{culture?}}/exam2")]
 [Route("/exam2/{ExamId:guid?}")]
 [Route($"/{{culture?}}/exam2/{{ExamId:guid?}}")]
-public partial class ExamPage2 : AppPageBase
+public partial class ExamPage2 : ExamPageBase { }
+
+/// <summary>
+/// The exam state and handlers that ExamPage (/exam) and ExamPage2 (/exam2) share; each draws its own markup.
+/// </summary>
+public abstract partial class ExamPageBase : AppPageBase
 {
     [AutoInject] private Window window = default!;
     [AutoInject] private Keyboard keyboard = default!;
@@ -41,46 +46,46 @@ public partial class ExamPage2 : AppPageBase
     [Parameter] public Guid ExamId { get; set; }
     private bool disposed;
     private bool windowClosed;
-    private bool isPanelOpen;
+    protected bool isPanelOpen;
     private bool isQuestionCommonDataOpened;
 
     private bool isExamInProgress = false;
 
-    private bool isSectionDisabled = false;
-    private bool areQuestionsDisabled = false;
-    private bool isDialog = false;
-    private bool isAutoSubmit = false;
+    protected bool isSectionDisabled = false;
+    protected bool areQuestionsDisabled = false;
+    protected bool isDialog = false;
+    protected bool isAutoSubmit = false;
 
-    private ExamHeader? examHeaderRef;
-    private ExamFooter? examFooterRef;
-    private SectionsAndQuestions? sectionRef;
+    protected ExamHeader? examHeaderRef;
+    protected ExamFooter? examFooterRef;
+    protected SectionsAndQuestions? sectionRef;
     private int? currentSection;
     private int? currentSectionIndex;
 
-    private BitDialog? blockDlg;
-    private string? BlockingDlgId { get; set; } = default!;
-    private string? BlockingDlgTitle = default!;
-    private string? SuccessMessage = default!;
-    private bool IsOpenDlg = false;
+    protected BitDialog? blockDlg;
+    protected string? BlockingDlgId { get; set; } = default!;
+    protected string? BlockingDlgTitle = default!;
+    protected string? SuccessMessage = default!;
+    protected bool IsOpenDlg = false;
     private IDisposable? _locationChangingRegistration;
-    private bool ShowLastQuestionDialog { get; set; }
-    private int ExamDurationInSeconds;
-    private ConfirmMessageBox _confirmMessageBox = null!;
-    private ExamDto currentExam = new ExamDto();
-    private bool hasSections;
-    private int totalQuestions;
-    private int currentQuestionIndex;
-    private int currentQuestionNumber => currentQuestionIndex + 1;
-    private int singleOptionSelected;
+    protected bool ShowLastQuestionDialog { get; set; }
+    protected int ExamDurationInSeconds;
+    protected ConfirmMessageBox _confirmMessageBox = null!;
+    protected ExamDto currentExam = new ExamDto();
+    protected bool hasSections;
+    protected int totalQuestions;
+    protected int currentQuestionIndex;
+    protected int currentQuestionNumber => currentQuestionIndex + 1;
+    protected int singleOptionSelected;
     private int lastSingleOptionSelected;
     private int optionSelected;
-    private string ExamDisplayName = string.Empty;
-    private Dictionary<ExamSectionDto, int> sectionWiseQuestions = new Dictionary<ExamSectionDto, int>();
-    private QuestionDto currentQuestion = new QuestionDto();
+    protected string ExamDisplayName = string.Empty;
+    protected Dictionary<ExamSectionDto, int> sectionWiseQuestions = new Dictionary<ExamSectionDto, int>();
+    protected QuestionDto currentQuestion = new QuestionDto();
     private ExamSetDto currentExamSetDto = new ExamSetDto();
-    private List<QuestionOptionDto> currentQuestionOptions = new List<QuestionOptionDto>();
-    private List<ExamSetDto> currentQuestionSet = new List<ExamSetDto>();
-    private QuestionCommonDataDto currentQuestionCommonDataDto = new QuestionCommonDataDto();
+    protected List<QuestionOptionDto> currentQuestionOptions = new List<QuestionOptionDto>();
+    protected List<ExamSetDto> currentQuestionSet = new List<ExamSetDto>();
+    protected QuestionCommonDataDto currentQuestionCommonDataDto = new QuestionCommonDataDto();
     private string[] optionDisplayList_ALPHABETIC = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" };
     private string[] optionDisplayList_ROMAN_NUMERALS = new string[] { "  I", " II", "III", "IV", "  V", " VI", "VII", "VIII", "IX", "X", "XI", "XII" };
     private AttemptDto attemptDto = new AttemptDto();
@@ -92,12 +97,12 @@ public partial class ExamPage2 : AppPageBase
     private DotNetObjectReference<ExamPage2> _dotNetRef = default!;
     private string claimsJson = "";
     private List<string> SelectedOptions = new();
-    private bool isSubmitDlgOpen = false;
+    protected bool isSubmitDlgOpen = false;
     private bool multiAnswerQustion;
-    private bool showFullCommonData = false;
+    protected bool showFullCommonData = false;
     private bool isExcel;
-    private string[] textFieldValues = default!;
-    private string[] inputs = default!;
+    protected string[] textFieldValues = default!;
+    protected string[] inputs = default!;
     private ActivationDetail? activation;
 
     protected override async Task OnInitAsync()
@@ -321,6 +326,54 @@ public partial class ExamPage2 : AppPageBase
         }
     }
 
+    // Lays out the attempt: one ExamSet row per question, in section and question order, made afresh (with the
+    // section timers reset) when the attempt has none; the sections with their question counts; the navigation
+    // locks; the time left. Then it opens the first question, from which LoadQuestion moves past answered ones.
+    private async Task LoadExamAsync()
+    {
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
+
+        var sections = await dbContext.ExamSections.Where(s => s.ExamId == ExamId).OrderBy(s => s.SortOrder).ToListAsync();
+
+        if (!await dbContext.ExamSets.AnyAsync(es => es.ExamId == ExamId && es.UserId == userId))
+        {
+            sections.ForEach(s => { s.SectionDuration = s.SectionDurationInSeconds; s.IsCurrent = 0; });
+
+            var questions = (await dbContext.Questions.Where(q => q.ExamId == ExamId).ToListAsync())
+                .OrderBy(q => sections.FindIndex(s => s.Id == q.ExamSectionId)).ThenBy(q => q.SortOrder).ToList();
+
+            await dbContext.ExamSets.AddRangeAsync(questions.Select((q, index) => new ExamSetDto
+            {
+                ExamId = ExamId,
+                ExamSectionId = q.ExamSectionId,
+                QuestionId = q.QuestionId,
+                SectionIndex = sections.FindIndex(s => s.Id == q.ExamSectionId),
+                QuestionIndex = index,
+                AttemptedStatus = QuestionAttemptStatus.Unattempted,
+                UserId = userId
+            }));
+            await dbContext.SaveChangesAsync();
+        }
+
+        currentQuestionSet = await dbContext.ExamSets.Include(es => es.ExamSection)
+            .Where(es => es.ExamId == ExamId && es.UserId == userId)
+            .OrderBy(es => es.QuestionIndex).ToListAsync();
+
+        totalQuestions = currentQuestionSet.Count;
+        hasSections = currentQuestionSet.Any(es => es.ExamSectionId is not null);
+        sectionWiseQuestions = sections.Where(s => currentQuestionSet.Any(es => es.ExamSectionId == s.Id))
+            .ToDictionary(s => s, s => currentQuestionSet.Count(es => es.ExamSectionId == s.Id));
+        isSectionDisabled = currentExam.SectionNavigation == SectionNavigationStyles.FORWARD_ONLY;
+        areQuestionsDisabled = currentExam.QuestionNavigation == QuestionNavigationStyles.FORWARD_ONLY;
+        ExamDisplayName = currentExam.DisplayName ?? currentExam.Name;
+        ExamDurationInSeconds = currentExam.ExamDuration ?? currentExam.ExamDurationInSeconds ?? 0;
+
+        if (totalQuestions > 0)
+        {
+            await LoadQuestion(0);
+        }
+    }
+
     protected override async Task OnAfterFirstRenderAsync()
     {
         // Register keyboard shortcuts
@@ -371,13 +424,13 @@ public partial class ExamPage2 : AppPageBase
 
     #region "Methods"
 
-    private async Task HandleToggleMenu()
+    protected async Task HandleToggleMenu()
     {
         isPanelOpen = !isPanelOpen;
         StateHasChanged();
     }
 
-    private void ToggleCommonData()
+    protected void ToggleCommonData()
     {
         showFullCommonData = !showFullCommonData;
     }
@@ -528,7 +581,7 @@ public partial class ExamPage2 : AppPageBase
 
 
 
-    private void CloseLastQuestionDialog()
+    protected void CloseLastQuestionDialog()
     {
         ShowLastQuestionDialog = false;
     }
@@ -675,7 +728,7 @@ public partial class ExamPage2 : AppPageBase
         }
     }
 
-    private async Task HandleGoToQuestionClick(int questionIndex)
+    protected async Task HandleGoToQuestionClick(int questionIndex)
     {
         questionIndex = questionIndex - 1;
 
@@ -725,7 +778,7 @@ public partial class ExamPage2 : AppPageBase
         await InvokeAsync(() => StateHasChanged());
     }
 
-    private async Task HandlePreviousButtonClick()
+    protected async Task HandlePreviousButtonClick()
     {
         if (currentQuestionIndex > 0)
         {
@@ -736,7 +789,7 @@ public partial class ExamPage2 : AppPageBase
         }
     }
 
-    private async Task HandleNextButtonClick()
+    protected async Task HandleNextButtonClick()
     {
         if (currentQuestionIndex < totalQuestions - 1)
         {
@@ -810,7 +863,7 @@ public partial class ExamPage2 : AppPageBase
         }
     }
 
-    private async Task HandleDeselectButtonClick(int questionIndex)
+    protected async Task HandleDeselectButtonClick(int questionIndex)
     {
         if (currentQuestionIndex <= totalQuestions - 1)
         {
@@ -818,12 +871,12 @@ public partial class ExamPage2 : AppPageBase
         }
     }
 
-    private async Task HandleReviewButtonClick()
+    protected async Task HandleReviewButtonClick()
     {
         await Task.Delay(100);
     }
 
-    private async Task HandleSubmitButtonClick()
+    protected async Task HandleSubmitButtonClick()
     {
         await SaveCurrentQuestionState();
         if (examHeaderRef?.GetElapsedTime() == 0)
@@ -842,7 +895,7 @@ public partial class ExamPage2 : AppPageBase
         }
     }
 
-    private string GetPrefix(QuestionOptionDto item)
+    protected string GetPrefix(QuestionOptionDto item)
     {
         var index = currentExam.OptionDisplayType switch
         {
@@ -857,7 +910,7 @@ public partial class ExamPage2 : AppPageBase
 
 
     #region "Exam Submit"
-    private async Task SubmitExamAsync_v2(bool suspendExam = false)
+    protected async Task SubmitExamAsync_v2(bool suspendExam = false)
     {
         var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
@@ -1098,7 +1151,7 @@ public partial class ExamPage2 : AppPageBase
 
     #endregion
 
-    private async Task ShowSectionInstructions()
+    protected async Task ShowSectionInstructions()
     {
         if (hasSections)
         {
@@ -1120,7 +1173,7 @@ public partial class ExamPage2 : AppPageBase
         }
     }
 
-    private async Task HandleBlockDlgAction()
+    protected async Task HandleBlockDlgAction()
     {
         switch (blockDlg?.Id)
         {
@@ -1159,7 +1212,7 @@ public partial class ExamPage2 : AppPageBase
 
 
     #region "Option Selection"
-    private async Task CheckboxValueChanged(int id, bool value)
+    protected async Task CheckboxValueChanged(int id, bool value)
     {
         if (value)
         {
@@ -1210,13 +1263,13 @@ public partial class ExamPage2 : AppPageBase
 
     }
 
-    private string FormatTimeLeft(int seconds)
+    protected string FormatTimeLeft(int seconds)
     {
         var time = TimeSpan.FromSeconds(seconds);
         return $"{time.Minutes}m : {time.Seconds:D2}s";
     }
 
-    private async Task HandleRadioButtonChange(int value)
+    protected async Task HandleRadioButtonChange(int value)
     {
         if (value != 0)
         {

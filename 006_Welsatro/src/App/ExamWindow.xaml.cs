@@ -204,7 +204,7 @@ public partial class ExamWindow : Window
                 }
                 : new Dictionary<string, object?>
                 {
-                    { nameof(ExamResult.OutcomeId), (Guid)result }
+                    { nameof(ExamResult.AttemptId), (Guid)result }
                 };
 
 

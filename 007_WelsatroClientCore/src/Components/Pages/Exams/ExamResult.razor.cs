@@ -125,6 +125,12 @@ public class ExamResult : AppPageBase
             attemptDto = await context.Attempts.Include(a => a.AttemptData)
                 .SingleOrDefaultAsync(a => a.AttemptId == AttemptId);
 
+            // The exam pages store the answers by AttemptId, which the model doesn't map as this navigation's key.
+            if (attemptDto is not null)
+            {
+                attemptDto.AttemptData = await context.AttemptsData.Where(d => d.AttemptId == AttemptId).ToListAsync();
+            }
+
             if (attemptDto is null)
             {
                 attemptDto = (await context.UserExamAttempts.Include(a => a.AttemptData).SingleOrDefaultAsync(a => a.AttemptGuid == (Guid?)AttemptId))?.ToAttempt();

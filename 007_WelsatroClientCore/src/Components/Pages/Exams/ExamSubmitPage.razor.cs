@@ -114,7 +114,7 @@ public partial class ExamSubmitPage : AppPageBase
             await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
             attemptDto = await dbContext.Attempts.Where(e => e.ExamId == ExamId
-                        && e.ExamAttemptStatus == ExamAttemptStatus.Inprogress
+                        && e.ExamAttemptStatus == ExamAttemptStatus.OutOfSync
                         && (e.UserId == userId || e.UserId == 0)).FirstOrDefaultAsync();
 
 

@@ -1,0 +1,58 @@
+using Amazon.S3.Model;
+using Bunit;
+using Microsoft.EntityFrameworkCore;
+using Welsatro.Client.Core.Components.Pages.Exams;
+using Welsatro.Shared.Dtos.Exams;
+using Welsatro.Shared.Enums;
+
+namespace Welsatro.Client.Core.Tests.Exams;
+
+public class McqExamTests : ExamTestBase
+{
+    private readonly Guid examId = Guid.NewGuid();
+
+    // Two single-answer questions worth 2 and 1 marks; the first option of Q1 and the second of Q2 are right.
+    private void SeedExam(int duration = 600, int? defaultAttempts = null)
+    {
+        using var db = Db();
+        db.Exams.Add(new ExamDto { Id = examId, Name = "MCQ-1", DisplayName = "Algebra", ExamType = ExamTypes.Objective, MaxMarks = 3,
+            ExamDurationInSeconds = duration, ResultType = ExamResultTypes.AFTER_EXAM_ON_CLIENT, DefaultExamAttempt = defaultAttempts, Instructions = "" });
+        foreach (var (id, marks) in new[] { (1, 2f), (2, 1f) })
+        {
+            db.Questions.Add(new QuestionDto { Id = id, QuestionId = 10 + id, ExamId = examId, Marks = marks, SortOrder = id, QuestionText = $"Question {id}", QuestionType = QuestionTypes.SINGLE_RIGHT_ANSWER });
+            for (var o = 1; o <= 2; o++)
+                db.QuestionOptions.Add(new QuestionOptionDto { Id = 100 * id + o, QuestionId = 10 + id, ExamId = examId, SortOrder = o, QuestionOptionText = $"Option {o}", IsCorrect = o == id });
+        }
+        db.SaveChanges();
+    }
+
+    private static void Click(IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> cut, string text, string scope = "")
+        => cut.FindAll($"{scope} button").First(b => b.TextContent.Trim() == text).Click();
+
+    [Fact]
+    public void An_mcq_attempt_answered_and_submitted_is_uploaded_ended_and_scored_in_the_result()
+    {
+        SeedExam();
+        IRenderedComponent<Microsoft.AspNetCore.Components.IComponent> exam = Render<ExamPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
+        exam.WaitForAssertion(() => Assert.Contains("Question 1", exam.Markup));
+        exam.FindAll("input[type=radio]")[0].Change(true);   // right: 2 marks
+        Click(exam, "Next", "footer.footer");
+        exam.WaitForAssertion(() => Assert.Contains("Question 2", exam.Markup));
+        exam.FindAll("input[type=radio]")[0].Change(true);   // wrong: 0 marks
+        Click(exam, "Submit", "footer.footer");
+        exam.WaitForAssertion(() => Click(exam, "OK", "[role=dialog]"));
+        exam.WaitForAssertion(() => Assert.EndsWith($"/exam-submit/{examId}", NavigatedTo));
+
+        var attemptId = Db().Attempts.Single(a => a.ExamId == examId).AttemptId;
+        var submit = Render<ExamSubmitPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
+        submit.WaitForAssertion(() => Assert.EndsWith($"/exam-result/{attemptId}", NavigatedTo), TimeSpan.FromSeconds(5));
+        Assert.Equal(["StartExam", "UpdateExam", "EndExam"], AttemptApi.Calls.Select(c => c.Name));
+        var put = S3.Calls.Where(c => c.Name == "PutObjectAsync").Select(c => (PutObjectRequest)c.Args[0]!).Last();
+        Assert.Equal(("rioexamuserattempts", $"attemptDataDto_{attemptId}.json"), (put.BucketName, put.Key));
+        Assert.Equal(ExamAttemptStatus.Completed, Db().Attempts.Single().ExamAttemptStatus);
+
+        var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, attemptId));
+        result.WaitForAssertion(() => Assert.Contains("2/3", result.Markup));
+        Assert.Empty(Errors);
+    }
+}

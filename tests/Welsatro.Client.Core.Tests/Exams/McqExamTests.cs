@@ -3,6 +3,7 @@ using Bunit;
 using Microsoft.EntityFrameworkCore;
 using Welsatro.Client.Core.Components.Pages.Exams;
 using Welsatro.Shared.Dtos.Exams;
+using Welsatro.Shared.Dtos.Playlists;
 using Welsatro.Shared.Enums;
 
 namespace Welsatro.Client.Core.Tests.Exams;
@@ -53,6 +54,26 @@ public class McqExamTests : ExamTestBase
 
         var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, attemptId));
         result.WaitForAssertion(() => Assert.Contains("2/3", result.Markup));
+        Assert.Empty(Errors);
+    }
+
+    [Theory]
+    [InlineData(1, "exam/")]                   // 1 of 2 attempts used: the exam starts
+    [InlineData(2, "/exam-attempt-limit/")]    // 2 of 2 used: the limit page
+    public void Starting_an_exam_checks_the_attempts_used_against_those_allowed(int used, string page)
+    {
+        SeedExam();
+        using (var db = Db())
+        {
+            db.PlayExams.Add(new PlayExamDto { ExamId = examId, PlaylistId = Guid.NewGuid(), ExamAttemptCount = 2, LocalUserId = UserId });
+            db.SaveChanges();
+        }
+        UserAttemptApi.ReturnsAsync("UserExamAttemptCount", _ => new Welsatro.Shared.Dtos.ExamSpace.UserExamAttemptCountDto { UserExamAttemptCount = used });
+        AttemptApi.ReturnsAsync("GetExamAttemptUserList", _ => new Welsatro.Shared.Dtos.PagedResult<Welsatro.Shared.Dtos.ExamSpace.TheoryExamAttemptDto>([], 0));
+
+        var init = Render<ExamInitPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
+        init.WaitForAssertion(() => init.Find("button:has(.bit-icon--CaretSolidRight)").Click());
+        init.WaitForAssertion(() => Assert.EndsWith($"{page}{examId}", NavigatedTo));
         Assert.Empty(Errors);
     }
 }

@@ -1,0 +1,51 @@
+using Amazon.S3.Model;
+using Bunit;
+using Microsoft.AspNetCore.Components.Forms;
+using Welsatro.Client.Core.Components.Pages.Authorized.MyExams;
+using Welsatro.Shared;
+using Welsatro.Shared.Dtos;
+using Welsatro.Shared.Dtos.Exams;
+using Welsatro.Shared.Dtos.ExamSpace;
+using Welsatro.Shared.Enums;
+
+namespace Welsatro.Client.Core.Tests.Exams;
+
+public class TheoryExamTests : ExamTestBase
+{
+    private readonly Guid examId = Guid.NewGuid(), playlistId = Guid.NewGuid(), tenantId = Guid.NewGuid(), attemptId = Guid.NewGuid();
+
+    [Fact]
+    public void An_answer_sheet_uploaded_for_a_theory_exam_starts_an_attempt_and_lands_in_S3()
+    {
+        using (var db = Db())
+        {
+            db.TheoryExams.Add(new TheoryExam { Id = examId, PlaylistId = playlistId, TenantId = tenantId, UserId = UserId, ExamAttemptCount = 1, Name = "Essay", Code = "E1",
+                ExamS3FilePath = "", Description = "", Status = "", RejectionReason = "", FilePath = "", QuestionPaper = "", ModelAnswerPaper = "", CheckedAnswerPaper = "" });
+            db.SaveChanges();
+        }
+        var sheet = Array.Empty<byte>();
+        AttemptApi.ReturnsAsync("GetExamAttemptUserList", _ => new PagedResult<TheoryExamAttemptDto>([], 0))
+            .ReturnsAsync("StartExam", _ => $$"""{"examAttemptId":"{{attemptId}}"}""")
+            .ReturnsAsync<TheoryExamAttemptDto?>("Get", a => new TheoryExamAttemptDto { Id = (Guid)a[0]!, ExamId = examId, PlaylistId = playlistId, UserId = UserId, ETheoryExamStatus = ETheoryExamStatus.Started })
+            .ReturnsAsync("ExamAttemptUpdate", _ => new TheoryExamAttemptDto { Id = attemptId });
+        S3.ReturnsAsync("PutObjectAsync", a =>
+        {
+            var ms = new MemoryStream();
+            ((PutObjectRequest)a[0]!).InputStream.CopyTo(ms);
+            sheet = ms.ToArray();
+            return new PutObjectResponse { HttpStatusCode = System.Net.HttpStatusCode.OK };
+        });
+
+        var page = Render<TheoryExamsPage>(p => p.AddCascadingValue(AuthState));
+        page.WaitForAssertion(() => page.FindComponent<InputFile>()
+            .UploadFiles(InputFileContent.CreateFromBinary([37, 80, 68, 70], "sheet.pdf", contentType: "application/pdf")));
+
+        page.WaitForAssertion(() => Assert.Contains("Upload Complete", page.Markup));
+        var put = (PutObjectRequest)S3.Calls.Single(c => c.Name == "PutObjectAsync").Args[0]!;
+        Assert.Equal((AppConstants.BucketName, $"tenant_{tenantId}/exam_{examId}/student_{attemptId}.pdf"), (put.BucketName, put.Key));
+        Assert.Equal("%PDF"u8.ToArray(), sheet);
+        var update = (Dictionary<string, object>)AttemptApi.Calls.Single(c => c.Name == "ExamAttemptUpdate").Args[0]!;
+        Assert.Equal($"http://127.0.0.1:4568/{put.BucketName}/{put.Key}", update["StudentSheet"]);
+        Assert.Empty(Errors);
+    }
+}

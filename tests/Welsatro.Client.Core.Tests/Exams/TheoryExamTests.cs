@@ -2,6 +2,7 @@ using Amazon.S3.Model;
 using Bunit;
 using Microsoft.AspNetCore.Components.Forms;
 using Welsatro.Client.Core.Components.Pages.Authorized.MyExams;
+using Welsatro.Client.Core.Components.Pages.Authorized.TeacherExams;
 using Welsatro.Shared;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.Exams;
@@ -47,5 +48,29 @@ public class TheoryExamTests : ExamTestBase
         var update = (Dictionary<string, object>)AttemptApi.Calls.Single(c => c.Name == "ExamAttemptUpdate").Args[0]!;
         Assert.Equal($"http://127.0.0.1:4568/{put.BucketName}/{put.Key}", update["StudentSheet"]);
         Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void The_marks_a_teacher_gives_each_question_are_saved_with_the_attempt()
+    {
+        AppConstants.DownloadsFolder = Folder;
+        using (var db = Db())
+        {
+            db.TheoryExamsAttempts.Add(new TheoryExamAttemptDto { Id = attemptId, ExamId = examId, UserId = 3, PlaylistId = playlistId,
+                StudentSheet = $"http://127.0.0.1:4568/{AppConstants.BucketName}/tenant_{tenantId}/exam_{examId}/student_{attemptId}.pdf" });
+            db.Exams.Add(new ExamDto { Id = examId, Name = "Essay", DisplayName = "Essay", ExamType = ExamTypes.Theory });
+            for (var id = 1; id <= 2; id++)
+                db.Questions.Add(new QuestionDto { Id = id, QuestionId = 10 + id, ExamId = examId, Marks = 5, QuestionText = $"Essay {id}" });
+            db.SaveChanges();
+        }
+
+        var page = Render<TeacherExamPage>(p => p.Add(c => c.AttemptId, attemptId));
+        page.WaitForAssertion(() => page.Find("button.panel-toggle-btn").Click(), TimeSpan.FromSeconds(5));   // the marks panel
+        page.WaitForAssertion(() => Assert.Equal(2, page.FindAll("input.bit-nfl").Count), TimeSpan.FromSeconds(5));
+        page.FindAll("input.bit-nfl")[0].Change("4");
+        page.FindAll("input.bit-nfl")[1].Change("3.5");
+        page.FindAll("button").First(b => b.TextContent.Trim() == "Save").Click();
+
+        page.WaitForAssertion(() => Assert.Equal([4f, 3.5f], Db().AttemptsData.Where(d => d.AttemptId == attemptId).OrderBy(d => d.QuestionId).Select(d => d.MarksObtained)));
     }
 }

@@ -76,4 +76,24 @@ public class McqExamTests : ExamTestBase
         init.WaitForAssertion(() => Assert.EndsWith($"{page}{examId}", NavigatedTo));
         Assert.Empty(Errors);
     }
+
+    [Theory]
+    [InlineData(0.5f, "1.5/3")]   // 2 marks less half a mark for the wrong answer
+    [InlineData(4f, "0")]         // a score below zero shows as 0
+    public void Negative_marking_takes_its_marks_off_for_each_wrong_answer(float negative, string marks)
+    {
+        SeedExam();
+        var attemptId = Guid.NewGuid();
+        using (var db = Db())
+        {
+            var exam = db.Exams.Single();
+            (exam.HasNegativeMarking, exam.NegativeMarks) = (true, negative);
+            db.Attempts.Add(new AttemptDto { AttemptId = attemptId, ExamId = examId, UserId = UserId, ExamAttemptStatus = ExamAttemptStatus.Completed });
+            db.AttemptsData.Add(new AttemptDataDto { AttemptId = attemptId, ExamId = examId, QuestionId = 1, SelectedOptions = ["101"], MarksObtained = 2, UserDisplayName = "" });
+            db.AttemptsData.Add(new AttemptDataDto { AttemptId = attemptId, ExamId = examId, QuestionId = 2, SelectedOptions = ["201"], MarksObtained = 0, UserDisplayName = "" });
+            db.SaveChanges();
+        }
+        var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, attemptId));
+        result.WaitForAssertion(() => Assert.Equal(marks, result.FindComponent<ReportHeader>().FindAll("td")[0].TextContent.Trim()));
+    }
 }

@@ -1,5 +1,4 @@
-// A bUnit context with the services the exam pages take: the offline store on a temporary folder, the
-// project's own services, and recording doubles for what lies outside (S3, the backend controllers, the device).
+// A bUnit context with the project's own registration (the offline store on a temporary folder) and recording doubles for what lies outside (S3, the backend controllers, the device).
 using System.IdentityModel.Tokens.Jwt;
 using System.Reflection;
 using System.Security.Claims;
@@ -82,17 +81,6 @@ public abstract class ExamTestBase : BunitContext
             claims: [new Claim("nameid", UserId.ToString()), new Claim("unique_name", "student")], expires: DateTime.UtcNow.AddHours(1)));
         User = AuthenticationManager.ParseAccessToken(token);
 
-        var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?> { ["AppDataFolder"] = Folder }).Build();
-        Services.AddOfflineStore(configuration);
-        Services.AddLocalization();
-        Services.AddBitButilServices();
-        Services.AddSingleton<IStorageService, MemoryStorage>();
-        Services.AddSingleton(new HttpClient());
-        Services.AddSingleton<CultureInfoManager>();
-        Services.AddSingleton<LazyAssemblyLoader>();
-        foreach (var type in new[] { typeof(PubSubService), typeof(ThemeService), typeof(CarrierService), typeof(AuthenticationManager) })
-            AutoInjectAttribute.Add(Services, type);
-        AutoInjectAttribute.Add(Services, typeof(ExamService), typeof(IExamService));
         Services.AddSingleton(Fake<IAuthTokenProvider>.Create().ReturnsAsync<string?>("GetAccessToken", _ => token).Object);
         Services.AddSingleton(Fake<IExceptionHandler>.Create().Returns<object?>("Handle", a => { Errors.Add((Exception)a[0]!); return null; }).Object);
         Services.AddSingleton(Fake<IBitDeviceCoordinator>.Create().ReturnsAsync("GetPlatformNameAsync", _ => "browser").ReturnsAsync("GetScreenCountAsync", _ => 1).Object);
@@ -100,6 +88,10 @@ public abstract class ExamTestBase : BunitContext
         Services.AddSingleton(AttemptApi.Object);
         Services.AddSingleton(UserAttemptApi.Object);
         Services.AddSingleton(FilePicker.Object);
+        Services.AddSingleton<IStorageService, MemoryStorage>();
+        Services.AddSingleton<LazyAssemblyLoader>();
+        Services.AddClientCoreProjectServices(new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?> { ["AppDataFolder"] = Folder, ["ServerAddress"] = "http://127.0.0.1:5000/" }).Build());
+        Services.AddScoped<AuthenticationStateProvider>(sp => sp.GetRequiredService<AuthenticationManager>());   // over bUnit's placeholder
         Renderer.SetRendererInfo(new Microsoft.AspNetCore.Components.RendererInfo("Server", isInteractive: true));
     }
 

@@ -322,7 +322,7 @@ namespace VaultInterop {
             // finalizer or a direct call gets there first.
             lock (this) {
                 if (!_disposed) {
-                    _JB();
+                    Close();
                     _disposed = true;
                 }
             }
@@ -431,7 +431,7 @@ namespace VaultInterop {
 		#pragma warning restore CS0414
 	    #endregion external_methods_impl
 
-        public override long GetStreamSize() {
+        public override long GetLength() {
             unsafe {
                 long result = 0;
                 // The native return code is not checked here, so on failure the caller gets 0

@@ -52,28 +52,28 @@ namespace callback.TordaDor {
 				ThrowIfClosed();
 				// The handle's capability check takes 0 for reading, 1 for writing and 2 for
 				// seeking.
-				return stream._5A(0);
+				return stream.CanAccess(0);
 			}
 		}
 
 		public override bool CanSeek {
 			get {
 				ThrowIfClosed();
-				return stream._5A(2);
+				return stream.CanAccess(2);
 			}
 		}
 
 		public override bool CanWrite {
 			get {
 				ThrowIfClosed();
-				return stream._5A(1);
+				return stream.CanAccess(1);
 			}
 		}
 
 		public override long Length {
 			get {
 				ThrowIfClosed();
-				return stream._nl();
+				return stream.GetLength();
 			}
 		}
 
@@ -93,7 +93,7 @@ namespace callback.TordaDor {
 			ThrowIfClosed();
 
 			try {
-				stream._LC(value);
+				stream.SetLength(value);
 			}
 			catch(VaultInterop.VaultException ex) {
 				throw new TordaDorException(ex);
@@ -108,7 +108,7 @@ namespace callback.TordaDor {
 			VerifyRWArgs(buffer, offset, count);
 
 			try {
-				return stream._jq(buffer, offset, count);
+				return stream.Read2(buffer, offset, count);
 			}
 			catch(VaultInterop.VaultException e2) {
 				throw new TordaDorException(e2);
@@ -123,7 +123,7 @@ namespace callback.TordaDor {
 			VerifyRWArgs(buffer, offset, count);
 
 			try {
-				stream._EO(buffer, offset, count);
+				stream.Write2(buffer, offset, count);
 			}
 			catch(VaultInterop.VaultException e2) {
 				throw new TordaDorException(e2);
@@ -143,7 +143,7 @@ namespace callback.TordaDor {
 			VerifyRWArgs(buffer, offset, count);
 
 			try {
-				return stream._U(buffer, offset, count);
+				return stream.Read2(buffer, offset, count);
 			}
 			catch(VaultInterop.VaultException e2) {
 				throw new TordaDorException(e2);
@@ -158,7 +158,7 @@ namespace callback.TordaDor {
 			VerifyRWArgs(buffer, offset, count);
 
 			try {
-				stream._sf(buffer, offset, count);
+				stream.Write2(buffer, offset, count);
 			}
 			catch(VaultInterop.VaultException e2) {
 				throw new TordaDorException(e2);
@@ -173,7 +173,7 @@ namespace callback.TordaDor {
 			try {
 				// The cast passes Begin as 0, Current as 1 and End as 2. The returned value is
 				// also what Position reports.
-				return stream._Qf(offset, (int)origin);
+				return stream.Seek(offset, (int)origin);
 			}
 			catch(VaultInterop.VaultException e2) {
 				throw new TordaDorException(e2);
@@ -184,7 +184,7 @@ namespace callback.TordaDor {
 			ThrowIfClosed();
 
 			try {
-				stream._Nf();
+				stream.Flush();
 			}
 			catch(VaultInterop.VaultException e2) {
 				throw new TordaDorException(e2);

@@ -35,6 +35,7 @@ internal class CBVaultDriveVaultOpenEventArgsPool {
         }
     }
 }
+#if false // subset copy: the fuller CBVaultDriveVaultOpenEventArgs stands in CBVault.cs
     /// <summary> Notification that the drive is attempting to open the vault.</summary>
     public class CBVaultDriveVaultOpenEventArgs : System.EventArgs {
         /// <summary>
@@ -57,6 +58,7 @@ internal class CBVaultDriveVaultOpenEventArgsPool {
         internal int _ResultCode;
 
     }
+#endif
 internal class CBVaultDriveVaultReadEventArgsPool {
     private System.Collections.ArrayList items;
     private int maxPoolItems = 4;

@@ -45,7 +45,7 @@ public static class WebViewHostServices
         services.AddClientCoreProjectServices(configuration);
         services.AddScoped<IStorageService, InMemoryStorageService>();
         services.AddScoped<IBitDeviceCoordinator, WebViewHostDeviceCoordinator>();
-        services.AddScoped<IExceptionHandler, WebViewHostExceptionHandler>();
+        AutoInjectAttribute.Add(services, typeof(WebViewHostExceptionHandler), typeof(IExceptionHandler));
         services.AddScoped<ILocalHttpServer, NoOpLocalHttpServer>();
         services.AddScoped<IContainerService, NoVaultContainerService>();
         services.AddScoped<IFilePickerService, NoFilePickerService>();

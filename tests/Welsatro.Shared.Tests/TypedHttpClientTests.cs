@@ -4,6 +4,7 @@ using System.Text.Json;
 using Microsoft.Extensions.DependencyInjection;
 using Welsatro.Shared.Controllers.ContentSpace;
 using Welsatro.Shared.Controllers.Exams;
+using Welsatro.Shared.Controllers.LiveSession;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.Exams;
 using Welsatro.Shared.Services.Contracts;
@@ -59,11 +60,11 @@ public class TypedHttpClientTests
     public async Task Query_string_goes_with_the_next_request_only()
     {
         var handler = new RecordingHandler("""{"items":[],"totalCount":0}""");
-        var playlists = Services(handler).GetRequiredService<IPlaylistController>();
+        var liveSessions = Services(handler).GetRequiredService<IPlaylistMediaController>();
 
-        playlists.AddQueryString("tenant id", "a&b");
-        await playlists.GetPlaylistsByTenantId(default);
-        await playlists.GetPlaylistsByTenantId(default);
+        liveSessions.AddQueryString("tenant id", "a&b");
+        await liveSessions.GetPlaylistMediaLiveSessions(default);
+        await liveSessions.GetPlaylistMediaLiveSessions(default);
 
         Assert.Equal("?tenant%20id=a%26b", handler.Requests[0].Request.RequestUri!.Query);
         Assert.Equal("", handler.Requests[1].Request.RequestUri!.Query);

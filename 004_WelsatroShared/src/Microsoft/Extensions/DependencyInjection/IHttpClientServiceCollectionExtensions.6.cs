@@ -30,9 +30,9 @@ public static partial class IHttpClientServiceCollectionExtensions
     {
         public PlaylistMediaController(HttpClient httpClient, JsonSerializerOptions options, IPrerenderStateService prerenderStateService)
         {
-            httpClient = httpClient;
-            options = options;
-            prerenderStateService = prerenderStateService;
+            this.httpClient = httpClient;
+            this.options = options;
+            this.prerenderStateService = prerenderStateService;
         }
 
         public async Task<PagedResult<LiveSessionInfo>> PlaylistUserLiveSessionListByTennat(TenantDto tenantDto)

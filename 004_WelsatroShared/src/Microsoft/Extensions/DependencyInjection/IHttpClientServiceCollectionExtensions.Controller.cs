@@ -17,9 +17,9 @@ public static partial class IHttpClientServiceCollectionExtensions
     {
         public ContentUserController(HttpClient httpClient, JsonSerializerOptions options, IPrerenderStateService prerenderStateService)
         {
-            httpClient = httpClient;
-            options = options;
-            prerenderStateService = prerenderStateService;
+            this.httpClient = httpClient;
+            this.options = options;
+            this.prerenderStateService = prerenderStateService;
         }
         ///<inheritdoc/>
         public async Task<LiveSessionInfoDto?> ContentUserLiveSessionList()

@@ -41,6 +41,8 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.Courses;
 [Route("/")]
 public partial class MyCoursesPage : AppPageBase
 {
+    [Parameter] public Guid? PlaylistId { get; set; }
+
     /// <summary>
     /// Chips shown in the markup; AddSelection checks Contains, so an item is never listed twice.
     /// </summary>

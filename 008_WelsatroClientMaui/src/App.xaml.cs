@@ -17,8 +17,6 @@ using Welsatro.Shared.Resources;
 using Welsatro.Shared.Services;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Maui.Controls.PlatformConfiguration;
-using Microsoft.Maui.Controls.PlatformConfiguration.AndroidSpecific;
-using Microsoft.Maui.Controls.PlatformConfiguration.iOSSpecific;
 using Microsoft.Maui.ApplicationModel;
 using Syncfusion.Licensing;
 
@@ -172,7 +170,7 @@ public partial class App
         }
         catch (Exception exp)
         {
-            exceptionHandler.Handle(exp, ExceptionDisplayKind.NoDisplay);
+            exceptionHandler.Handle(exp, ExceptionDisplayKind.None);
         }
     }
     

@@ -2,7 +2,6 @@ using Plugin.Maui.ScreenSecurity;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
 using Welsatro.Shared.Enums;
-using Welsatro.Shared.Extensions;
 
 namespace Welsatro.Client.Maui.Pages;
 
@@ -30,7 +29,7 @@ public partial class ShowHtmlPage : ContentPage
         deviceCoordinator = App.Services.GetRequiredService<IBitDeviceCoordinator>();
         carrierService = App.Services.GetRequiredService<CarrierService>();
         url = args[0];
-        if (args[1] == EMediaType.html.ToString())
+        if (args[1] == EMediaType.Html.ToString())
         {
             GetUri();
             StartScreenCheck();
@@ -44,7 +43,7 @@ public partial class ShowHtmlPage : ContentPage
 
     private async Task GetUri()
     {
-        webView2.Source = await httpServer.GetWebUri(containerService, url);
+        webView2.Source = await httpServer.GetWebUri(containerService, url, CancellationToken.None);
         pubSubService.Publish("LOG_CONTENT");
     }
     private async void OnBackClicked(object sender, EventArgs e)

@@ -61,7 +61,7 @@ public partial class ShowPdfPage : ContentPage
 
     private async Task GetPdfStream()
     {
-        pdfViewer.DocumentSource = await httpServer.GetPdfStream(containerService, url);
+        pdfViewer.DocumentSource = await httpServer.GetPdfStream(containerService, url, CancellationToken.None);
         pubSubService.Publish("LOG_CONTENT");
     }
 

@@ -265,11 +265,11 @@ namespace VaultInterop {
         if (entry.HasNoValue()) return UseFipsCompliantApi.ToString() ?? "";
         // The FIPS flag is also pushed to ProviderRegistry so both stay in step. Setting the field
         // directly would skip that.
-        UseFipsCompliantApi = entry.GetBoolValue(); ProviderRegistry._mT(UseFipsCompliantApi);
+        UseFipsCompliantApi = entry.GetBoolValue(); ProviderRegistry.Reject(UseFipsCompliantApi);
       } else
       if (entry.KeyEquals("CryptoProvider")) {
-        if (entry.HasNoValue()) return ProviderRegistry._Hd()._7I();
-        ProviderRegistry._A(entry.GetValue());
+        if (entry.HasNoValue()) return ProviderRegistry.CreateDefault().Describe();
+        ProviderRegistry.RejectValue(entry.GetValue());
       } else
       if (entry.KeyEquals("charset") || entry.KeyEquals("encoding")) {
         if (entry.HasNoValue()) return GetCharset();

@@ -83,7 +83,7 @@ public partial class PlaylistPage : AppPageBase
 
             // The pattern is also true when validationService or its activation detail is null, so
             // the Views row is hidden only when the licence explicitly says NoView.
-            if (validationService?.GetActivationDetail()?.EViewsType is not ActivationViewsTypeEnum.NoView)
+            if (validationService?.GetActivationDetail()?.EViewsType is not (int)ActivationViewsTypeEnum.NoView)
             {
                 __builder.OpenElement(32, "div");
                 __builder.AddAttribute(33, "class", "detail-item");
@@ -109,7 +109,7 @@ public partial class PlaylistPage : AppPageBase
 
             // As with views, a missing activation detail still shows the row; only NoWatchTime
             // hides it.
-            if (validationService?.GetActivationDetail()?.EWatchTimetype is not ActivationWatchTimetypeEnum.NoWatchTime)
+            if (validationService?.GetActivationDetail()?.EWatchTimetype is not (int)ActivationWatchTimetypeEnum.NoWatchTime)
             {
                 __builder.OpenElement(47, "div");
                 __builder.AddAttribute(48, "class", "detail-item");
@@ -163,7 +163,7 @@ public partial class PlaylistPage : AppPageBase
             __builder.CloseElement();
             __builder.CloseElement();
 
-            if (validationService?.GetActivationDetail()?.EViewsType is not ActivationViewsTypeEnum.NoView)
+            if (validationService?.GetActivationDetail()?.EViewsType is not (int)ActivationViewsTypeEnum.NoView)
             {
                 __builder.OpenElement(78, "div");
                 __builder.AddAttribute(79, "class", "detail-item");
@@ -188,7 +188,7 @@ public partial class PlaylistPage : AppPageBase
                 __builder.CloseElement();
             }
 
-            if (validationService?.GetActivationDetail()?.EWatchTimetype is not ActivationWatchTimetypeEnum.NoWatchTime)
+            if (validationService?.GetActivationDetail()?.EWatchTimetype is not (int)ActivationWatchTimetypeEnum.NoWatchTime)
             {
                 __builder.OpenElement(93, "div");
                 __builder.AddAttribute(94, "class", "detail-item");
@@ -323,6 +323,8 @@ public partial class PlaylistPage : AppPageBase
             // Warn needs Item2[0] as the title and Item2[1] as the description. It stops the
             // download flag and publishes CLOSE_WINDOW so any open viewer closes behind the
             // dialog.
+            case ContentActions.AlertsClose:
+            case ContentActions.ShowWarning:
             case ContentActions.Warn:
                 isDialogOpen = true;
                 dialogTitle = messageArr.Item2[0];
@@ -334,6 +336,7 @@ public partial class PlaylistPage : AppPageBase
             // On windows the native viewer gets all of them plus content cast to PlayContentDto,
             // which throws if content is another type. On other platforms the page plays the video
             // itself.
+            case ContentActions.Play:
             case ContentActions.Video:
                 Source = messageArr.Item2[0];
                 SubtitleUrl = messageArr.Item2[1];
@@ -354,6 +357,7 @@ public partial class PlaylistPage : AppPageBase
             // no file argument. Off the browser, an array with exactly one entry means an exam
             // PDF; for example ["a.pdf"] publishes SHOW_EXAM_PDF, while any longer array opens the
             // native PDF viewer with Source.
+            case ContentActions.Html:
             case ContentActions.Pdf:
                 Source = messageArr.Item2[0];
                 AppConstants.LocalFilePath = Source;
@@ -376,6 +380,7 @@ public partial class PlaylistPage : AppPageBase
             // Off the browser, the whole argument array goes to the native web viewer, and the
             // inner break ends the case. In the browser, Item2[1] is compared with the Exe media
             // type name, so the array needs two entries.
+            case ContentActions.Link:
             case ContentActions.OtherType:
                 Source = messageArr.Item2[0];
                 if (platformName != "browser")
@@ -411,6 +416,7 @@ public partial class PlaylistPage : AppPageBase
             // id is saved in carrierService for the next page. A flag of 0 opens the init exam,
             // and any other number opens the theory exam. Guid.Parse and Convert.ToInt16 throw on
             // malformed text.
+            case ContentActions.ZeroGravity:
             case ContentActions.OpenInitExam:
                 var downloadedQuestionId = messageArr.Item2[0];
                 carrierService.ContentId = Guid.Parse(messageArr.Item2[1]);
@@ -423,6 +429,7 @@ public partial class PlaylistPage : AppPageBase
             // Needs an integer item id and a percent. For example, ["42","100"] finds item 42 and
             // marks it complete. SingleOrDefault throws if two items share the id, and an unknown
             // id is ignored.
+            case ContentActions.Progress:
             case ContentActions.UpdateDownloadProgress:
                 var downloadContent = playContentDtos?.SingleOrDefault(c => c.Id == Convert.ToInt32(messageArr.Item2[0]));
                 if (downloadContent is null) break;

@@ -24,8 +24,6 @@ using Microsoft.Extensions.Localization;
 
 namespace Welsatro.Client.Core.Components.Pages.Playlists;
 
-[Route("/playlist/{PlaylistId:guid}")]
-[Route("/playlist/{PlaylistId:guid}/{ContentId:guid}")]
 public partial class PlaylistPage : AppPageBase
 {
     private async Task NavigateTo(PlayContentDto gridContentItem)
@@ -34,6 +32,7 @@ public partial class PlaylistPage : AppPageBase
     private async Task NavigateTo(PlayExamDto examItem)
         => await ReloadPlaylist(examItem.Guid);
 
+#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
     private async Task ShowExamReport(PlayExamDto showReportExam)
     {
         currentExamGuid = showReportExam.Guid;
@@ -50,12 +49,15 @@ public partial class PlaylistPage : AppPageBase
         await Task.Delay(100);
         StateHasChanged();
     }
+#endif
 
     private async Task NavigateTo(PlayLiveSessionDto liveItem) => await ReloadPlaylist(liveItem.Guid);
+#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
     private async Task<string> RenderContentItem(PlayContentDto item)
         => item.ContentType is EContentType.HtmlContent
             ? "<i class='welsatro-icon welsatro-icon-live-2' ></i>"
             : "<i class='welsatro-icon welsatro-icon-live-2'></i>";
+#endif
 
 
     RenderFragment ContentTitle(PlayContentDto gridContentItem) => builder =>
@@ -119,7 +121,7 @@ public partial class PlaylistPage : AppPageBase
                         if (!isDownloadStarted)
                         {
                             isDownloadStarted = true;
-                            BitEventAggregatorService.Publish("DOWNLOAD", gridContentItem);
+                            pubSubService.Publish("DOWNLOAD", gridContentItem);
                         }
                         else
                         {
@@ -144,7 +146,7 @@ public partial class PlaylistPage : AppPageBase
 
                 stackBuilder.OpenComponent<BitButton>(35);
                 stackBuilder.AddComponentParameter(36, "Style", "width: 32px; height: 32px; border-radius: 50%; background-color:transparent; padding: 0; border: none;");
-                stackBuilder.AddComponentParameter(37, "OnClick", EventCallback.Factory.Create<bool>(this, () => { BitEventAggregatorService.Publish("STOP", gridContentItem); }));
+                stackBuilder.AddComponentParameter(37, "OnClick", EventCallback.Factory.Create<bool>(this, () => { pubSubService.Publish("STOP", gridContentItem); }));
                 stackBuilder.AddComponentParameter(38, "Visibility", gridContentItem.IsStopBtnVisible ? BitVisibility.Visible : BitVisibility.Collapsed);
                 stackBuilder.AddAttribute(39, "ChildContent", (RenderFragment)(buttonBuilder =>
                 {
@@ -160,7 +162,7 @@ public partial class PlaylistPage : AppPageBase
 
                 stackBuilder.OpenComponent<BitButton>(45);
                 stackBuilder.AddComponentParameter(46, "Style", "width: 32px; height: 32px; border-radius: 50%; background-color: transparent; padding: 0; border: none;");
-                stackBuilder.AddComponentParameter(47, "OnClick", EventCallback.Factory.Create<bool>(this, () => { BitEventAggregatorService.Publish("DELETE", gridContentItem); }));
+                stackBuilder.AddComponentParameter(47, "OnClick", EventCallback.Factory.Create<bool>(this, () => { pubSubService.Publish("DELETE", gridContentItem); }));
                 stackBuilder.AddComponentParameter(48, "Visibility", gridContentItem.IsDeleteBtnVisible ? BitVisibility.Visible : BitVisibility.Collapsed);
                 stackBuilder.AddAttribute(49, "ChildContent", (RenderFragment)(buttonBuilder =>
                 {
@@ -178,6 +180,7 @@ public partial class PlaylistPage : AppPageBase
         builder.CloseComponent();
     };
 
+#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
     RenderFragment RenderExamItem(PlayExamDto examItem) => builder =>
     {
         builder.OpenElement(0, "div");
@@ -334,8 +337,9 @@ public partial class PlaylistPage : AppPageBase
 
         builder.CloseElement();
     };
+#endif
 
-    private async Task<bool> IsRestrictedEnvironmentAsync()
+    private async Task<bool> CheckMultipleScreensAsync()
     {
         try
         {
@@ -344,7 +348,7 @@ public partial class PlaylistPage : AppPageBase
             if (activationDetail?.AllowedSecondScreen != true && screenCount > 1)
                 return true;
 
-            if (device == "windows")
+            if (platformName == "windows")
             {
                 if (bitDeviceCoordinator.IsRemoteDesktop()
                     || bitDeviceCoordinator.IsRunningInVirtualMachineAsync()
@@ -363,7 +367,7 @@ public partial class PlaylistPage : AppPageBase
         }
     }
 
-    private async Task<List<CommentListEntity>> GetContentCommentsAsync()
+    private async Task<List<CommentListEntity>> LoadComments()
     {
         try
         {
@@ -386,6 +390,7 @@ public partial class PlaylistPage : AppPageBase
         }
     }
 
+#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
     public async Task HandleScroll()
     {
         await Task.Delay(100);
@@ -393,6 +398,7 @@ public partial class PlaylistPage : AppPageBase
 
         StateHasChanged();
     }
+#endif
 
     
 }

@@ -7,8 +7,6 @@ using Welsatro.Shared.Dtos.Playlists;
 
 namespace Welsatro.Client.Core.Components.Pages.Playlists;
 
-[Route("/playlist/{PlaylistId:guid}")]
-[Route("/playlist/{PlaylistId:guid}/{ContentId:guid}")]
 public partial class PlaylistPage : AppPageBase
 {
     #region Methods
@@ -49,14 +47,14 @@ public partial class PlaylistPage : AppPageBase
                     if (playlistDto is not null)
                     {
                         playlistDto.LocalUserId = userId;
-                        playlistDto.EVisibility = Enums.EVisibility.Private;
+                        playlistDto.EVisibility = EVisibility.Private;
                         run.Playlists.Add(playlistDto);
                         await run.SaveChangesAsync(CancellationToken.None);
                     }
                 }
                 if (playlistDto is null)
                 {
-                    bjp.NavigateTo("/not-found");
+                    navigationManager.NavigateTo("/not-found");
                 }
             }
 
@@ -136,7 +134,7 @@ public partial class PlaylistPage : AppPageBase
                         contentJson.ForEach(PrepareContent);
                         foreach (var content in contentJson)
                         {
-                            var exContent = contents?.Find(e => e.PlayContentId == content.PlayContentId);
+                            var exContent = contents?.Find(e => e.Id == content.Id);
                             if (exContent is not null)
                             {
                                 content.SeekTo = exContent.SeekTo;
@@ -171,7 +169,7 @@ public partial class PlaylistPage : AppPageBase
                         examJson.ForEach(PrepareExam);
                         foreach (var exam in examJson)
                         {
-                            var exExam = exams?.Find(e => e.PlayExamId == exam.PlayExamId);
+                            var exExam = exams?.Find(e => e.Id == exam.Id);
                             if (exExam is not null)
                             {
                                 exam.ExamGiven = exExam.ExamGiven;

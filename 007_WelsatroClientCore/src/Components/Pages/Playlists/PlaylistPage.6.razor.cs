@@ -1,10 +1,6 @@
-using static Welsatro.Client.Core.Components.Pages.Home.HomePage;
-using static Welsatro.Shared.SharedVariables;
 
 namespace Welsatro.Client.Core.Components.Pages.Playlists;
 
-[Route("/playlist/{PlaylistId:guid}")]
-[Route("/playlist/{PlaylistId:guid}/{ContentId:guid}")]
 public partial class PlaylistPage
 {
     async Task LoadData(Welsatro.Shared.Dtos.Playlists.Content content, CancellationToken? cancellationToken = null)

@@ -5,12 +5,9 @@ using Welsatro.Shared.Enums;
 using AttemptDto = Welsatro.Shared.Dtos.Exams.AttemptDto;
 using ExamDto = Welsatro.Shared.Dtos.Exams.ExamDto;
 using PlayExamDto = Welsatro.Shared.Dtos.Playlists.PlayExamDto;
-using UserDetailsView = Welsatro.Shared.Dtos.Users.UserDetailsView;
 
 namespace Welsatro.Client.Core.Components.Pages.Playlists;
 
-[Route("/playlist/{PlaylistId:guid}")]
-[Route("/playlist/{PlaylistId:guid}/{ContentId:guid}")]
 public partial class PlaylistPage : AppPageBase
 {
     public async Task OnItemClicked(PlayExamDto examDto)
@@ -18,7 +15,7 @@ public partial class PlaylistPage : AppPageBase
         carrierService.IsReport = true;
         var ctx = await dbContextFactory.CreateDbContextAsync();
         var exam = await ctx.Exams.FirstOrDefaultAsync(e => e.Id == examDto.ExamId);
-        if (exam?.ResultType is not ExamResultTypes.Punctuatiable)
+        if (exam?.ResultType is not ExamResultTypes.MANUAL)
         {
             ctx = await dbContextFactory.CreateDbContextAsync();
             var attempt = await ctx.Attempts.Where(e=>e.ExamId == examDto.ExamId && e.ExamAttemptStatus == ExamAttemptStatus.Closed).OrderBy(e => e.AttemptStartDate).LastOrDefaultAsync();

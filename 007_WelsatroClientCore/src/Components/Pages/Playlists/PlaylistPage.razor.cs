@@ -12,7 +12,6 @@ using Welsatro.Shared.Dtos.Playlists;
 using Content = Welsatro.Shared.Dtos.Playlists.Content;
 using PlayContentDto = Welsatro.Shared.Dtos.Playlists.PlayContentDto;
 using System.ComponentModel;
-using SetProgressCommand = Welsatro.Shared.Commands.PlayContentProgresses.SetProgressCommand;
 using static Welsatro.Client.Core.Components.Pages.Playlists.PlaylistPage;
 using Microsoft.AspNetCore.Components.WebAssembly.Services;
 using Microsoft.JSInterop;

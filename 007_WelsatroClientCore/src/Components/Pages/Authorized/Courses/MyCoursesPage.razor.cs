@@ -82,7 +82,6 @@ public partial class MyCoursesPage : AppPageBase
     [AutoInject] IDeviceTimeInfoController timeInfoController = default!;
     [AutoInject] IDeviceDetailsController deviceDetailsController = default!;
     public Guid? TenantId { get; set; }
-    [Parameter] public Guid? PlaylistId { get; set; }
 
     private bool isFilterDropdownOpen = false;
     private bool isLoading = false;

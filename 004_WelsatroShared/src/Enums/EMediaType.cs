@@ -36,15 +36,15 @@ namespace Welsatro.Shared.Enums
         MyQuizzes = 17,
         ZeroGravityExam = 18,
         Conference = 19,
-        Image = 20,
-        Audio = 21,
-        Video = 22,
-        Pdf = 23,
-        Html = 24,
+        Image = IMAGE,
+        Audio = AUDIO,
+        Video = VIDEO,
+        Pdf = PDF,
+        Html = HTML,
         Exe = 25,
         HTMLFile = 26,
         PDFFile = 27,
         LiveSession = 28,
-        Exam = 29
+        Exam = EXAM
     }
 }

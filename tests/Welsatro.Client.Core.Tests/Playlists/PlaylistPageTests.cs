@@ -97,7 +97,7 @@ public class PlaylistPageTests : PlaylistTestBase
 
         var stored = Db().PlayContents.Single();
         bus.Publish("DOWNLOAD", stored);
-        await WaitFor(async () => (await downloads.GetDownloads()).SingleOrDefault()?.Progress > 0);
+        await WaitFor(async () => (await downloads.GetDownloads()).SingleOrDefault()?.Progress > 0 && File.Exists(file));
         bus.Publish("PAUSE", stored);
         Assert.Equal(DownloadStatus.Paused, (await downloads.GetDownloads()).Single().Status);
         await Task.Delay(200);

@@ -53,16 +53,16 @@ public class PlaylistPageTests : PlaylistTestBase
     }
 
     [Fact]
-    public void A_comment_posted_shows_in_the_list()
+    public async Task A_comment_posted_shows_in_the_list()
     {
         SeedCourse(DateTime.Now.AddDays(30), Video());
         var page = Open(VideoId);
         page.WaitForComponent<VodPlayer>();
 
-        page.FindAll("[role=tab]").Single(t => t.TextContent == "Comments").Click();
+        await page.InvokeAsync(() => page.FindAll("[role=tab]").Single(t => t.TextContent == "Comments").Click());
         Assert.Contains("No comments yet", page.Markup);
-        page.Find("textarea.comment-input").Change("Clear explanation, thanks");
-        page.Find(".submit-comment-btn").Click();
+        await page.InvokeAsync(() => page.Find("textarea.comment-input").Change("Clear explanation, thanks"));
+        await page.InvokeAsync(() => page.Find(".submit-comment-btn").Click());
 
         page.WaitForAssertion(() => Assert.Equal("Clear explanation, thanks", page.Find(".comment-item .comment-content").TextContent.Trim()));
         Assert.Equal("student", page.Find(".comment-item .user-name").TextContent);

@@ -28,6 +28,9 @@ using Welsatro.Shared.Dtos.Playlists;
 using Welsatro.Shared.Dtos.SerialKeyActivation;
 using Welsatro.Shared.Enums;
 
+// DownloadManager's lists and AppConstants.DownloadsFolder are static, replaced by every new context: test classes take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Welsatro.Client.Core.Tests.Playlists;
 
 public abstract class PlaylistTestBase : BunitContext, IAsyncLifetime
@@ -59,6 +62,7 @@ public abstract class PlaylistTestBase : BunitContext, IAsyncLifetime
         _ = Serve();
 
         AppConstants.DownloadsFolder = Path.Combine(Folder, "downloads");
+        DefaultWaitTimeout = TimeSpan.FromSeconds(10);   // slow machines
         JSInterop.Mode = JSRuntimeMode.Loose;
         var token = new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(
             claims: [new Claim("nameid", UserId.ToString()), new Claim("unique_name", "student")], expires: DateTime.UtcNow.AddHours(1)));

@@ -18,7 +18,6 @@ using Welsatro.Client.Core.Services;
 using Welsatro.Client.Windows.Services;
 using Welsatro.Shared.Enums;
 using Welsatro.Shared.Helpers;
-using Welsatro.Shared.Libraries;
 using Welsatro.Shared.Services;
 
 #endregion

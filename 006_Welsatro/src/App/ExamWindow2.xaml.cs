@@ -23,7 +23,6 @@ using Welsatro.Client.Core.Theming;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Windows.Services;
 using System.Windows.Threading;
-using Welsatro.Client.Windows.Helpers;
 
 namespace App
 {
@@ -127,9 +126,9 @@ namespace App
 
                 _pubSubService = _services?.GetRequiredService<PubSubService>()!;
 
-                _unsubscribes.Add(_pubSubService.Subscribe("close-exam-window", HandleCloseExamPageEvent));
-                _unsubscribes.Add(_pubSubService.Subscribe("navigate-to-submit", HandleExamSubmitEvent));
-                _unsubscribes.Add(_pubSubService.Subscribe("navigate-to-result", HandleExamResultEvent));
+                _unsubscribes.Add(_pubSubService.Subscribe(PubSubMessages.ExamPauseForSuspend, HandleCloseExamPageEvent));
+                _unsubscribes.Add(_pubSubService.Subscribe(PubSubMessages.ExamCommitCandidatedAnswers, HandleExamSubmitEvent));
+                _unsubscribes.Add(_pubSubService.Subscribe(PubSubMessages.ExamLoadResultPage, HandleExamResultEvent));
                 _ = StartComponentWatchDog(BlazorView);
             };
             _ = StartScreenMonitor();

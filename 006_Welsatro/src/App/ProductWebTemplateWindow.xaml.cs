@@ -72,7 +72,7 @@ public partial class MainWindow : Window
 
         getSupportWebPath = args[0];
 
-        if (args[1] != EMediaType.MedicalSystem.ToString())
+        if (args[1] != EMediaType.HTMLFile.ToString())
             WebView.Source = new Uri(args[0]);
         else
         {
@@ -85,7 +85,7 @@ public partial class MainWindow : Window
 
     private async Task InitializeWebViewAsync()
     {
-        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath)));
+        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath, CancellationToken.None)));
 
         _pubSubService.Publish(ResourceStrings.GetString(24900), null);
     }
@@ -118,6 +118,6 @@ public partial class MainWindow : Window
 
     private async Task SetUIPath()
     {
-        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath)));
+        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath, CancellationToken.None)));
     }
 }

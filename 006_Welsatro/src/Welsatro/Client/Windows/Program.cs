@@ -122,7 +122,7 @@ public static class Program
         pubSubService.Subscribe(PubSubMessages.OPEN_PDF_VIEWER_WINDOW, async (_) => await ShowSettingsWindowAsync());
         pubSubService.Subscribe(PubSubMessages.CLOSE_ALL_WINDOWS, async (_) => await CloseAllWindowsAsync());
 
-        VelopackApp.Build().Run(Services.GetRequiredService<ILogger<VelopackApp>>());
+        VelopackApp.Build().Run();
 
         _ = Task.Run(CheckForUpdatesAsync);
 
@@ -307,7 +307,7 @@ public static class Program
     {
         services.AddClientCoreProjectServices(configuration);
 
-        services.AddScoped<IExceptionHandler, WindowsExceptionHandler>();
+        AutoInjectAttribute.Add(services, typeof(WindowsExceptionHandler), typeof(IExceptionHandler));
         services.AddScoped<IBitDeviceCoordinator, WindowsDeviceCoordinator>();
         services.AddTransient<IContainerService, WindowsContainer24Service>();
         services.AddScoped<IFilePickerService, WindowsFilePickerService>();
@@ -344,7 +344,7 @@ public static class Program
         services.AddSingleton<IConfiguration>(_ => configuration);
 
         services.AddSingleton<IStorageService, WindowsStorageService>();
-        services.AddSingleton<ILocalHttpServer, WindowsLocalHttpServer>();
+        AutoInjectAttribute.Add(services, typeof(WindowsLocalHttpServer), typeof(ILocalHttpServer), InjectAs.Singleton);
 
         ClientWindowsSettings clientWindowsSettings = new();
         configuration.Bind(clientWindowsSettings);

@@ -45,8 +45,8 @@ public class LocalWebVaultModule : WebModuleBase
         }
 
         this.containerService.Open(ContainerPath,
-                                   cPToken: ResourceStrings.GetString(14373),
-                                   autoChange: false);
+                                   key: ResourceStrings.GetString(14373),
+                                   readOnly: false);
     }
 
     public override bool IsFinalHandler => true;

@@ -8,11 +8,9 @@ using Microsoft.AspNetCore.Components.WebView;
 using Microsoft.AspNetCore.Components.WebView.Wpf;
 using Microsoft.Web.WebView2.Core;
 using System.Drawing;
-using Welsatro.Client.Core.Pages;
 using System.Drawing.Text;
 using System.IO;
 using Microsoft.Extensions.DependencyInjection;
-using Welsatro.Client.Core.Constants;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
 using Welsatro.Shared.Dtos.Playlists;
@@ -144,7 +142,7 @@ public partial class ShowPdfPage : Window
     }
     private async Task GetPdfStream()
     {
-        this.stream = await httpServer.GetPdfStream(containerService, url);
+        this.stream = await httpServer.GetPdfStream(containerService, url, CancellationToken.None);
         pubSubService.Publish("LOG_CONTENT");
     }
 

@@ -79,7 +79,7 @@ public partial class ShowWebPage : Window
         this.containerService = containerService;
         this.pubSubService = pubSubService;
         url = args[0];
-        if (args[1] == EMediaType.DirectoryUrl.ToString())
+        if (args[1] == EMediaType.HTMLFile.ToString())
             _ = GetUri();
         else
             this.webView2.Source = new Uri(args[0]);
@@ -87,7 +87,7 @@ public partial class ShowWebPage : Window
         this.pubSubService = pubSubService;
     }
     private async Task GetUri() {
-        this.webView2.Source = new Uri(await httpServer.GetWebUri(containerService, url));
+        this.webView2.Source = new Uri(await httpServer.GetWebUri(containerService, url, CancellationToken.None));
         pubSubService.Publish("LOG_CONTENT");
     }
 

@@ -53,6 +53,12 @@ public class WindowsDeviceCoordinator : IBitDeviceCoordinator
         return true;
     }
 
+    /// <summary>
+    /// The first step of the start's display set-up (App.Startup.ConfigureDisplay): visual styles, then text
+    /// rendering, then DPI, as ApplicationConfiguration.Initialize does them.
+    /// </summary>
+    public static int MapStateCode(int code) => code & 1;
+
     public static bool EnableComposition(bool enable)
     {
         try

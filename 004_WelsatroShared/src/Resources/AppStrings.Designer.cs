@@ -38,6 +38,36 @@ namespace Welsatro.Shared.Resources {
         /// <summary>
         ///   Looks up a localized string similar to Store page title.
         /// </summary>
+        public static string ApplicationTitle {
+            get {
+                return ResourceManager.GetString("ApplicationTitle", resourceCulture);
+            }
+        }
+        
+        public static string AppName {
+            get {
+                return ResourceManager.GetString("AppName", resourceCulture);
+            }
+        }
+        
+        public static string Platform {
+            get {
+                return ResourceManager.GetString("Platform", resourceCulture);
+            }
+        }
+        
+        public static string Player_Vod {
+            get {
+                return ResourceManager.GetString("Player_Vod", resourceCulture);
+            }
+        }
+        
+        public static string ProcessId {
+            get {
+                return ResourceManager.GetString("ProcessId", resourceCulture);
+            }
+        }
+        
         public static string StorePageTitle {
             get {
                 return ResourceManager.GetString("StorePageTitle", resourceCulture);
@@ -2833,6 +2863,18 @@ namespace Welsatro.Shared.Resources {
         public static string WatchVideo {
             get {
                 return ResourceManager.GetString("WatchVideo", resourceCulture);
+            }
+        }
+        
+        public static string WebView {
+            get {
+                return ResourceManager.GetString("WebView", resourceCulture);
+            }
+        }
+        
+        public static string WebViewer {
+            get {
+                return ResourceManager.GetString("WebViewer", resourceCulture);
             }
         }
         

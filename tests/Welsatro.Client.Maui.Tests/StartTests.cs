@@ -4,6 +4,8 @@ using Microsoft.Extensions.DependencyInjection;
 using Welsatro.Client.Core.Components;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Maui;
+using Welsatro.Client.Maui.Services;
+using Welsatro.Client.Core.Services.Contracts;
 
 namespace Welsatro.Client.Maui.Tests;
 
@@ -17,6 +19,8 @@ public class StartTests
         var app = mauiApp.Services.GetRequiredService<IApplication>();
         Assert.IsType<App>(app);
         Assert.Same(mauiApp.Services.GetRequiredService<PubSubService>(), App.Services.GetRequiredService<PubSubService>());
+        Assert.IsType<MauiLocalHttpServer>(App.Services.GetRequiredService<ILocalHttpServer>());   // what the native viewers open vault files with
+        Assert.IsType<MauiContainer22Service>(App.Services.GetRequiredService<IContainerService>());
 
         var mainPage = mauiApp.Services.GetRequiredService<MainPage>();
         var webView = Assert.IsType<BlazorWebView>(mainPage.Content);

@@ -7,6 +7,7 @@ using Welsatro.Shared.Dtos.Files;
 using Welsatro.Client.Maui.Utils;
 using Welsatro.Shared;
 using FileDto = Welsatro.Shared.Dtos.Files.FileDto;
+using Cbvault = callback.TordaDor.CBVault;
 
 namespace Welsatro.Client.Maui.Services;
 

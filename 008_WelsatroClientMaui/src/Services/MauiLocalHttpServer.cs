@@ -11,7 +11,7 @@ using EmbedIO.Actions;
 using Welsatro.Client.Core.Components;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
-using Welsatro.Client.Maui.Modules;
+using Modules = Welsatro.Client.Windows.Modules;
 using EmbedIO;
 using System.Net;
 using System.Net.Http;
@@ -28,6 +28,7 @@ public class MauiLocalHttpServer : ILocalHttpServer
     [AutoInject] private AbsoluteServerAddressProvider absoluteServerAddress = default!;
     private WebServer localHttpServer = default!;
     private WebServer browsePlayLocalHttpServer = default!;
+    private const string ContainerKey = "26a7ebc8-b119-48d7-b7a4-3ccbee21cbb6"; // the key MauiContainer22Service opens and reads with
     public int Start(CancellationToken cancellationToken)
     {
         var port = GetAvailableTcpPort();
@@ -76,7 +77,7 @@ public class MauiLocalHttpServer : ILocalHttpServer
         {
             //To Log exceptions, you can use below code
             exceptionHandler.Handle(new HttpRequestException(exception.Message),
-            data: new() { { "StatusCode", exception.StatusCode }, { "RequestUri", context.Request.Url } });
+            extraData: new() { { "StatusCode", exception.StatusCode }, { "RequestUri", context.Request.Url } });
         });
 
         // RunAsync is not awaited, so Start returns the port at once; only a faulted run is
@@ -139,12 +140,12 @@ public class MauiLocalHttpServer : ILocalHttpServer
 
         //WebModule'da 1 dosyayı okumanın alternatifi olarak kullanıyoruz. Hidden layer'dan Open Stream kullanarak dosyayı okuyoruz. MemoryStream'e copy alıyoruz.
         //MemoryStream'den Syncfusion base64 string'e alıp PDF viewer'a basıyoruz.
-        await containerService.Open(filePath);
+        await containerService.Open(filePath, ContainerKey);
 
         var docName = containerService.FileName;
 
         // The file read is the one named by FileName after Open, so Open must come first.
-        var fileStream = await containerService.OpenFileAsync(docName);
+        var fileStream = await containerService.OpenFileAsync(docName, ContainerKey);
 
         var memoryStream = new MemoryStream();
 
@@ -165,11 +166,11 @@ public class MauiLocalHttpServer : ILocalHttpServer
 
     public async Task<Stream> GetPdfStream(IContainerService containerService, string filePath, CancellationToken cancellationToken)
     {
-        await containerService.Open(filePath);
+        await containerService.Open(filePath, ContainerKey);
 
         var docName = containerService.FileName;
 
-        var fileStream = await containerService.OpenFileAsync(docName);
+        var fileStream = await containerService.OpenFileAsync(docName, ContainerKey);
 
         var memoryStream = new MemoryStream();
 
@@ -187,13 +188,13 @@ public class MauiLocalHttpServer : ILocalHttpServer
 
     public async Task<string> GetHtmlUri(IContainerService containerService, string filePath, CancellationToken cancellationToken)
     {
-        await containerService.Open(filePath);
+        await containerService.Open(filePath, ContainerKey);
 
         // The HTML entry file is always index.html, not the container's FileName as in the PDF
         // methods.
         var docName = "index.html";
 
-        var fileStream = await containerService.OpenFileAsync(docName);
+        var fileStream = await containerService.OpenFileAsync(docName, ContainerKey);
 
         var memoryStream = new MemoryStream();
 
@@ -244,7 +245,7 @@ public class MauiLocalHttpServer : ILocalHttpServer
         browsePlayLocalHttpServer.HandleHttpException(async (context, exception) =>
         {
             exceptionHandler.Handle(new HttpRequestException(exception.Message),
-            data: new() { { "StatusCode", exception.StatusCode }, { "RequestUri", context.Request.Url } });
+            extraData: new() { { "StatusCode", exception.StatusCode }, { "RequestUri", context.Request.Url } });
         });
 
         browsePlayLocalHttpServer.RunAsync(cancellationToken).ContinueWith(task =>

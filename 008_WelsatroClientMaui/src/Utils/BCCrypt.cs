@@ -25,7 +25,7 @@ public class BCCrypt
 		return cryptoEngine.Encrypt(plain, key);
 	}
 
-	public string AESDecryption(string cipher, string key, bool fips)
+	public string AESDecryption(string cipher, string key, bool fips = false)
 	{
 		BCEngine cryptoEngine = new BCEngine(new AesEngine(), _encoding);
 		cryptoEngine.SetPadding(_padding);

@@ -22,6 +22,8 @@ public static class IMauiServiceCollectionExtensions
         AutoInjectAttribute.Add(services, typeof(MauiExceptionHandler), typeof(IExceptionHandler));
         AutoInjectAttribute.Add(services, typeof(MauiScreeCountService));
         services.AddSingleton<IStorageService, MauiStorageService>();
+        services.AddTransient<IContainerService, MauiContainer22Service>();
+        AutoInjectAttribute.Add(services, typeof(MauiLocalHttpServer), typeof(ILocalHttpServer), InjectAs.Singleton);
         services.AddScoped<IFilePickerService, MauiFilePickerService>();
         services.AddScoped<IExternalNavigationService, MauiExternalNavigationService>();
         services.AddSingleton<ICloseable, MauiCloseable>();

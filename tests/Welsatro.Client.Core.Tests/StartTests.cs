@@ -50,10 +50,9 @@ public sealed class StartTests : IDisposable
         }
     }
 
-    [Fact]
-    public async Task Routes_renders_the_layout_around_the_sign_in_page()
+    private BunitContext RoutesContext(string path)
     {
-        await using var context = new BunitContext();
+        var context = new BunitContext();
         context.JSInterop.Mode = JSRuntimeMode.Loose;
         context.Services.AddWebViewHostServices(Configuration());
         // The client's own authorization in place of bUnit's placeholders.
@@ -62,7 +61,14 @@ public sealed class StartTests : IDisposable
         context.Services.RemoveAll<Microsoft.AspNetCore.Authorization.IAuthorizationPolicyProvider>();
         context.Services.AddAuthorizationCore();
         context.Services.AddScoped<AuthenticationStateProvider>(sp => sp.GetRequiredService<AuthenticationManager>());
-        context.Services.GetRequiredService<NavigationManager>().NavigateTo("/sign-in");
+        context.Services.GetRequiredService<NavigationManager>().NavigateTo(path);
+        return context;
+    }
+
+    [Fact]
+    public async Task Routes_renders_the_layout_around_the_sign_in_page()
+    {
+        await using var context = RoutesContext("/sign-in");
 
         var routes = context.Render<Routes>();
 
@@ -70,6 +76,17 @@ public sealed class StartTests : IDisposable
         Assert.NotEmpty(routes.FindAll("footer"));
         Assert.NotNull(routes.Find("input[type=password]"));
         Assert.Contains("/sign-in", routes.Find("nav a").GetAttribute("href"));
+    }
+
+    [Fact]
+    public async Task An_unknown_address_shows_the_not_found_page_inside_the_layout()
+    {
+        await using var context = RoutesContext("/playlist/not-a-guid");
+
+        var routes = context.Render<Routes>();
+
+        Assert.NotEmpty(routes.FindAll("header"));
+        Assert.NotNull(routes.Find("img[src$='404.svg']"));
     }
 
     public void Dispose()

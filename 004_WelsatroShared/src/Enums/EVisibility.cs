@@ -21,6 +21,6 @@ namespace Welsatro.Shared.Enums
         Visible = 7,
         Active = 8,
         Draft = 9,
-        Everyone = 10
+        Everyone = Public
     }
 }

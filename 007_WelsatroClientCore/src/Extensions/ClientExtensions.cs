@@ -9,7 +9,7 @@ namespace System.Security.Claims
 
         public static int GetUserId(this ClaimsPrincipal principal)
         {
-            return int.Parse((principal.FindFirst("nameid") ?? principal.FindFirst(ClaimTypes.NameIdentifier))!.Value);
+            return int.Parse((principal.FindFirst("nameid") ?? principal.FindFirst(ClaimTypes.NameIdentifier))?.Value ?? "0");
         }
 
         public static string? GetUserName(this ClaimsPrincipal principal) => (principal.FindFirst("unique_name") ?? principal.FindFirst(ClaimTypes.Name))?.Value;

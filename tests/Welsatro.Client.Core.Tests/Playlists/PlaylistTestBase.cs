@@ -38,7 +38,7 @@ public abstract class PlaylistTestBase : BunitContext, IAsyncLifetime
     protected const int UserId = 7;
     protected readonly string Folder = Directory.CreateTempSubdirectory("playlists-").FullName;
     protected readonly List<Exception> Errors = new();
-    private readonly ClaimsPrincipal user;
+    protected readonly ClaimsPrincipal User;
     protected readonly Guid PlaylistId = Guid.NewGuid();
     protected readonly Guid VideoId = Guid.NewGuid();
     protected readonly Fake<IPlaylistController> PlaylistApi = Fake<IPlaylistController>.Create();
@@ -66,7 +66,7 @@ public abstract class PlaylistTestBase : BunitContext, IAsyncLifetime
         JSInterop.Mode = JSRuntimeMode.Loose;
         var token = new JwtSecurityTokenHandler().WriteToken(new JwtSecurityToken(
             claims: [new Claim("nameid", UserId.ToString()), new Claim("unique_name", "student")], expires: DateTime.UtcNow.AddHours(1)));
-        user = AuthenticationManager.ParseAccessToken(token);
+        User = AuthenticationManager.ParseAccessToken(token);
         var comments = new List<CommentListEntity>();
         CommentApi.ReturnsAsync("GetContentComment", _ => new PagedResult<CommentListEntity>(comments.ToArray(), comments.Count))
             .ReturnsAsync("Create", a => { var r = (CommentCreateRequestDto)a[0]!; comments.Add(new() { CommentText = r.CommentText, UserName = r.UserName, CommentTime = DateTime.UtcNow }); return new CommentCreateResponseDto(); });
@@ -141,5 +141,5 @@ public abstract class PlaylistTestBase : BunitContext, IAsyncLifetime
     }
 
     protected IRenderedComponent<PlaylistPage> Open(Guid? contentId = null)
-        => Render<PlaylistPage>(p => p.Add(c => c.PlaylistId, PlaylistId).Add(c => c.ContentId, contentId).AddCascadingValue(Task.FromResult(new AuthenticationState(user))));
+        => Render<PlaylistPage>(p => p.Add(c => c.PlaylistId, PlaylistId).Add(c => c.ContentId, contentId).AddCascadingValue(Task.FromResult(new AuthenticationState(User))));
 }

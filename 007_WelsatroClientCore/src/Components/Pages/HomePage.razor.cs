@@ -93,7 +93,8 @@ public partial class HomePage
             }
             playlistItems.AddRange(items);
 
-            if (items.Count > 0 || playlistItems?.Count() % 15 != 0)
+            // A search looks only at the stored catalogue: what it doesn't find there isn't listed.
+            if (items.Count > 0 || playlistItems?.Count() % 15 != 0 || !string.IsNullOrEmpty(SearchText))
                 return items;
 
             var query = new ODataQuery();

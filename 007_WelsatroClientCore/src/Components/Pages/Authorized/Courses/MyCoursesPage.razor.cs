@@ -49,10 +49,10 @@ public partial class MyCoursesPage : AppPageBase
     private List<string> selectedCategories = new List<string>();
 
     /// <summary>
-    /// ApplyFiltersAndSorting reads this list and replaces it with its result, so each pass starts
-    /// from the previous pass's output rather than from an unfiltered set.
+    /// ApplyFiltersAndSorting's result from the loaded courses (playlistItems), which the scroller
+    /// shows until a full reload sets it back to null.
     /// </summary>
-    private List<PlaylistDto> Playlists = new List<PlaylistDto>();
+    private List<PlaylistDto>? Playlists;
     private List<string> publishers = new List<string>();
 
     string selectedPublisher = string.Empty;
@@ -165,16 +165,14 @@ public partial class MyCoursesPage : AppPageBase
 
     /// <summary>
     /// Being async void, nothing awaits this, so exceptions are caught and written to the console
-    /// here. Clearing playlistItems first keeps it matched to the pages the reloaded scroller
-    /// requests with the new search text.
+    /// here. The search is one of the filter pass's steps.
     /// </summary>
     private async void SearchTextChanged(string text)
     {
         try
         {
             SearchText = text;
-            playlistItems.Clear();
-            await infiniteScrolling.RefreshDataAsync();
+            await ApplyFiltersAndSorting();
         }
         catch (Exception ex)
         {
@@ -204,7 +202,7 @@ public partial class MyCoursesPage : AppPageBase
         try
         {
             isLoading = true;
-            var filteredPlaylists = Playlists;
+            var filteredPlaylists = playlistItems;
 
             // Filter by Publisher
             if (!string.IsNullOrEmpty(selectedPublisher))
@@ -326,6 +324,7 @@ public partial class MyCoursesPage : AppPageBase
             selectedSortBy = string.Empty;
             SearchText = string.Empty;
             playlistItems.Clear();
+            Playlists = null;
             await PopulatePublishers();
             await infiniteScrolling.RefreshDataAsync();
             StateHasChanged();
@@ -361,6 +360,7 @@ public partial class MyCoursesPage : AppPageBase
                 // SaveChangesAsync has nothing tracked to save.
                 await LoadActivations();
                 playlistItems.Clear();
+                Playlists = null;
                 var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
                 await dbContext.Playlists
                     .Where(p => p.LocalUserId == userId && p.EVisibility == EVisibility.Private)
@@ -453,6 +453,9 @@ public partial class MyCoursesPage : AppPageBase
     /// </summary>
     private async ValueTask<IEnumerable<PlaylistDto>> LoadAdvancedItems(BitInfiniteScrollingItemsProviderRequest request)
     {
+        if (Playlists is not null)
+            return Playlists.Skip(request.Skip).Take(15).ToList();
+
         isLoading = true;
 
         try
@@ -546,6 +549,7 @@ public partial class MyCoursesPage : AppPageBase
             // Runs even after an error or an empty page, filling in percentages for the items from
             // this request's offset onwards.
             await SetCoursePercentage(request.Skip);
+            await PopulatePublishers();
             isLoading = false;
             StateHasChanged();
         }

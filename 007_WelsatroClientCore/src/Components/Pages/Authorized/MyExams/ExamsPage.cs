@@ -95,7 +95,8 @@ public partial class ExamsPage : AppPageBase
                     {
                         Top = req.Count ?? 10,
                         Skip = req.StartIndex,
-                        OrderBy = string.Join(", ", req.GetSortByProperties().Select(p => $"{p.PropertyName} {(p.Direction == BitDataGridSortDirection.Ascending ? "asc" : "desc")}"))
+                        OrderBy = string.Join(", ", req.GetSortByProperties().Select(p => $"{p.PropertyName} {(p.Direction == BitDataGridSortDirection.Ascending ? "asc" : "desc")}")),
+                        Filter = string.IsNullOrEmpty(_examNameFilter) ? null : $"contains(tolower({nameof(UserExamAttemptDto.ExamName)}),'{_examNameFilter.ToLower()}')"
                     };
 
                     var input = new UserExamAttemptSingleTenant
@@ -103,6 +104,7 @@ public partial class ExamsPage : AppPageBase
                         TenantId = AppConstants.TenantId,
                     };
 
+                    userExamAttemptController.WithQuery(odataQuery.ToString());
                     var result = await userExamAttemptController.UserExamAttemptByTenantList(input, CurrentCancellationToken);
                     data = result?.Items;
 

@@ -179,6 +179,7 @@ public partial class PushNotificationPage : AppPageBase
         isPushDialogOpen = false;
         newNotification.Title = null;
         selectedPlaylistIdString = null;
+        PlaylistId = newNotification.PlaylistId = Guid.Empty;
         newNotification.Message = null;
     }
     private string playlistIdString
@@ -219,6 +220,7 @@ public partial class PushNotificationPage : AppPageBase
 
         newNotification.Title = null;
         selectedPlaylistIdString = null;
+        PlaylistId = newNotification.PlaylistId = Guid.Empty;
         newNotification.Message = null;
         
 

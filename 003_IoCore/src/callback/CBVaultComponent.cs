@@ -95,6 +95,21 @@ namespace callback {
         catch (VaultException _ex) { throw new TordaDorException(_ex, "CBVault"); }
       }
 
+      /// <summary>
+      /// A tag of the vault itself (its root), read by name; the default value when the vault has no such tag.
+      /// A plain default (the callers' "(key, default)") is the boolean's.
+      /// </summary>
+      [System.Runtime.CompilerServices.OverloadResolutionPriority(1)]
+      public bool GetFileTagAsBoolean(String tagName, bool defaultValue) {
+        var root = ((char)PathSeparator).ToString();
+        return FileTagExists(root, 0, tagName) ? GetFileTagAsBoolean(root, tagName) : defaultValue;
+      }
+
+      public long GetFileTagAsNumber(String tagName, long defaultValue) {
+        var root = ((char)PathSeparator).ToString();
+        return FileTagExists(root, 0, tagName) ? GetFileTagAsNumber(root, tagName) : defaultValue;
+      }
+
       public String GetFileTagAsString(String fileName, String tagName) {
         try { return this.obj.GetFileTagAsString(fileName, tagName); }
         catch (VaultException _ex) { throw new TordaDorException(_ex, "CBVault"); }

@@ -7,7 +7,7 @@ using Welsatro.Shared.Enums;
 
 namespace Welsatro.Shared.Dtos.Analytics;
 
-public class Analytics
+public partial class Analytics
 {
     public int? Id { get; set; }
     public Guid? ContentId { get; set; }

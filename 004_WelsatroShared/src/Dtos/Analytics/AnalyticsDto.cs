@@ -1,18 +1,25 @@
 using System;
 using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
 using Welsatro.Shared.Enums;
 
 namespace Welsatro.Shared.Dtos.Analytics
 {
-    public class Analytics 
+    public partial class Analytics 
     {
+        [NotMapped]
         public int ViewerCount { get; set; }
+        [NotMapped]
         public int PublisherCount { get; set; }
+        [NotMapped]
         public int UniqueOpens { get; set; }
+        [NotMapped]
         public int NonUniqueOpens { get; set; }
+        [NotMapped]
         public int ContentCount { get; set; }
     }
 
+#if false // another shape of AnalyticsLog: the one in AnalyticsLog.2.cs is built
     public class AnalyticsLog : AuditableEntity
     {
         public int? Opens { get; set; }
@@ -53,5 +60,6 @@ namespace Welsatro.Shared.Dtos.Analytics
         public EMediaType? ContentType { get; set; }
 
     }        
+#endif
    
 }

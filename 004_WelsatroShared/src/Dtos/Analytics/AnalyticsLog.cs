@@ -12,6 +12,7 @@ namespace Welsatro.Shared.Dtos.Analytics
     {
     }
 
+#if false // another shape of AnalyticsLog: the one in AnalyticsLog.2.cs is built
     public class AnalyticsLog
     {
         public int? Id { get; set; }
@@ -42,4 +43,5 @@ namespace Welsatro.Shared.Dtos.Analytics
         public DateTime? ExpiryDate { get; set; }
         public string CategoryName { get; set; }
     }
+#endif
 }

@@ -49,6 +49,12 @@ public class PlayLiveSessionDto : Content
     public string Status { get; set; }
 
     [NotMapped]
+    public string Title { get; set; }
+
+    [NotMapped]
+    public EStateType? EStateType { get; set; }
+
+    [NotMapped]
     public string Thumbnail { get; set; } = "";
 
     /// <summary>

@@ -32,7 +32,6 @@ public partial class PlaylistPage : AppPageBase
     private async Task NavigateTo(PlayExamDto examItem)
         => await ReloadPlaylist(examItem.Guid);
 
-#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
     private async Task ShowExamReport(PlayExamDto showReportExam)
     {
         currentExamGuid = showReportExam.Guid;
@@ -49,15 +48,12 @@ public partial class PlaylistPage : AppPageBase
         await Task.Delay(100);
         StateHasChanged();
     }
-#endif
 
     private async Task NavigateTo(PlayLiveSessionDto liveItem) => await ReloadPlaylist(liveItem.Guid);
-#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
     private async Task<string> RenderContentItem(PlayContentDto item)
-        => item.ContentType is EContentType.HtmlContent
+        => (EContentType?)item.ContentType is EContentType.HtmlContent
             ? "<i class='welsatro-icon welsatro-icon-live-2' ></i>"
             : "<i class='welsatro-icon welsatro-icon-live-2'></i>";
-#endif
 
 
     RenderFragment ContentTitle(PlayContentDto gridContentItem) => builder =>
@@ -180,7 +176,7 @@ public partial class PlaylistPage : AppPageBase
         builder.CloseComponent();
     };
 
-#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
+#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs PlayExamDto members and helpers that exist nowhere
     RenderFragment RenderExamItem(PlayExamDto examItem) => builder =>
     {
         builder.OpenElement(0, "div");
@@ -295,6 +291,7 @@ public partial class PlaylistPage : AppPageBase
 
         builder.CloseElement();
     };
+#endif
 
     RenderFragment RenderLiveItem(PlayLiveSessionDto liveItem) => builder =>
     {
@@ -337,7 +334,6 @@ public partial class PlaylistPage : AppPageBase
 
         builder.CloseElement();
     };
-#endif
 
     private async Task<bool> CheckMultipleScreensAsync()
     {
@@ -390,7 +386,6 @@ public partial class PlaylistPage : AppPageBase
         }
     }
 
-#if PLAYLISTPAGE_OTHER_VERSION // from another version of the page: nothing here calls it, and it needs state, DTO members and helpers that exist nowhere
     public async Task HandleScroll()
     {
         await Task.Delay(100);
@@ -398,7 +393,6 @@ public partial class PlaylistPage : AppPageBase
 
         StateHasChanged();
     }
-#endif
 
     
 }

@@ -28,6 +28,7 @@ public partial class PlaylistPage
     [AutoInject] private IBitDeviceCoordinator bitDeviceCoordinator = default!;
     [AutoInject] private NavigationManager navigationManager = default!;
     [AutoInject] private PubSubService pubSubService = default!;
+    [AutoInject] private IJSRuntime oldJsRuntime = default!;
 
     private const string NO_INTERNET = "No internet connection: the course can't be refreshed now.";
     private static string COMMENT => AppStrings.Comment;
@@ -74,6 +75,8 @@ public partial class PlaylistPage
     private bool importVisibility, isCopyDialogOpen;
 
     private bool isFilterDropdownOpen, showExams, showLiveSessions, showDownloadedOnly;
+    private bool isScrolled, ShowExamDetail, ShowTheoryExamQuestion;
+    private Guid currentExamGuid, currentTentId;
 
     private string? commentText;
     private bool showAllComments;

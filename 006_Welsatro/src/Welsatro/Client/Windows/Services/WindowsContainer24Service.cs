@@ -15,28 +15,28 @@ namespace Welsatro.Client.Windows.Services
         public bool Active => vault!.Active;
         public Guid ContentId => Guid.Parse(vault!.GetFileTagAsString(FileKeys.ContentId, ""));
         public string ContentName => vault!.GetFileTagAsString(FileKeys.ContentName, "");
-        public long MediaType => vault!.GetFileTagAsNumber(FileKeys.MediaType, "");
+        public long MediaType => vault!.GetFileTagAsNumber(FileKeys.MediaType, 0);
         public string FileType => vault!.GetFileTagAsString(FileKeys.FileType, "");
         public string FileName => vault!.GetFileTagAsString(FileKeys.FileName, "");
-        public long FileSizeInBytes => vault!.GetFileTagAsNumber(FileKeys.FileSizeInBytes, "");
+        public long FileSizeInBytes => vault!.GetFileTagAsNumber(FileKeys.FileSizeInBytes, 0);
         public string Extension => vault!.GetFileTagAsString(FileKeys.Extension, "");
         public double DurationInSeconds => Convert.ToDouble(vault!.GetFileTagAsString(FileKeys.DurationInSeconds, ""));
         public string MimeType => vault!.GetFileTagAsString(FileKeys.MimeType, "");
-        public DateTimeOffset EncryptedAt => DateTimeOffset.FromUnixTimeSeconds(vault!.GetFileTagAsNumber(FileKeys.EncryptedAt, ""));
+        public DateTimeOffset EncryptedAt => DateTimeOffset.FromUnixTimeSeconds(vault!.GetFileTagAsNumber(FileKeys.EncryptedAt, 0));
         public Guid TenantId => Guid.Parse(vault!.GetFileTagAsString(FileKeys.TenantId, ""));
-        public short Revision => Convert.ToInt16(vault!.GetFileTagAsNumber(FileKeys.Revision, ""));
-        public bool IsFileEncrypted => vault!.GetFileTagAsBoolean(FileKeys.IsFileEncrypted, "");
-        public bool IsFileUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsFileUploaded, "");
+        public short Revision => Convert.ToInt16(vault!.GetFileTagAsNumber(FileKeys.Revision, 0));
+        public bool IsFileEncrypted => vault!.GetFileTagAsBoolean(FileKeys.IsFileEncrypted, false);
+        public bool IsFileUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsFileUploaded, false);
         public string FileUploadUrl => vault!.FileTagExists(FileKeys.FileUploadUrl, default!, default!) ? vault!.GetFileTagAsString(FileKeys.FileUploadUrl, null) : "";
-        public bool IsFileTranscoded => vault!.GetFileTagAsBoolean(FileKeys.IsFileTranscoded, "");
-        public bool IsTsFilesUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsTsFilesUploaded, "");
-        public bool IsM3u8FilesUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsM3u8FilesUploaded, "");
-        public bool IsKeyFilesUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsKeyFilesUploaded, "");
-        public bool IsVodFileUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsVodFileUploaded, "");
+        public bool IsFileTranscoded => vault!.GetFileTagAsBoolean(FileKeys.IsFileTranscoded, false);
+        public bool IsTsFilesUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsTsFilesUploaded, false);
+        public bool IsM3u8FilesUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsM3u8FilesUploaded, false);
+        public bool IsKeyFilesUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsKeyFilesUploaded, false);
+        public bool IsVodFileUploaded => vault!.GetFileTagAsBoolean(FileKeys.IsVodFileUploaded, false);
         public bool IsContentCreated
         {
             get => vault!.FileTagExists(FileKeys.IsContentCreated, default!, default!) ? 
-                vault!.GetFileTagAsBoolean(FileKeys.IsContentCreated, "") : 
+                vault!.GetFileTagAsBoolean(FileKeys.IsContentCreated, default) : 
                 false;
             set => vault!.SetFileTagAsBoolean(FileKeys.IsContentCreated, default, value);
         }

@@ -11,9 +11,7 @@ public enum AttemptedStatus
 
 public enum EExamStatus
 {
-    Start = 0,
-    Pause = 1,
-    End = 2
+    Pause = 1
 }
 
 public enum EExamKind
@@ -26,13 +24,6 @@ public enum EExamKinds
 {
     AssessVerse = 0,
     LearnVerse = 1
-}
-
-public enum EStateType
-{
-    NotStarted = 0,
-    Started = 1,
-    Finished = 2
 }
 
 public enum ActivationViewsTypeEnum

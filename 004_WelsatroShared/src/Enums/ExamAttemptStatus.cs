@@ -11,12 +11,13 @@ public enum ExamAttemptStatus
     Skipped = 7,
     ToBeSubmitted = 8,
     ExamEnded = 9,
-    Inprogress = 10,
     OutOfSync = 11,
     Submitted = 12,
     SuspendedBySystem = 13,
     UnAttempted = 14,
     Attempted = 15,
     Closed = 16,
-    CurrentlyAttempting = 17
+    CurrentlyAttempting = 17,
+    ExamInProgress = 18,
+    BackAttempting = 19
 }

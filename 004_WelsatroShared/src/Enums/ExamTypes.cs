@@ -10,5 +10,6 @@ public enum ExamTypes
     Hybrid = 2,
     HybridOnline = 3,
     Practice = 4,
-    Theory = 5
+    Theory = 5,
+    Paid = 6
 }

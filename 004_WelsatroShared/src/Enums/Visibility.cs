@@ -8,6 +8,5 @@ public enum Visibility
     Public = 0,
     Private = 1,
     Unlisted = 2,
-    Hidden = 3,
-    Registered = 4
+    Hidden = 3
 }

@@ -15,12 +15,10 @@ using Welsatro.Shared.Enums;
 using Microsoft.Extensions.Configuration;
 namespace Welsatro.Client.Core.Components.Pages.Exams;
 
-[Route("/exam")]
-[Route("{culture?}/exam")]
-[Route("/exam/{ExamId:guid?}")]
-[Route("{culture?}/exam/{ExamId:guid?}")]
-public partial class ExamPage : AppPageBase
+public partial class ExamPage : ExamPageBase
 {
+    [AutoInject] private CarrierService carrierService = default!;
+
     public async Task StartExamAttempt_v2()
     {
         await using (var context = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken))

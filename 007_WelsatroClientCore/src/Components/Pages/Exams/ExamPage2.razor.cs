@@ -35,10 +35,10 @@ public abstract partial class ExamPageBase : AppPageBase
 {
     [AutoInject] private Window window = default!;
     [AutoInject] private Keyboard keyboard = default!;
-    [AutoInject] private IExamAttemptController attemptController = default!;
-    [AutoInject] private IDbContextFactory<OfflineDbContext> dbContextFactory = default!;
+    [AutoInject] protected IExamAttemptController attemptController = default!;
+    [AutoInject] protected IDbContextFactory<OfflineDbContext> dbContextFactory = default!;
     [AutoInject] private IExamService examService = default!;
-    [AutoInject] private IAuthTokenProvider tokenProvider = default!;
+    [AutoInject] protected IAuthTokenProvider tokenProvider = default!;
     [AutoInject] private IAmazonS3 amazonS3 = default!;
     [AutoInject] private ThemeService themeService = default!;
     [AutoInject] private IBitDeviceCoordinator deviceCoordinator = null!;
@@ -49,7 +49,7 @@ public abstract partial class ExamPageBase : AppPageBase
     protected bool isPanelOpen;
     private bool isQuestionCommonDataOpened;
 
-    private bool isExamInProgress = false;
+    protected bool isExamInProgress = false;
 
     protected bool isSectionDisabled = false;
     protected bool areQuestionsDisabled = false;
@@ -88,14 +88,14 @@ public abstract partial class ExamPageBase : AppPageBase
     protected QuestionCommonDataDto currentQuestionCommonDataDto = new QuestionCommonDataDto();
     private string[] optionDisplayList_ALPHABETIC = new string[] { "A", "B", "C", "D", "E", "F", "G", "H", "I", "J", "K", "L", "M", "N" };
     private string[] optionDisplayList_ROMAN_NUMERALS = new string[] { "  I", " II", "III", "IV", "  V", " VI", "VII", "VIII", "IX", "X", "XI", "XII" };
-    private AttemptDto attemptDto = new AttemptDto();
-    private AttemptRequestDto attemptRequest = default!;
-    private bool newAttempt;
-    private int userId;
+    protected AttemptDto attemptDto = new AttemptDto();
+    protected AttemptRequestDto attemptRequest = default!;
+    protected bool newAttempt;
+    protected int userId;
     private string userName = string.Empty;
     private string displayName = string.Empty;
     private DotNetObjectReference<ExamPage2> _dotNetRef = default!;
-    private string claimsJson = "";
+    protected string claimsJson = "";
     private List<string> SelectedOptions = new();
     protected bool isSubmitDlgOpen = false;
     private bool multiAnswerQustion;

@@ -57,6 +57,30 @@ public class McqExamTests : ExamTestBase
         Assert.Empty(Errors);
     }
 
+    [Fact]
+    public void A_second_attempt_after_a_completed_one_starts_afresh_and_submits_to_its_own_result()
+    {
+        SeedExam();
+        var first = Guid.NewGuid();
+        using (var db = Db())
+        {
+            db.Exams.Single().ExamDuration = 567;   // the time the first attempt left
+            db.Attempts.Add(new AttemptDto { AttemptId = first, ExamId = examId, UserId = UserId, ExamAttemptStatus = ExamAttemptStatus.Completed });
+            db.SaveChanges();
+        }
+        var exam = Render<ExamPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
+        exam.WaitForAssertion(() => Assert.Contains("Question 1", exam.Markup));
+        Assert.Equal(600, exam.FindComponent<ExamHeader>().Instance.ExamDurationInSeconds);
+        Click(exam, "Submit", "footer.footer");
+        exam.WaitForAssertion(() => Click(exam, "OK", "[role=dialog]"));
+        exam.WaitForAssertion(() => Assert.EndsWith($"/exam-submit/{examId}", NavigatedTo));
+
+        var second = Db().Attempts.Single(a => a.AttemptId != first).AttemptId;
+        var submit = Render<ExamSubmitPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
+        submit.WaitForAssertion(() => Assert.EndsWith($"/exam-result/{second}", NavigatedTo), TimeSpan.FromSeconds(5));
+        Assert.Empty(Errors);
+    }
+
     [Theory]
     [InlineData(1, "exam/")]                   // 1 of 2 attempts used: the exam starts
     [InlineData(2, "/exam-attempt-limit/")]    // 2 of 2 used: the limit page
@@ -95,5 +119,25 @@ public class McqExamTests : ExamTestBase
         }
         var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, attemptId));
         result.WaitForAssertion(() => Assert.Equal(marks, result.FindComponent<ReportHeader>().FindAll("td")[0].TextContent.Trim()));
+    }
+
+    [Fact]
+    public void A_skipped_question_counts_as_unattempted_and_costs_no_negative_marks()
+    {
+        SeedExam();
+        var attemptId = Guid.NewGuid();
+        using (var db = Db())
+        {
+            var exam = db.Exams.Single();
+            (exam.HasNegativeMarking, exam.NegativeMarks) = (true, 0.5f);
+            db.Attempts.Add(new AttemptDto { AttemptId = attemptId, ExamId = examId, UserId = UserId, ExamAttemptStatus = ExamAttemptStatus.Completed });
+            db.AttemptsData.Add(new AttemptDataDto { AttemptId = attemptId, ExamId = examId, QuestionId = 1, SelectedOptions = ["101"], MarksObtained = 2, UserDisplayName = "" });
+            db.AttemptsData.Add(new AttemptDataDto { AttemptId = attemptId, ExamId = examId, QuestionId = 2, SelectedOptions = [], UserDisplayName = "" });   // as the exam page saves a skipped one
+            db.SaveChanges();
+        }
+        var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, attemptId));
+        result.WaitForAssertion(() => Assert.Equal("1", result.Find("td[data-label='Unattempted Questions']").TextContent));
+        Assert.Equal("1", result.Find("td[data-label='Attempted Questions']").TextContent);
+        Assert.Equal("2/3", result.FindComponent<ReportHeader>().FindAll("td")[0].TextContent.Trim());
     }
 }

@@ -207,6 +207,7 @@ public abstract partial class ExamPageBase : AppPageBase
                         attemptDto = checkAttemptDto;
                         break;
 
+                    case ExamAttemptStatus.Completed:
                     case ExamAttemptStatus.UnAttempted:
                         attemptDto = new AttemptDto
                         {
@@ -734,7 +735,7 @@ public abstract partial class ExamPageBase : AppPageBase
 
         if (questionIndex >= 0 && questionIndex < totalQuestions)
         {
-            await LoadQuestion(questionIndex);
+            await LoadQuestion(questionIndex, isPreviousNavigation: true);
         }
 
         if (examFooterRef is not null)
@@ -795,6 +796,11 @@ public abstract partial class ExamPageBase : AppPageBase
         {
             await SaveCurrentQuestionState();
             await LoadQuestion(currentQuestionIndex + 1);
+
+            if (examFooterRef is not null && !areQuestionsDisabled)
+            {
+                examFooterRef.GetPrevButton().IsEnabled = true;
+            }
 
             StateHasChanged();
         }

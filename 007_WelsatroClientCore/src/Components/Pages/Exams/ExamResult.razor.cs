@@ -236,8 +236,8 @@ public class ExamResult : AppPageBase
             var totalMarks = questionAnalyses.Sum(qa => qa.MarksObtained);
 
             // For Theory exams only entries with status Correct count as attempted; for other
-            // exams every attempt entry counts.
-            var totalAttempted = (currentExam?.ExamType == ExamTypes.Theory) ? attemptDto.AttemptData?.Where(a => a.AttemptedStatus == (int)AttemptedStatus.Correct)?.Count() ?? 0 : attemptDto.AttemptData?.Count() ?? 0;
+            // exams the entries with a chosen option (a skipped question keeps an empty one).
+            var totalAttempted = (currentExam?.ExamType == ExamTypes.Theory) ? attemptDto.AttemptData?.Where(a => a.AttemptedStatus == (int)AttemptedStatus.Correct)?.Count() ?? 0 : attemptDto.AttemptData?.Count(a => a.SelectedOptions?.Length > 0) ?? 0;
             
             // A question counts as correct when it scored anything other than zero.
             var totalCorrect = (from qa in questionAnalyses where qa.MarksObtained != 0 select qa).Count();

@@ -26,6 +26,13 @@ public enum EExamKinds
     LearnVerse = 1
 }
 
+public enum EStateType
+{
+    NotStarted = 0,
+    Started = 1,
+    Finished = 2
+}
+
 public enum ActivationViewsTypeEnum
 {
     NoView = 0,

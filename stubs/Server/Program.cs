@@ -35,13 +35,16 @@ var signingKey = config["Jwt:SigningKey"] is { Length: > 0 } k ? Encoding.UTF8.G
 var tokenLifetime = TimeSpan.FromMinutes(config.GetValue("Jwt:AccessTokenMinutes", 60));
 var gate = new object();
 
+var filesFolder = Path.GetFullPath(config["files"] ?? Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataPath))!, "files"));
+var s3 = Store.S3Client(config.GetSection("S3"));
+
 var app = builder.Build();
 if (config.GetValue("S3:Seed", true))
-    _ = store.SeedS3Async(config.GetSection("S3"), app.Logger);
+    _ = store.SeedS3Async(config.GetSection("S3"), filesFolder, app.Logger);
 
 app.UseStaticFiles(new StaticFileOptions
 {
-    FileProvider = new PhysicalFileProvider(Path.GetFullPath(config["files"] ?? Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataPath))!, "files"))),
+    FileProvider = new PhysicalFileProvider(filesFolder),
     RequestPath = "/files",
     ServeUnknownFileTypes = true,
 });
@@ -153,15 +156,15 @@ api.MapGet("api/User/GetCurrentUser", (HttpContext http) =>
 
 api.MapPost("api/User/SignOut", (HttpContext http) => { lock (gate) store.Sessions.Remove(CallerSession(http)!); return Results.Ok(); });
 
-// A content lock per session: starting content refuses while another session of the same user holds
-// a lock on that playlist taken within the last 4 hours.
+// A content lock per device: starting content refuses while a session of the same user on another
+// device (the sign-in's DeviceInfo) holds a lock on that playlist taken within the last 4 hours.
 api.MapPut("api/User/UpdateSessionForStart", (HttpContext http, Dictionary<string, JsonElement> pairs) =>
 {
     lock (gate)
     {
         var session = CallerSession(http)!;
         if (!Guid.TryParse(Value(pairs, "playlistId"), out var playlistId)) return Problem(400, "playlistId is required.");
-        var other = store.Sessions.FirstOrDefault(s => s != session && s.UserId == session.UserId
+        var other = store.Sessions.FirstOrDefault(s => s.UserId == session.UserId && s.DeviceInfo != session.DeviceInfo
             && s.Lock?.PlaylistId == playlistId && s.Lock?.Since > DateTime.UtcNow.AddHours(-4));
         if (other is not null) return Results.Ok(new SessionLocker { Success = false, DeviceInfo = other.DeviceInfo });
         session.Lock = (playlistId, DateTime.UtcNow);
@@ -400,8 +403,47 @@ UserExamAttemptDto ToUserAttempt(TheoryExamAttemptDto a) => new()
     PlaylistName = a.PlaylistName, TenantName = a.TenantName, EExamType = (short?)a.EExamType, ExamAttemptJson = a.ExamAttemptJson, TeacherSheet = a.TeacherSheet,
     StudentSheet = a.StudentSheet, MarksObtained = a.MarksObtained, OutOfMarks = a.MaxMarks, UserDisplayName = a.UserDisplayName, ReportFilePath = a.ReportFilePath,
     ModelAnswerPaperPath = a.ModelAnswerPaperPath, ExamQuestionPaperPath = a.ExamQuestionPaperPath, Percentage = a.Percentage,
+    TotalQuestions = a.TotalQuestion, Correct = a.RightQuestion, Wrong = a.WrongQuestion, AttemptData = store.Answers.GetValueOrDefault(a.Id),
+    EResultStatus = (short)(a.EndedAt is null ? 0 : 1),
 };
 TheoryExamAttemptDto? OwnAttempt(UserRec me, Guid id) => store.Attempts.FirstOrDefault(a => a.Id == id && (a.UserId == me.Id || a.TeacherId == me.Id));
+
+// Reads the JSON that a client put into S3 at the address it sent ({ServiceUrl}{bucket}/{key}).
+async Task<T?> ReadS3<T>(string url)
+{
+    var path = new Uri(url).AbsolutePath.TrimStart('/').Split('/', 2);
+    using var response = await s3.GetObjectAsync(path[0], Uri.UnescapeDataString(path[1]));
+    return await JsonSerializer.DeserializeAsync<T>(response.ResponseStream, Store.Json);
+}
+
+// Keeps the attempt's marked answers (as the server's rows, without the client's local ids) with their total.
+void Record(TheoryExamAttemptDto a, List<AttemptDataDto> answers, float marks)
+{
+    answers.ForEach(x => x.AttemptDataId = 0);
+    store.Answers[a.Id] = answers;
+    a.MarksObtained = (int)Math.Round(marks);
+    a.Percentage = a.MaxMarks > 0 ? marks * 100 / a.MaxMarks : null;
+}
+
+// Marks an objective attempt's answers against its exam package's keys: a question earns its marks when
+// the options chosen are exactly its right ones; each wrong one costs the exam's negative marks.
+void Score(TheoryExamAttemptDto a, List<AttemptDataDto> answers)
+{
+    if (store.Data.ExamPackages.FirstOrDefault(p => p.ExamId == a.ExamId)?.Files is not { } files) return;
+    var questions = files["questions.json"].AsArray();
+    var options = files["questionOptions.json"].AsArray();
+    foreach (var answer in answers)
+    {
+        var question = questions.FirstOrDefault(q => (int?)q!["id"] == answer.QuestionId);
+        answer.RightAnswer = options.Where(o => question is not null && (int?)o!["questionId"] == (int?)question["questionId"] && (bool?)o["isCorrect"] == true)
+            .Select(o => o!["id"]!.ToString()).ToArray();
+        answer.MarksObtained = answer.SelectedOptions is { Length: > 0 } chosen && chosen.Order().SequenceEqual(answer.RightAnswer.Order()) ? (float?)question!["marks"] ?? 0 : 0;
+    }
+    (a.TotalQuestion, a.RightQuestion) = (questions.Count, answers.Count(x => x.MarksObtained > 0));
+    a.WrongQuestion = answers.Count(x => x.SelectedOptions?.Length > 0) - a.RightQuestion;
+    var negative = (bool?)files["exam.json"]["hasNegativeMarks"] == true ? (float?)files["exam.json"]["negativeMarks"] ?? 0 : 0;
+    Record(a, answers, answers.Sum(x => x.MarksObtained ?? 0) - a.WrongQuestion.Value * negative);
+}
 
 api.MapPost("api/ExamAttempt/StartExam", (HttpContext http, AttemptRequestDto request) =>
 {
@@ -412,14 +454,19 @@ api.MapPost("api/ExamAttempt/StartExam", (HttpContext http, AttemptRequestDto re
         if (OwnAttempt(me, id) is null)
         {
             if (store.Attempts.Any(a => a.Id == id)) return Problem(409, "The attempt id is taken.");
+            // What the request leaves out comes from the server's own record of the exam.
+            var exam = store.Exam(request.ExamId);
+            var record = exam?.Item ?? new JsonObject();
+            var playlistId = request.PlaylistId ?? exam?.Course.Playlist.PlaylistId;
             store.Attempts.Add(new TheoryExamAttemptDto
             {
                 Id = id, AttemptId = id, ExamId = request.ExamId, TenantId = request.TenantId ?? me.TenantId, UserId = me.Id, ActivationId = request.ActivationId,
                 SerialKey = request.Serialkey, EExamKind = request.EExamKind, EExamType = request.EExamTypes, ETheoryExamStatus = (ETheoryExamStatus)request.ETheoryExamStatus,
-                PlaylistId = request.PlaylistId, PlaylistMediaId = request.PlaylistMediaId, ExamTemplateId = request.ExamTemplateId, ExamName = request.ExamName,
-                MaxMarks = (int?)request.MaxMarks, ExamDurationInSeconds = request.ExamDurationInSeconds, AttemptIndex = request.AttemptIndex, AttemptCount = request.AttemptCount,
+                PlaylistId = playlistId, PlaylistMediaId = request.PlaylistMediaId, ExamTemplateId = request.ExamTemplateId, ExamName = request.ExamName ?? Store.Str(record, "examName"),
+                MaxMarks = (int?)request.MaxMarks ?? Store.Int(record, "examMaxMarks"), ExamDurationInSeconds = request.ExamDurationInSeconds, AttemptIndex = request.AttemptIndex, AttemptCount = request.AttemptCount,
                 AttemptDate = DateTimeOffset.UtcNow, StartedAt = DateTimeOffset.UtcNow, UserName = me.UserName, UserDisplayName = me.FullName,
-                PlaylistName = request.PlaylistId is { } p ? store.Course(p)?.Playlist.Name : null, TenantName = store.Data.Tenants.FirstOrDefault(t => t.Id == (request.TenantId ?? me.TenantId))?.Name,
+                PlaylistName = playlistId is { } p ? store.Course(p)?.Playlist.Name : null, TenantName = store.Data.Tenants.FirstOrDefault(t => t.Id == (request.TenantId ?? me.TenantId))?.Name,
+                ExamQuestionPaperPath = Store.Str(record, "examQuestionPaperPath"),
             });
         }
         return Results.Text(new JsonObject { ["examAttemptId"] = id.ToString() }.ToJsonString(), "application/json");
@@ -436,12 +483,17 @@ api.MapPost("api/ExamAttempt/UpdateExam", (HttpContext http, UpdateAttemptStatus
     }
 });
 
-api.MapPost("api/ExamAttempt/EndExam", (HttpContext http, EndAttemptStatusDto request) =>
+// Ends the attempt and marks the answers that UpdateExam's JSON holds.
+api.MapPost("api/ExamAttempt/EndExam", async (HttpContext http, EndAttemptStatusDto request) =>
 {
+    TheoryExamAttemptDto? a;
+    lock (gate) a = OwnAttempt(Me(http), request.Id);
+    if (a is null) return Problem(404, "Attempt not found.");
+    var answers = a.ExamAttemptJson is { } url ? await ReadS3<List<AttemptDataDto>>(url) : null;
     lock (gate)
     {
-        if (OwnAttempt(Me(http), request.Id) is not { } a) return Problem(404, "Attempt not found.");
         (a.EndedAt, a.EAttemptStatus) = (DateTimeOffset.UtcNow, 4);
+        Score(a, answers ?? []);
         return Results.Text(new JsonObject { ["entityId"] = a.Id.ToString() }.ToJsonString(), "application/json");
     }
 });
@@ -451,10 +503,11 @@ api.MapGet("api/ExamAttempt/Get/{id:guid}", (HttpContext http, Guid id) =>
     lock (gate) return OwnAttempt(Me(http), id) is { } a ? Results.Ok(a) : Problem(404, "Attempt not found.");
 });
 
-// ExamType=1 lists theory attempts, any other value the objective ones.
+// ExamType=1 lists theory attempts, any other value the objective ones still running: an ended one
+// is a user exam attempt (api/UserExamAttempt).
 api.MapGet("api/ExamAttempt/GetExamAttemptUserList", (HttpContext http, int? examType) =>
 {
-    lock (gate) return Page(store.Attempts.Where(a => a.UserId == Me(http).Id && (a.EExamType == 1) == (examType == 1)), http.Request);
+    lock (gate) return Page(store.Attempts.Where(a => a.UserId == Me(http).Id && (examType == 1 ? a.EExamType == 1 : a.EExamType != 1 && a.EndedAt is null)), http.Request);
 });
 
 api.MapPut("api/ExamAttempt/ExamAttemptUpdate", (HttpContext http, Dictionary<string, JsonElement> pairs) =>
@@ -469,12 +522,16 @@ api.MapPut("api/ExamAttempt/ExamAttemptUpdate", (HttpContext http, Dictionary<st
 
 // From the student it submits the attempt and assigns the tenant's least-busy teacher; from the
 // assigned teacher it records the checking (status, note, checked sheet, result JSON, end date).
-api.MapPost("api/ExamAttempt/ChangeStatus", (HttpContext http, ChangeStatusRequest request) =>
+// The teacher's Completed is the student's Checked with its result ready, marked as the result JSON says.
+api.MapPost("api/ExamAttempt/ChangeStatus", async (HttpContext http, ChangeStatusRequest request) =>
 {
     var me = Me(http);
+    TheoryExamAttemptDto? a;
+    lock (gate) a = request.ExamAttemptId is { } id ? OwnAttempt(me, id) : null;
+    if (a is null) return Problem(404, "Attempt not found.");
+    var result = a.UserId != me.Id && request.ExamAttemptJson is { } url ? await ReadS3<AttemptDto>(url) : null;
     lock (gate)
     {
-        if (request.ExamAttemptId is not { } id || OwnAttempt(me, id) is not { } a) return Problem(404, "Attempt not found.");
         a.ETheoryExamStatus = (ETheoryExamStatus)request.ETheoryExamStatus;
         if (a.UserId == me.Id)
             a.TeacherId ??= store.Data.Users.Where(u => u.IsTeacher && u.TenantId == a.TenantId)
@@ -485,6 +542,10 @@ api.MapPost("api/ExamAttempt/ChangeStatus", (HttpContext http, ChangeStatusReque
             a.TeacherSheet = request.TeacherSheet ?? a.TeacherSheet;
             a.ExamAttemptJson = request.ExamAttemptJson ?? a.ExamAttemptJson;
             a.EndedAt = request.EndDate ?? a.EndedAt;
+            if (a.ETheoryExamStatus == ETheoryExamStatus.Completed)
+                (a.ETheoryExamStatus, a.ResultStatus, a.EAttemptStatus) = (ETheoryExamStatus.Checked, "1", 4);
+            if (result?.AttemptData is { } marked)
+                Record(a, marked, marked.Where(x => x.IsEnabled).Sum(x => x.MarksObtained ?? 0));
         }
         return Results.Text(new JsonObject { ["entityId"] = a.Id.ToString() }.ToJsonString(), "application/json");
     }
@@ -506,17 +567,17 @@ api.MapPost("api/PublisherWiseExamAttempt/GetLast3MonthsPublisherWiseExamAttempt
 
 api.MapGet("api/UserExamAttempt/UserExamAttemptCount", (HttpContext http, Guid examId) =>
 {
-    lock (gate) return new UserExamAttemptCountDto { UserExamAttemptCount = store.Attempts.Count(a => a.UserId == Me(http).Id && a.ExamId == examId) };
+    lock (gate) return new UserExamAttemptCountDto { UserExamAttemptCount = store.Attempts.Count(a => a.UserId == Me(http).Id && a.ExamId == examId && a.EndedAt is not null) };
 });
 
 api.MapPost("api/UserExamAttempt/UserExamAttemptByTenantList", (HttpContext http, UserExamAttemptSingleTenant request) =>
 {
-    lock (gate) return Page(store.Attempts.Where(a => a.UserId == Me(http).Id && (request.TenantId is null || a.TenantId == request.TenantId)).Select(ToUserAttempt), http.Request);
+    lock (gate) return Page(store.Attempts.Where(a => a.UserId == Me(http).Id && a.EndedAt is not null && (request.TenantId is null || a.TenantId == request.TenantId)).Select(ToUserAttempt), http.Request);
 });
 
 api.MapPost("api/UserExamAttempt/UserExamAttemptList", (HttpContext http) =>
 {
-    lock (gate) return Page(store.Attempts.Where(a => a.UserId == Me(http).Id).Select(ToUserAttempt), http.Request);
+    lock (gate) return Page(store.Attempts.Where(a => a.UserId == Me(http).Id && a.EndedAt is not null).Select(ToUserAttempt), http.Request);
 });
 
 api.MapPost("api/UserExamAttempt/UserExamAttemptListWithAttemptId", (HttpContext http, Guid attemptId) =>
@@ -676,11 +737,12 @@ api.MapPost("api/Analytics/AnalyticsList", (HttpContext http) =>
     lock (gate)
         return new AnalyticsList
         {
-            Data = store.AnalyticsLogs.Where(l => l.UserId == me.Id).GroupBy(l => (l.PlaylistId, l.ContentId)).Select(g => new Analytics
+            Data = store.AnalyticsLogs.Where(l => l.UserId == me.Id).GroupBy(l => (l.PlaylistId, l.ContentId)).Select((g, i) => new Analytics
             {
-                UserId = me.Id, PlaylistId = g.Key.PlaylistId, ContentId = g.Key.ContentId, Opens = g.Sum(l => l.Opens ?? 0), TimeSpentInSeconds = g.Sum(l => l.TimeSpentInSeconds ?? 0),
+                Id = i + 1, UserId = me.Id, PlaylistId = g.Key.PlaylistId, ContentId = g.Key.ContentId, Opens = g.Sum(l => l.Opens ?? 0), TimeSpentInSeconds = g.Sum(l => l.TimeSpentInSeconds ?? 0),
                 ActivationId = g.Last().ActivationId, TenantId = g.Last().TenantId, CollectionId = g.Last().CollectionId, ContentName = g.Last().ContentName,
-                PlaylistName = g.Last().PlaylistName, ContentType = g.Last().ContentType, LastSyncDate = g.Max(l => l.LastSyncedAt)?.UtcDateTime, UserDisplayName = me.FullName, UserEmail = me.Email,
+                PlaylistName = g.Last().PlaylistName, LastSyncDate = g.Max(l => l.LastSyncedAt)?.UtcDateTime, UserDisplayName = me.FullName, UserEmail = me.Email,
+                ContentType = g.Key.ContentId is { } c && store.Content(c) is var (_, item) ? (EMediaType?)Store.Int(item, "contentEMediaType") : g.Last().ContentType,
             }).ToList(),
         };
 });

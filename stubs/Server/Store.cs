@@ -9,6 +9,7 @@ using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.Analytics;
 using Welsatro.Shared.Dtos.Content;
 using Welsatro.Shared.Dtos.ContentSpace;
+using Welsatro.Shared.Dtos.Exams;
 using Welsatro.Shared.Dtos.ExamSpace;
 using Welsatro.Shared.Dtos.Identity;
 using Welsatro.Shared.Dtos.LiveSessions;
@@ -60,6 +61,9 @@ public class SeedData
     public List<ExamPackage> ExamPackages { get; set; } = [];
     public List<ExamTemplate> ExamTemplates { get; set; } = [];
     public List<CommentListEntity> Comments { get; set; } = [];
+    public List<TheoryExamAttemptDto> Attempts { get; set; } = [];
+    /// <summary>Files of the files folder put into S3 at start, by "bucket/key".</summary>
+    public Dictionary<string, string> S3Files { get; set; } = [];
 }
 
 public record Session(Guid Id, int UserId, string? DeviceInfo)
@@ -81,6 +85,8 @@ public class Store
     public List<ActivationLogDto> ActivationLogs { get; } = [];
     public List<WithinDevice> Devices { get; } = [];
     public List<TheoryExamAttemptDto> Attempts { get; } = [];
+    /// <summary>Each ended attempt's answers as marked.</summary>
+    public Dictionary<Guid, List<AttemptDataDto>> Answers { get; } = [];
     public List<LiveLog> LiveLogs { get; } = [];
     public List<Attendance> Attendances { get; } = [];
     public List<PushNotificationsDto> Pushes { get; } = [];
@@ -92,6 +98,7 @@ public class Store
     {
         var text = File.ReadAllText(path).Replace("{server}", serverUrl.TrimEnd('/')).Replace("{s3}", s3Url.TrimEnd('/'));
         var store = new Store { Data = JsonSerializer.Deserialize<SeedData>(text, Json)! };
+        store.Attempts.AddRange(store.Data.Attempts);
         foreach (var course in store.Data.Courses)
         {
             var p = course.Playlist;
@@ -160,28 +167,39 @@ public class Store
             .Where(x => Str(x.i, "contentId") == contentId.ToString())
             .Select(x => ((Course, JsonObject)?)(x.c, x.i)).FirstOrDefault();
 
+    /// <summary>Finds an exam item of a course's exams document and its course by the exam id.</summary>
+    public (Course Course, JsonObject Item)? Exam(Guid? examId) =>
+        Data.Courses.SelectMany(c => c.Exams.OfType<JsonObject>().Select(i => (c, i)))
+            .Where(x => Str(x.i, "examId") == examId?.ToString())
+            .Select(x => ((Course, JsonObject)?)(x.c, x.i)).FirstOrDefault();
+
     public static string? Str(JsonObject item, string name) =>
         item.FirstOrDefault(kv => string.Equals(kv.Key, name, StringComparison.OrdinalIgnoreCase)).Value?.ToString();
+
+    public static int? Int(JsonObject item, string name) => int.TryParse(Str(item, name), out var v) ? v : null;
 
     public static DateTime? Date(JsonObject item, string name) =>
         DateTimeOffset.TryParse(Str(item, name), out var d) ? d.UtcDateTime : null;
 
-    /// <summary>
-    /// The seed step for S3: creates the buckets from settings and puts each exam package's files
-    /// under exam_{id}/ in the exam bucket. Retries for a while when s3rver is not up yet.
-    /// </summary>
-    public async Task SeedS3Async(IConfiguration s3, ILogger log)
+    public static AmazonS3Client S3Client(IConfiguration s3) => new(new BasicAWSCredentials(s3["AccessKey"], s3["SecretKey"]), new AmazonS3Config
     {
-        var client = new AmazonS3Client(new BasicAWSCredentials(s3["AccessKey"], s3["SecretKey"]), new AmazonS3Config
-        {
-            ServiceURL = s3["ServiceUrl"],
-            ForcePathStyle = true,
-            AuthenticationRegion = "us-east-1",
-            RequestChecksumCalculation = RequestChecksumCalculation.WHEN_REQUIRED,
-            ResponseChecksumValidation = ResponseChecksumValidation.WHEN_REQUIRED,
-            Timeout = TimeSpan.FromSeconds(5),
-            MaxErrorRetry = 0,
-        });
+        ServiceURL = s3["ServiceUrl"],
+        ForcePathStyle = true,
+        AuthenticationRegion = "us-east-1",
+        RequestChecksumCalculation = RequestChecksumCalculation.WHEN_REQUIRED,
+        ResponseChecksumValidation = ResponseChecksumValidation.WHEN_REQUIRED,
+        Timeout = TimeSpan.FromSeconds(5),
+        MaxErrorRetry = 0,
+    });
+
+    /// <summary>
+    /// The seed step for S3: creates the buckets from settings, puts each exam package's files
+    /// under exam_{id}/ in the exam bucket and the listed files of the files folder where they are
+    /// named. Retries for a while when s3rver is not up yet.
+    /// </summary>
+    public async Task SeedS3Async(IConfiguration s3, string filesFolder, ILogger log)
+    {
+        var client = S3Client(s3);
         for (var attempt = 1; ; attempt++)
         {
             try
@@ -200,6 +218,14 @@ public class Store
                             ContentType = "application/json",
                             UseChunkEncoding = false,
                         });
+                foreach (var (address, file) in Data.S3Files)
+                    await client.PutObjectAsync(new PutObjectRequest
+                    {
+                        BucketName = address.Split('/', 2)[0],
+                        Key = address.Split('/', 2)[1],
+                        FilePath = Path.Combine(filesFolder, file),
+                        UseChunkEncoding = false,
+                    });
                 log.LogInformation("S3 seeded: {Count} exam packages in {Bucket}", Data.ExamPackages.Count, s3["ExamBucket"]);
                 return;
             }

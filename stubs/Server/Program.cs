@@ -36,9 +36,9 @@ var tokenLifetime = TimeSpan.FromMinutes(config.GetValue("Jwt:AccessTokenMinutes
 var gate = new object();
 
 var filesFolder = Path.GetFullPath(config["files"] ?? Path.Combine(Path.GetDirectoryName(Path.GetFullPath(dataPath))!, "files"));
-var s3 = Store.S3Client(config.GetSection("S3"));
 
 var app = builder.Build();
+var s3 = Store.S3Client(config.GetSection("S3"));
 if (config.GetValue("S3:Seed", true))
     _ = store.SeedS3Async(config.GetSection("S3"), filesFolder, app.Logger);
 

@@ -1,4 +1,9 @@
+using System.Net;
+using AuthenticationManager = Welsatro.Client.Core.Services.AuthenticationManager;
+using System.Net.Sockets;
 using System.Reflection;
+using Amazon.S3;
+using Amazon.S3.Model;
 using Bunit;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Authorization;
@@ -51,7 +56,7 @@ public sealed class StartTests : IDisposable
     }
 
     [Fact]
-    public async Task Routes_renders_the_layout_around_the_sign_in_page()
+    public async Task Routes_renders_the_layout_around_the_sign_in_page_and_shows_the_errors_reported()
     {
         await using var context = new BunitContext();
         context.JSInterop.Mode = JSRuntimeMode.Loose;
@@ -70,12 +75,49 @@ public sealed class StartTests : IDisposable
         Assert.NotEmpty(routes.FindAll("footer"));
         Assert.NotNull(routes.Find("input[type=password]"));
         Assert.Contains("/sign-in", routes.Find("nav a").GetAttribute("href"));
+
+        context.Services.GetRequiredService<SnackBarService>().Error("Error", "The server could not be reached.");
+        routes.WaitForAssertion(() => Assert.Contains("The server could not be reached.", routes.Find("[role=status]").TextContent));
+    }
+
+    [Fact]
+    public async Task An_upload_from_a_browser_file_reaches_S3_as_its_own_bytes()
+    {
+        var probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        var s3Url = $"http://127.0.0.1:{((IPEndPoint)probe.LocalEndpoint).Port}/";
+        probe.Stop();
+        using var listener = new HttpListener { Prefixes = { s3Url } };
+        listener.Start();
+        var body = Task.Run(async () =>
+        {
+            var request = await listener.GetContextAsync();
+            var received = new MemoryStream();
+            await request.Request.InputStream.CopyToAsync(received);
+            request.Response.Close();
+            return received.ToArray();
+        });
+        var services = new ServiceCollection();
+        services.AddClientCoreProjectServices(new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?>
+            { ["AppDataFolder"] = folder, ["ServerAddress"] = s3Url, ["S3:ServiceUrl"] = s3Url, ["S3:AccessKey"] = "S3RVER", ["S3:SecretKey"] = "S3RVER" }).Build());
+        await using var provider = services.BuildServiceProvider();
+
+        var sheet = "%PDF-1.4 answer sheet"u8.ToArray();
+        await provider.GetRequiredService<IAmazonS3>().PutObjectAsync(new PutObjectRequest { BucketName = "welsatro", Key = "student_1.pdf", InputStream = new BrowserFile(sheet) });
+
+        Assert.Equal(sheet, await body);
     }
 
     public void Dispose()
     {
         Microsoft.Data.Sqlite.SqliteConnection.ClearAllPools();
         Directory.Delete(folder, true);
+    }
+
+    /// <summary>A file picked in the browser: read once, front to back.</summary>
+    class BrowserFile(byte[] bytes) : MemoryStream(bytes)
+    {
+        public override bool CanSeek => false;
     }
 
     class NavigationManagerStub : NavigationManager

@@ -28,7 +28,7 @@ namespace Welsatro.Shared.Enums
         OPENLINK,
         [Description("ExamTemplate")]
         ExamTemplate,
-        Document = 12,
+        Document = PDF,
         Presentation = 13,
         File = 14,
         LINK = 15,

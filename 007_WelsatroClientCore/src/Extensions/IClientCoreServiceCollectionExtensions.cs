@@ -43,7 +43,7 @@ public static class IClientCoreServiceCollectionExtensions
         services.TryAddScoped(sp => new HttpClient(sp.GetRequiredService<HttpMessageHandler>()) { BaseAddress = new Uri(configuration.GetServerAddress()) });
 
         services.AddOfflineStore(configuration);
-        services.TryAddSingleton<IAmazonS3>(_ => new AmazonS3Client(new BasicAWSCredentials(settings.S3.AccessKey, settings.S3.SecretKey),
+        services.TryAddSingleton<IAmazonS3>(_ => new PlainUploadS3Client(new BasicAWSCredentials(settings.S3.AccessKey, settings.S3.SecretKey),
             new AmazonS3Config { ServiceURL = settings.S3.ServiceUrl, ForcePathStyle = true }));
 
         // Shared with the host's windows and pages outside the web view.

@@ -150,6 +150,18 @@ public class PlaylistPageTests : PlaylistTestBase
         Assert.DoesNotContain(UserApi.Calls, c => c.Name == "UpdateSessionForStart");
     }
 
+    [Fact]
+    public void A_pdf_item_opens_in_the_pdf_viewer()
+    {
+        var notes = Video(EMediaType.PDF);
+        notes.ContentDownloadFileFallback1Url = $"{ServerUrl}files/notes.pdf";
+        SeedCourse(DateTime.Now.AddDays(30), notes);
+
+        Open(VideoId).WaitForAssertion(() => Assert.EndsWith("/pdfviewer", Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().Uri));
+        Assert.Equal(notes.ContentDownloadFileFallback1Url, Welsatro.Shared.AppConstants.LocalFilePath);
+        Assert.Empty(Errors);
+    }
+
     private static async Task WaitFor(Func<Task<bool>> condition)
     {
         for (var i = 0; i < 200 && !await condition(); i++) await Task.Delay(50);

@@ -86,7 +86,7 @@ public static class Utility
         string bucket;
         string key;
 
-        if (hostParts.Length > 3)
+        if (hostParts.Length > 3 && uri.HostNameType == UriHostNameType.Dns)
         {
             bucket = hostParts[0];
             baseUrl = string.Concat(uri.Scheme, "://", string.Join('.', hostParts.Skip(1)));

@@ -136,7 +136,10 @@ public partial class ExamSubmitPage : AppPageBase
                 ExamId = ExamId.Value,
                 UserId = userId,
                 ETheoryExamStatus = (int)EExamStatus.Pause,
-                TenantId = tenantId
+                TenantId = tenantId,
+                PlaylistId = (await dbContext.PlayExams.FirstOrDefaultAsync(e => e.ExamId == ExamId && e.LocalUserId == userId))?.PlaylistId,
+                MaxMarks = currentExam?.MaxMarks,
+                ExamName = currentExam?.Name
             };
 
             if (await StorageService.GetItem($"start-exam-{attemptRequest.Id}") is null)

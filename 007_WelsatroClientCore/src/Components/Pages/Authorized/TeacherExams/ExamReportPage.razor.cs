@@ -56,9 +56,9 @@ public partial class ExamReportPage : AppComponentBase
 
             var attempt = await dbContext.TheoryExamsAttempts.FirstOrDefaultAsync(t => t.AttemptId == AttemptId);
 
-            var res = await amazonS3.GetObjectAsync("rioexamuserattempts", $"tenant_{attempt.TenantId}/exam_{attempt.ExamId}/teacher_{AttemptId}.json");
+            var res = await amazonS3.GetObjectAsync(AppConstants.BucketName, $"tenant_{attempt.TenantId}/exam_{attempt.ExamId}/attemptDataDto_{AttemptId}.json");
 
-            List<AttemptDataDto> data = await JsonSerializer.DeserializeAsync<List<AttemptDataDto>>(res.ResponseStream);
+            List<AttemptDataDto> data = (await JsonSerializer.DeserializeAsync<AttemptDto>(res.ResponseStream)).AttemptData;
 
             CheckedQuestions = data;
 

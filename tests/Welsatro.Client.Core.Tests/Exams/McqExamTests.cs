@@ -82,8 +82,8 @@ public class McqExamTests : ExamTestBase
     }
 
     [Theory]
-    [InlineData(1, "exam/")]                   // 1 of 2 attempts used: the exam starts
-    [InlineData(2, "/exam-attempt-limit/")]    // 2 of 2 used: the limit page
+    [InlineData(1, "exam/{0}")]                          // 1 of 2 attempts used: the exam starts
+    [InlineData(2, "/exam-attempt-limit/{0}?allowed=2")] // 2 of 2 used: the limit page, with the allowance computed
     public void Starting_an_exam_checks_the_attempts_used_against_those_allowed(int used, string page)
     {
         SeedExam();
@@ -97,7 +97,7 @@ public class McqExamTests : ExamTestBase
 
         var init = Render<ExamInitPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
         init.WaitForAssertion(() => init.Find("button:has(.bit-icon--CaretSolidRight)").Click());
-        init.WaitForAssertion(() => Assert.EndsWith($"{page}{examId}", NavigatedTo));
+        init.WaitForAssertion(() => Assert.EndsWith(string.Format(page, examId), NavigatedTo));
         Assert.Empty(Errors);
     }
 

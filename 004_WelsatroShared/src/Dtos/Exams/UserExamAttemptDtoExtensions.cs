@@ -54,7 +54,7 @@ public static class UserExamAttemptDtoExtensions
 			ModelAnswerPaperPath = dto.ModelAnswerPaperPath,
 			ExamQuestionPaperPath = dto.ExamQuestionPaperPath,
 			EExamType = (dto.EExamType.HasValue ? ((int?)dto.EExamType.Value) : null),
-			ETheoryExamStatus = ETheoryExamStatus.Submitted,
+			ETheoryExamStatus = (ETheoryExamStatus?)dto.EAttemptStatus ?? ETheoryExamStatus.Submitted,
 			StudentSheet = dto.StudentSheet,
 			ResultStatus = dto.EResultStatus.ToString()
 		};

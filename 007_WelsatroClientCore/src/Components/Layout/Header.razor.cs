@@ -41,7 +41,7 @@ public partial class Header
         {
             (pageTitle, pageSubtitle) = ((string, string))payload!;
 
-            StateHasChanged();
+            await InvokeAsync(StateHasChanged);
         });
     }
 

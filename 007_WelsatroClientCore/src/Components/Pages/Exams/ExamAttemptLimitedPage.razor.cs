@@ -26,6 +26,9 @@ namespace Welsatro.Client.Core.Components.Pages.Exams
 
         [Parameter]
         public Guid? ExamId { get; set; }
+        /// <summary>The allowance the exam's start computed (the course's count and the activation's add-ons).</summary>
+        [SupplyParameterFromQuery(Name = "allowed")]
+        public int? AllowedAttempts { get; set; }
         private bool isLoading = true;
         private int TotalAllowedAttempts { get; set; }
         private int AttemptedCount { get; set; }
@@ -51,7 +54,11 @@ namespace Welsatro.Client.Core.Components.Pages.Exams
 
                 // Load exam details
                 var exam = await examService.GetExamAsync(ExamId);
-                if (exam?.DefaultExamAttempt.HasValue == true)
+                if (AllowedAttempts.HasValue)
+                {
+                    TotalAllowedAttempts = AllowedAttempts.Value;
+                }
+                else if (exam?.DefaultExamAttempt.HasValue == true)
                 {
                     TotalAllowedAttempts = exam.DefaultExamAttempt.Value;
                 }

@@ -265,7 +265,7 @@ public partial class ExamInitPage : AppPageBase
 
                     if (userExamAttemptCount + totalAllowedExamAttempt >= playExamAttempt)
                     {
-                        NavigationManager.NavigateTo($"/exam-attempt-limit/{ExamId}");
+                        NavigationManager.NavigateTo($"/exam-attempt-limit/{ExamId}?allowed={playExamAttempt}");
                         return false;
                     }
                 }

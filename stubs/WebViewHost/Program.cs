@@ -1,13 +1,20 @@
 // Stand-in for the BlazorWebView of the Windows (006) and MAUI (008) hosts, which can't run here: it builds the
 // client services as those starts do (AddClientCoreProjectServices plus the host-side services) and shows 007's
 // Routes in the browser with interactive server rendering, on 127.0.0.1. The host-side services are the plain
-// ones a host with no device, no vault and no native window would give.
+// ones a host with no device, no vault and no native window would give; each browser tab is one window of the
+// host, and its HostWindow plays the part of the host's other windows and of the open-file dialog.
 using System.ComponentModel;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Web;
+using Microsoft.Extensions.DependencyInjection.Extensions;
+using Microsoft.Extensions.FileProviders;
 using System.Collections.Concurrent;
+using WebViewHost;
 using Welsatro.Client.Core.Components;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
+using Welsatro.Shared;
 using Welsatro.Shared.Dtos.Files;
 using Welsatro.Shared.Dtos.PushNotification;
 
@@ -19,18 +26,25 @@ if (builder.Configuration["urls"] is null)
 var configuration = new ConfigurationBuilder().AddClientConfigurations().AddCommandLine(args).Build();
 
 builder.Services.AddWebViewHostServices(configuration);
-builder.Services.AddServerSideBlazor(options => options.RootComponents.RegisterForJavaScript<Routes>("routes"));
+builder.Services.AddServerSideBlazor(options =>
+{
+    options.RootComponents.RegisterForJavaScript<Routes>("routes");
+    options.RootComponents.RegisterForJavaScript<HostWindow>("host-window");
+});
 
 var app = builder.Build();
 app.UseStaticFiles();
+// The downloads folder, from which the host's windows show the downloaded lessons, served to the tabs.
+app.UseStaticFiles(new StaticFileOptions { RequestPath = "/downloads", FileProvider = new PhysicalFileProvider(Directory.CreateDirectory(AppConstants.DownloadsFolder).FullName) });
 
 // The host page that the BlazorWebView loads, with the server's Blazor script in place of the web view's, and
-// Routes added in #app2 as the Windows host does.
+// Routes added in #app2 as the Windows host does, and the tab's HostWindow beside it (with the script that opens the
+// browser's file chooser for its open-file dialog).
 var hostPage = File.ReadAllText(Path.Combine(app.Environment.WebRootPath ?? "", "_content/Welsatro.Client.Core/index.html") is var path && File.Exists(path)
     ? path
     : app.Environment.WebRootFileProvider.GetFileInfo("_content/Welsatro.Client.Core/index.html").PhysicalPath!)
     .Replace("<script src=\"_framework/blazor.webview.js\"></script>",
-        "<script src=\"_framework/blazor.server.js\" autostart=\"false\"></script>\n    <script>Blazor.start().then(() => Blazor.rootComponents.add(document.querySelector('#app2'), 'routes', {}));</script>");
+        "<script src=\"_framework/blazor.server.js\" autostart=\"false\"></script>\n    <script>Blazor.start().then(() => { Blazor.rootComponents.add(document.querySelector('#app2'), 'routes', {}); Blazor.rootComponents.add(document.body.appendChild(document.createElement('div')), 'host-window', {}); });\n        window.hostWindow = { openFileChooser: input => input.click() };</script>");
 
 app.MapStaticAssets();
 app.MapBlazorHub();
@@ -43,12 +57,20 @@ public static class WebViewHostServices
     public static void AddWebViewHostServices(this IServiceCollection services, IConfiguration configuration)
     {
         services.AddClientCoreProjectServices(configuration);
+        // Each browser tab is one window of the host: its message bus and its window's state live with its circuit.
+        foreach (var type in new[] { typeof(PubSubService), typeof(CarrierService) })
+        {
+            services.RemoveAll(type);
+            AutoInjectAttribute.Add(services, type);
+        }
+        services.AddSupplyValueFromQueryProvider();
         services.AddScoped<IStorageService, InMemoryStorageService>();
         services.AddScoped<IBitDeviceCoordinator, WebViewHostDeviceCoordinator>();
         AutoInjectAttribute.Add(services, typeof(WebViewHostExceptionHandler), typeof(IExceptionHandler));
         services.AddScoped<ILocalHttpServer, NoOpLocalHttpServer>();
         services.AddScoped<IContainerService, NoVaultContainerService>();
-        services.AddScoped<IFilePickerService, NoFilePickerService>();
+        services.AddScoped<WebViewHostFilePickerService>();
+        services.AddScoped<IFilePickerService>(sp => sp.GetRequiredService<WebViewHostFilePickerService>());
         services.AddScoped<IPushNotificationService, NoPushNotificationService>();
         services.AddScoped<ICloseable, NoCloseable>();
         services.AddScoped<IAppCloser, NoCloseable>();
@@ -122,14 +144,50 @@ class NoVaultContainerService : IContainerService
     public Task<FileDto> GetFileDto() => throw new NotSupportedException();
 }
 
-/// <summary>No native file dialog here: nothing is picked.</summary>
-class NoFilePickerService : IFilePickerService
+/// <summary>
+/// Stands in for the native open-file dialog (006's WindowsFilePickerService, 008's MauiFilePickerService): the tab's
+/// HostWindow shows the browser's file chooser, and the chosen file is saved to a temporary folder of the host and
+/// returned by its path; a cancelled dialog gives an empty path, as the native ones do. Only this one-file dialog
+/// is shown (the one the pages call): the many-file and folder dialogs pick nothing.
+/// </summary>
+public class WebViewHostFilePickerService : IFilePickerService
 {
-    public Task<FileDto?> GetFileAsync() => Task.FromResult<FileDto?>(null);
+    private TaskCompletionSource<FileDto?>? picking;
+
+    public bool IsPicking => picking is not null;
+    public string Title { get; private set; } = "";
+    /// <summary>The dialog's filter ("Pdf files (*.pdf)|*.pdf") as the file input's accept list (".pdf").</summary>
+    public string Accept { get; private set; } = "";
+    public Func<Task>? Changed { get; set; }
+
+    public Task<FileDto?> GetFileAsync() => GetFileAsync("", "");
+
+    public Task<FileDto?> GetFileAsync(string title = "", string filter = "")
+    {
+        Title = title;
+        Accept = string.Join(',', filter.Split('|').Where((_, i) => i % 2 == 1).SelectMany(p => p.Split(';')).Select(p => p.TrimStart('*')).Where(p => p != ".*"));
+        picking = new(TaskCreationOptions.RunContinuationsAsynchronously);
+        Changed?.Invoke();
+        return picking.Task;
+    }
+
+    public async Task Pick(IBrowserFile? file)
+    {
+        var picked = new FileDto { FilePath = "" };
+        if (file is not null)
+        {
+            picked.FilePath = Path.Combine(Directory.CreateTempSubdirectory("welsatro-picked-").FullName, Path.GetFileName(file.Name));
+            await using (var saved = File.Create(picked.FilePath))
+                await file.OpenReadStream(long.MaxValue).CopyToAsync(saved);
+        }
+        picking?.TrySetResult(picked);
+        picking = null;
+        Changed?.Invoke();
+    }
+
     public Task<List<FileDto>> GetFilesAsync() => Task.FromResult(new List<FileDto>());
     public Task<List<FileDto>> GetFilesFromFolderAsync(bool Recursive = true, int MaxFiles = 9999) => Task.FromResult(new List<FileDto>());
     public Task<string> GetFolderAsync() => Task.FromResult("");
-    public Task<FileDto?> GetFileAsync(string title = "", string filter = "") => Task.FromResult<FileDto?>(null);
 }
 
 class NoPushNotificationService : IPushNotificationService

@@ -35,18 +35,15 @@ public enum EStateType
 
 public enum ActivationViewsTypeEnum
 {
-    NoView = 0,
-    Limited = 1
+    NoView = 0
 }
 
 public enum ActivationWatchTimetypeEnum
 {
-    NoWatchTime = 0,
-    Limited = 1
+    NoWatchTime = 0
 }
 
 public enum EContentType
 {
-    Content = 0,
     HtmlContent = 1
 }

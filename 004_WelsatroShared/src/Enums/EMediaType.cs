@@ -36,7 +36,6 @@ namespace Welsatro.Shared.Enums
         MyQuizzes = 17,
         ZeroGravityExam = 18,
         Conference = 19,
-        Image = IMAGE,
         Audio = AUDIO,
         Video = VIDEO,
         Pdf = PDF,

@@ -5,9 +5,15 @@ window.App = {
     }
 };
 
+// A step back while the course player is shown goes to the player (VodPlayer.OnBackButtonPressed), once: the step the
+// player then takes itself, and steps once its video has left the page, are the page's own.
 window.historyListener = {
     registerBackButtonListener: function (dotNetRef) {
-        window.addEventListener('popstate', function () { dotNetRef.invokeMethodAsync('OnBackButtonPressed'); });
+        var video = BitPlayerJSUtils.video;
+        window.addEventListener('popstate', function listener() {
+            window.removeEventListener('popstate', listener);
+            if (video.isConnected) dotNetRef.invokeMethodAsync('OnBackButtonPressed');
+        });
     }
 };
 

@@ -139,10 +139,17 @@ window.pdfViewerInterop = (function () {
         Object.assign(state, { dotNetRef: null, pdf: null, viewer: null, pages: [], marks: [] });
     }
 
+    // A page may ask again while the first document still loads (the marking page does on its first visit): the loads
+    // run one after another, each replacing the pages of the one before.
+    var loading = Promise.resolve();
+    function show(dotNetRef, containerId, viewerId, source) {
+        return loading = loading.catch(function () { }).then(function () { return load(dotNetRef, containerId, viewerId, source); });
+    }
+
     return {
-        initialize: function (dotNetRef, containerId, viewerId, url) { return load(dotNetRef, containerId, viewerId, url); },
+        initialize: function (dotNetRef, containerId, viewerId, url) { return show(dotNetRef, containerId, viewerId, url); },
         initializeFromBase64: function (dotNetRef, containerId, viewerId, base64) {
-            return load(dotNetRef, containerId, viewerId, { data: Uint8Array.from(atob(base64), function (c) { return c.charCodeAt(0); }) });
+            return show(dotNetRef, containerId, viewerId, { data: Uint8Array.from(atob(base64), function (c) { return c.charCodeAt(0); }) });
         },
         setAnnotationMode: setAnnotationMode,
         setTouchMode: setTouchMode,

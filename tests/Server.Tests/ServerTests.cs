@@ -176,7 +176,7 @@ public class ServerTests(WebApplicationFactory<Program> factory) : IClassFixture
     {
         using var server = Server();
         var teacher = await SignIn(server, "teacher");
-        var student = await SignIn(server);
+        var student = await SignIn(server, "student2");
         var id = Guid.Parse(SampleTheoryAttempt);
         s3Objects[$"welsatro/checked_{id}.json"] = JsonSerializer.Serialize(new AttemptDto
         {

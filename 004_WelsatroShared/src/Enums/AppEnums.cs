@@ -5,7 +5,7 @@ public enum AttemptedStatus
     Answered = 0,
     Skipped = 1,
     Correct = 2,
-    CheckComplete = 3,
+    CheckComplete = Correct,
     AddAnnotation = 4
 }
 

@@ -1,8 +1,12 @@
 using Amazon.S3.Model;
 using Bunit;
 using Microsoft.EntityFrameworkCore;
+using Welsatro.Client.Core.Components.Pages.Authorized.MyExams;
 using Welsatro.Client.Core.Components.Pages.Exams;
+using Welsatro.Shared;
+using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.Exams;
+using Welsatro.Shared.Dtos.ExamSpace;
 using Welsatro.Shared.Dtos.Playlists;
 using Welsatro.Shared.Enums;
 
@@ -139,5 +143,28 @@ public class McqExamTests : ExamTestBase
         result.WaitForAssertion(() => Assert.Equal("1", result.Find("td[data-label='Unattempted Questions']").TextContent));
         Assert.Equal("1", result.Find("td[data-label='Attempted Questions']").TextContent);
         Assert.Equal("2/3", result.FindComponent<ReportHeader>().FindAll("td")[0].TextContent.Trim());
+    }
+
+    [Fact]
+    public async Task A_report_opened_twice_from_my_exams_holds_the_attempt_answers_once()
+    {
+        SeedExam();
+        var attemptId = Guid.NewGuid();
+        UserAttemptApi.ReturnsAsync("UserExamAttemptByTenantList", _ => new PagedResult<UserExamAttemptDto>([new()
+        {
+            AttemptGuid = attemptId, ExamId = examId, UserId = UserId, TenantId = AppConstants.TenantId, EResultStatus = 1, ExamName = "Algebra",
+            AttemptData = [new() { AttemptId = attemptId, ExamId = examId, QuestionId = 1, SelectedOptions = ["101"], UserDisplayName = "" },
+                           new() { AttemptId = attemptId, ExamId = examId, QuestionId = 2, SelectedOptions = ["201"], UserDisplayName = "" }],
+        }], 1));
+
+        var page = Render<ExamsPage>();
+        page.WaitForElement("td button[title=Report]");
+        for (var i = 0; i < 2; i++)
+            await page.Find("td button[title=Report]").ClickAsync(new());
+        Assert.EndsWith($"/exam-result/{attemptId}", NavigatedTo);
+
+        var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, attemptId));
+        result.WaitForAssertion(() => Assert.Equal("2", result.Find("td[data-label='Attempted Questions']").TextContent));
+        Assert.Empty(Errors);
     }
 }

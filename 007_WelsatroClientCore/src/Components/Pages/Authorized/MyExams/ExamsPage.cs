@@ -159,6 +159,7 @@ public partial class ExamsPage : AppPageBase
     {
         var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
+        await dbContext.AttemptsData.Where(d => d.AttemptId == data.AttemptGuid).ExecuteDeleteAsync();
         await dbContext.Attempts.Where(a => a.AttemptId == data.AttemptGuid).ExecuteDeleteAsync();
         await dbContext.SaveChangesAsync();
 

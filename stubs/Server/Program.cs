@@ -549,7 +549,7 @@ api.MapPost("api/ExamAttempt/ChangeStatus", async (HttpContext http, ChangeStatu
             a.ExamAttemptJson = request.ExamAttemptJson ?? a.ExamAttemptJson;
             a.EndedAt = request.EndDate ?? a.EndedAt;
             if (a.ETheoryExamStatus == ETheoryExamStatus.Completed)
-                (a.ETheoryExamStatus, a.ResultStatus, a.EAttemptStatus, a.IsAcptBtnVisible) = (ETheoryExamStatus.Checked, "1", 4, false);
+                (a.ETheoryExamStatus, a.ResultStatus, a.EAttemptStatus, a.IsAcptBtnVisible, a.IsRejectBtnVisible) = (ETheoryExamStatus.Checked, "1", 4, false, false);
             if (result?.AttemptData is { } marked)
                 Record(a, marked, marked.Where(x => x.IsEnabled).Sum(x => x.MarksObtained ?? 0));
         }

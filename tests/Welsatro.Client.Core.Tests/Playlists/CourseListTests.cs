@@ -46,7 +46,7 @@ public class CourseListTests : PlaylistTestBase
         await LoadMore(page);
         Assert.Equal(["Algebra", "Physics"], page.FindAll(".course-card-title").Select(t => t.TextContent));
         page.FindAll("button").Single(b => b.TextContent.Contains("Filter")).Click();
-        Assert.Equal(["North", "South"], page.FindAll(".filters-group:first-child .filters-group-item").Select(i => i.TextContent.Trim()));
+        page.WaitForAssertion(() => Assert.Equal(["North", "South"], page.FindAll(".filters-group:first-child .filters-group-item").Select(i => i.TextContent.Trim())));
         page.FindAll(".filters-group-item").Single(i => i.TextContent.Trim() == "Expired").Click();
 
         page.WaitForAssertion(() => Assert.Equal(["Algebra"], page.FindAll(".course-card-title").Select(t => t.TextContent)));

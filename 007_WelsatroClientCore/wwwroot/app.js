@@ -22,7 +22,8 @@ window.isScrolledPastTarget = function (id) {
     return !!element && element.getBoundingClientRect().bottom < 0;
 };
 
-// The course player (VodPlayer): an HTML5 video in the element named, with the subtitles given as "[Label]url,…".
+// The course player (VodPlayer): an HTML5 video in the element named, started as it is given, with the subtitles given
+// as "[Label]url,…".
 // Its events go back to PlayerjsEvents(event, id, data) as the player names them: start, play, pause, time (whole
 // seconds), end, error and the audio tracks.
 window.BitPlayerJSUtils = {
@@ -30,6 +31,7 @@ window.BitPlayerJSUtils = {
         var send = function (e, data) { dotNetRef.invokeMethodAsync('PlayerjsEvents', e, id, data === undefined ? '' : data); };
         var video = document.createElement('video');
         video.controls = true;
+        video.autoplay = true;
         video.style.width = '100%';
         (subtitleUrl || '').replace(/\[([^\]]*)\]([^,]+)/g, function (_, label, url) {
             var track = document.createElement('track');

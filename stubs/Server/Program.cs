@@ -101,6 +101,7 @@ SignInResponseDto IssueTokens(UserRec user, Session session)
 }
 
 static IResult Problem(int status, string title) => Results.Problem(title: title, statusCode: status);
+static IResult NoPlaylist() => Results.Content("null", "application/json");
 
 app.MapPost("api/Identity/SignIn", (SignInRequestDto request) =>
 {
@@ -210,13 +211,14 @@ app.MapGet("api/DeviceTimeInfo", () => new[] { DateTime.UtcNow.ToString("O") });
 app.MapGet("api/Playlist/GetPublicPlaylistsWithTenantId", (HttpRequest request, Guid tenantId) =>
     Page(store.Data.Courses.Select(c => c.Playlist).Where(p => p.TenantId == tenantId && p.EVisibility == EVisibility.Public), request));
 
+// No such course (or none the user may see) is answered with null, on which the course page shows its not-found page.
 app.MapPost("api/Playlist/GetPublicPlaylistWithPlaylistId", (Guid playlistId) =>
-    store.Course(playlistId)?.Playlist is { EVisibility: EVisibility.Public } p ? Results.Ok(p) : Problem(404, "Playlist not found."));
+    store.Course(playlistId)?.Playlist is { EVisibility: EVisibility.Public } p ? Results.Ok(p) : NoPlaylist());
 
 api.MapPost("api/Playlist/PlaylistByPlaylistId", (HttpContext http, Guid playlistId) =>
 {
     lock (gate)
-        return store.Course(playlistId)?.Playlist is { } p && store.CanSee(p, Me(http)) ? Results.Ok(store.ForUser(p, Me(http))) : Problem(404, "Playlist not found.");
+        return store.Course(playlistId)?.Playlist is { } p && store.CanSee(p, Me(http)) ? Results.Ok(store.ForUser(p, Me(http))) : NoPlaylist();
 });
 
 api.MapGet("api/Playlist/GetPlaylistsByTenantId", (HttpContext http) =>
@@ -737,6 +739,15 @@ api.MapPost("api/AnalyticsLog/InsertBulkAnalyticsLog", (HttpContext http, List<A
 
 api.MapGet("api/AnalyticsLog/GetAnalyticsLogs", (HttpContext http) => { lock (gate) return Page(store.AnalyticsLogs.Where(l => l.UserId == Me(http).Id), http.Request); });
 
+// The playlist report groups the rows by the kinds it names: PDFFile, HTMLFile, LiveSession and Video.
+static EMediaType? ReportType(EMediaType? type) => type switch
+{
+    EMediaType.PDF => EMediaType.PDFFile,
+    EMediaType.HTML or EMediaType.LINK => EMediaType.HTMLFile,
+    EMediaType.MEETING or EMediaType.Conference => EMediaType.LiveSession,
+    _ => type,
+};
+
 api.MapPost("api/Analytics/AnalyticsList", (HttpContext http) =>
 {
     var me = Me(http);
@@ -748,7 +759,7 @@ api.MapPost("api/Analytics/AnalyticsList", (HttpContext http) =>
                 Id = i + 1, UserId = me.Id, PlaylistId = g.Key.PlaylistId, ContentId = g.Key.ContentId, Opens = g.Sum(l => l.Opens ?? 0), TimeSpentInSeconds = g.Sum(l => l.TimeSpentInSeconds ?? 0),
                 ActivationId = g.Last().ActivationId, TenantId = g.Last().TenantId, CollectionId = g.Last().CollectionId, ContentName = g.Last().ContentName,
                 PlaylistName = g.Last().PlaylistName, LastSyncDate = g.Max(l => l.LastSyncedAt)?.UtcDateTime, UserDisplayName = me.FullName, UserEmail = me.Email,
-                ContentType = g.Key.ContentId is { } c && store.Content(c) is var (_, item) ? (EMediaType?)Store.Int(item, "contentEMediaType") : g.Last().ContentType,
+                ContentType = g.Key.ContentId is { } c && store.Content(c) is var (_, item) ? ReportType((EMediaType?)Store.Int(item, "contentEMediaType")) : g.Last().ContentType,
             }).ToList(),
         };
 });

@@ -67,7 +67,7 @@ public static class WebViewHostServices
         services.AddScoped<IStorageService, InMemoryStorageService>();
         services.AddScoped<IBitDeviceCoordinator, WebViewHostDeviceCoordinator>();
         AutoInjectAttribute.Add(services, typeof(WebViewHostExceptionHandler), typeof(IExceptionHandler));
-        services.AddScoped<ILocalHttpServer, NoOpLocalHttpServer>();
+        services.AddScoped<ILocalHttpServer, WebViewHostLocalHttpServer>();
         services.AddScoped<IContainerService, NoVaultContainerService>();
         services.AddScoped<WebViewHostFilePickerService>();
         services.AddScoped<IFilePickerService>(sp => sp.GetRequiredService<WebViewHostFilePickerService>());
@@ -106,6 +106,28 @@ class WebViewHostDeviceCoordinator : IBitDeviceCoordinator
 }
 
 partial class WebViewHostExceptionHandler : ClientExceptionHandlerBase;
+
+/// <summary>
+/// Stands in for the host's local server (006's WindowsLocalHttpServer), which serves a downloaded file to the page:
+/// the host serves the downloads folder to the tab, so each file's address is its address there. Nothing here calls
+/// the web page's address, the audio port or the PDF stream.
+/// </summary>
+public class WebViewHostLocalHttpServer : ILocalHttpServer
+{
+    public int Start(CancellationToken cancellationToken) => -1;
+    public Task<string> GetWebUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public Task<string> GetPdfUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => Task.FromResult(TabUri(filePath));
+    public Task<string> GetVideoUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => Task.FromResult(TabUri(filePath));
+    public Task<string> GetHtmlUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => Task.FromResult(TabUri(filePath));
+    public int GetAudioUri(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+    public Task<Stream> GetPdfStream(IContainerService containerService, string filePath, CancellationToken cancellationToken) => throw new NotSupportedException();
+
+    /// <summary>A file of the downloads folder as the host serves it to the tab; any other address as it is.</summary>
+    public static string TabUri(string path) =>
+        Path.GetFullPath(path) is var fullPath && fullPath.StartsWith(AppConstants.DownloadsFolder + Path.DirectorySeparatorChar)
+            ? "downloads/" + string.Join('/', Path.GetRelativePath(AppConstants.DownloadsFolder, fullPath).Split(Path.DirectorySeparatorChar).Select(Uri.EscapeDataString))
+            : path;
+}
 
 /// <summary>No vault here: nothing opens.</summary>
 class NoVaultContainerService : IContainerService

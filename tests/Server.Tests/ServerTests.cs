@@ -124,12 +124,29 @@ public class ServerTests(WebApplicationFactory<Program> factory) : IClassFixture
         var student = await SignIn(server);
         await student.GetRequiredService<IAnalyticsLogController>().InsertBulkAnalyticsLog([
             new() { ContentId = Guid.Parse("c4e1d2f3-1a2b-4c3d-8e4f-0a1b2c3d4e01"), PlaylistId = Guid.Parse(Course), Opens = 1, TimeSpentInSeconds = 90 },
-            new() { ContentId = Guid.Parse("c4e1d2f3-1a2b-4c3d-8e4f-0a1b2c3d4e02"), PlaylistId = Guid.Parse(Course), Opens = 1, TimeSpentInSeconds = 30 }]);
+            new() { ContentId = Guid.Parse("c4e1d2f3-1a2b-4c3d-8e4f-0a1b2c3d4e02"), PlaylistId = Guid.Parse(Course), Opens = 1, TimeSpentInSeconds = 30 },
+            new() { ContentId = Guid.Parse("c4e1d2f3-1a2b-4c3d-8e4f-0a1b2c3d4e03"), PlaylistId = Guid.Parse(Course), Opens = 1, TimeSpentInSeconds = 10 }]);
 
         var rows = (await student.GetRequiredService<IAnalyticsController>().AnalyticsList()).Data;
 
-        Assert.Equal(2, rows.Select(r => r.Id).OfType<int>().Distinct().Count());
-        Assert.Equal([EMediaType.VIDEO, EMediaType.PDF], rows.Select(r => r.ContentType));
+        Assert.Equal(3, rows.Select(r => r.Id).OfType<int>().Distinct().Count());
+        // named as the playlist report groups them
+        Assert.Equal([EMediaType.Video, EMediaType.PDFFile, EMediaType.HTMLFile], rows.Select(r => r.ContentType));
+    }
+
+    [Fact]
+    public async Task An_unknown_course_or_a_private_one_asked_by_a_guest_is_answered_with_null()
+    {
+        var guest = Clients().GetRequiredService<IPlaylistController>();
+        var student = (await SignIn(factory)).GetRequiredService<IPlaylistController>();
+
+        guest.AddQueryString("playlistId", Course);
+        var privateToGuest = await guest.GetPublicPlaylistWithPlaylistId(default);
+        student.AddQueryString("playlistId", Guid.NewGuid());
+        var unknown = await student.PlaylistByPlaylistId(default);
+
+        Assert.Null(privateToGuest);
+        Assert.Null(unknown);
     }
 
     [Fact]

@@ -13,6 +13,8 @@ using Welsatro.Client.Core.Data;
 using Welsatro.Client.Core.Services;
 using Welsatro.Client.Core.Services.Contracts;
 using Welsatro.Shared.Controllers.Exams;
+using Welsatro.Shared.Controllers.Identity;
+using Welsatro.Shared.Dtos.Identity;
 
 namespace Welsatro.Client.Core.Tests.Exams;
 
@@ -88,6 +90,7 @@ public abstract class ExamTestBase : BunitContext
         Services.AddSingleton(AttemptApi.Object);
         Services.AddSingleton(UserAttemptApi.Object);
         Services.AddSingleton(FilePicker.Object);
+        Services.AddSingleton(Fake<IIdentityController>.Create().ReturnsAsync("SignIn", _ => new SignInResponseDto { AccessToken = token }).Object);
         Services.AddSingleton<IStorageService, MemoryStorage>();
         Services.AddSingleton<LazyAssemblyLoader>();
         Services.AddClientCoreProjectServices(new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string?> { ["AppDataFolder"] = Folder, ["ServerAddress"] = "http://127.0.0.1:5000/" }).Build());

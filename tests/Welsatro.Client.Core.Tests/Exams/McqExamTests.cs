@@ -1,5 +1,10 @@
 using Amazon.S3.Model;
+using System.Security.Claims;
 using Bunit;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Authorization;
+using Microsoft.Extensions.DependencyInjection;
+using Welsatro.Client.Core.Components.Pages.Identity.SignIn;
 using Microsoft.EntityFrameworkCore;
 using Welsatro.Client.Core.Components.Pages.Authorized.MyExams;
 using Welsatro.Client.Core.Components.Pages.Exams;
@@ -102,6 +107,28 @@ public class McqExamTests : ExamTestBase
         var init = Render<ExamInitPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
         init.WaitForAssertion(() => init.Find("button:has(.bit-icon--CaretSolidRight)").Click());
         init.WaitForAssertion(() => Assert.EndsWith(string.Format(page, examId), NavigatedTo));
+        Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void A_guest_starting_a_private_exam_signs_in_and_comes_back_to_it()
+    {
+        SeedExam();
+        using (var db = Db())
+        {
+            db.Exams.Single().Visibility = Visibility.Private;
+            db.SaveChanges();
+        }
+        var guest = Task.FromResult(new AuthenticationState(new ClaimsPrincipal(new ClaimsIdentity())));
+
+        Services.GetRequiredService<NavigationManager>().NavigateTo($"/init-exam/{examId}");
+        var init = Render<ExamInitPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(guest));
+        init.WaitForAssertion(() => init.Find("button:has(.bit-icon--CaretSolidRight)").Click());
+        init.WaitForAssertion(() => Assert.EndsWith($"/sign-in?returnUrl=init-exam/{examId}", NavigatedTo));
+        var signIn = Render<SignInPage>();
+        signIn.FindAll("button").Single(b => b.TextContent.Trim() == "Sign in").Click();
+
+        signIn.WaitForAssertion(() => Assert.EndsWith($"/init-exam/{examId}", NavigatedTo));
         Assert.Empty(Errors);
     }
 

@@ -16,7 +16,7 @@ namespace IoCore
 		public override long Position { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
 		
 		/// <summary>
-		/// Returns -1 instead of 0 at end of input. An IOException after the first byte ends the
+		/// Returns 0 at end of input. An IOException after the first byte ends the
 		/// read early and keeps the bytes already copied.
 		/// </summary>
 		public override int Read(byte[] buf, int offset, int length)
@@ -30,7 +30,7 @@ namespace IoCore
 
 			int c = ReadSourceByte();
 			if (c == -1)
-				return -1;
+				return 0;
 			buf[offset] = (byte)c;
 			int i = 1;
 

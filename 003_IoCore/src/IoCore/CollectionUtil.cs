@@ -48,7 +48,7 @@ namespace IoCore
             if (l is List<T>)
                 (l as List<T>).RemoveRange(from, count);
             else
-                for (int i = from + count - 1; i >= 0 && i < l.Count; i--)
+                for (int i = System.Math.Min(from + count, l.Count) - 1; i >= from && i >= 0; i--)
                     l.RemoveAt(i);
         }
 

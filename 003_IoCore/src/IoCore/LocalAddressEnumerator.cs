@@ -21,9 +21,12 @@ namespace IoCore
             IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(2048);
             System.Collections.ArrayList l = new System.Collections.ArrayList();
             System.Net.Sockets.Socket skt = null;
+            byte[] b = new byte[2048];
+            System.Runtime.InteropServices.GCHandle hb = System.Runtime.InteropServices.GCHandle.Alloc(b, System.Runtime.InteropServices.GCHandleType.Pinned);
+            try
+            {
             if (ipv6) skt = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetworkV6, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.IP);
             else skt = new System.Net.Sockets.Socket(System.Net.Sockets.AddressFamily.InterNetwork, System.Net.Sockets.SocketType.Stream, System.Net.Sockets.ProtocolType.IP);
-            byte[] b = new byte[2048];
             skt.IOControl((int)SioAddressListQuery, new byte[0], b);
             System.Runtime.InteropServices.Marshal.Copy(b, 0, ptr, b.Length);
             int cnt = System.Runtime.InteropServices.Marshal.ReadInt32(ptr, 0);
@@ -59,7 +62,13 @@ namespace IoCore
                 // Moves two pointer-sized slots, past the address pointer and its length field.
                 off += IntPtr.Size * 2;
             }
-            System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
+            }
+            finally
+            {
+                if (skt != null) skt.Close();
+                hb.Free();
+                System.Runtime.InteropServices.Marshal.FreeHGlobal(ptr);
+            }
 			return l;
         }
     }

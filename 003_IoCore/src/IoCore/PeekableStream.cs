@@ -85,6 +85,15 @@ namespace IoCore
 
 		public override long Seek(long offset, SeekOrigin origin)
 		{
+			if (buffer != null)
+			{
+				if (origin == SeekOrigin.Current)
+				{
+					offset += Position;
+					origin = SeekOrigin.Begin;
+				}
+				buffer = null;
+			}
 			return inner.Seek(offset, origin);
 		}
 

@@ -34,7 +34,7 @@ namespace VaultInterop {
       }
       UsePlatformSecurityApi = enabled;
     }
-    [StructLayout(LayoutKind.Sequential)]
+    [StructLayout(LayoutKind.Sequential, CharSet = CharSet.Unicode)]
     internal struct OsVersionInfo {
       public int Size;
       public int MajorVersion;
@@ -149,7 +149,8 @@ namespace VaultInterop {
     }
     catch (TypeLoadException) {}
     // RtlGetVersion is called only on Windows, because ntdll.dll exists nowhere else. Its return
-    // status is ignored, so on failure osVersion keeps its zeroed fields.
+    // status is ignored, so on failure osVersion keeps its other fields zeroed.
+    if (IsWindows()) osVersion.Size = Marshal.SizeOf(typeof(OsVersionInfo));
     if (IsWindows()) RtlGetVersion(ref osVersion);        
   }
 

@@ -217,7 +217,7 @@ namespace VaultInterop
 		{
 		 if (_count != 0)
 		 {
-		   return this.AppendRange(data, offset, count);
+		   return this.AppendRange(data, offset, offset + count);
 		 }
 		 return SetContent(data, offset, count);
 		}
@@ -418,7 +418,7 @@ namespace VaultInterop
 				{
 					// In doubling mode the new size starts from the current length and doubles
 					// until it fits. For example, 256 bytes with 300 required grows to 512.
-					newSize = _buffer.Length;
+					newSize = Math.Max(_buffer.Length, 1);
 					for (;newSize < required;newSize *= 2)
 					{
 					}

@@ -34,6 +34,7 @@ namespace VaultInterop
                 throw new VaultException(304, "Error closing file \"" + fileName + "\".");
             }
 
+            bool firstVolume = fileIndex == 0;
             // Volume names are expanded the same way as the writer's, with the index zero-padded
             // to the width of the '?' run.
             if (fileName.IndexOf("?", StringComparison.Ordinal) > 0)
@@ -57,9 +58,9 @@ namespace VaultInterop
                 fileIndex++;
             }
             bool exists = new FilePathInfo(fileName).Exists();
-            // fileIndex has already been incremented for a numbered name, so this check fires only
-            // for a plain name without '?'.
-            if (fileIndex == 0 && !exists)
+            // firstVolume was taken before fileIndex was incremented, so this check fires for the
+            // first file of a series as well as for a plain name without '?'.
+            if (firstVolume && !exists)
             {
                 throw new VaultException(4, "File \"" + fileName + "\" does not exist.");
             }
@@ -72,7 +73,7 @@ namespace VaultInterop
             {
                 // A later volume that cannot be opened marks the end of the series: inner becomes
                 // null and reads return -1 from then on.
-                if (fileIndex > 0)
+                if (!firstVolume)
                 {
                     inner = null;
                     isMultiVolume = false;

@@ -19,7 +19,8 @@ namespace VaultInterop
 
         public RotatingFileWriter(string fileName, long maxSize, bool allowOverwrite)
         {
-            maxFileSize = maxSize;
+            // A name without a '?' run after the first character cannot be numbered, so it is written unsplit.
+            maxFileSize = maxSize > 0 && fileName.IndexOf("?", StringComparison.Ordinal) > 0 ? maxSize : 0;
             fileNamePattern = fileName;
             overwrite = allowOverwrite;
             OpenNextFile(fileName);

@@ -580,7 +580,35 @@ internal partial class VaultDrive : IDisposable {
 
     // Every native entry point is bound once into the static delegates below. They are static, so
     // the latest constructed instance decides the binding for all instances in the process.
-    if (IoCore.PlatformInfo.IsLinux()) {
+    if (IoCore.PlatformInfo.IsLinux() && CheckLibrary()) {
+      CreateDrive = LinuxAltCreate;
+      DestroyDrive = LinuxAltDestroy;
+      CheckIndex = LinuxAltCheckIndex;
+      GetIntResult = LinuxAltGetIntResult;
+      GetIntProperty = LinuxAltGetIntProperty;
+      GetLongProperty = LinuxAltGetLongProperty;
+      GetBoolProperty = LinuxAltGetBoolProperty;
+      GetStringProperty = LinuxAltGetStringProperty;
+      GetStringPropertyUni = LinuxAltGetStringPropertyUni;
+      GetBufferProperty = LinuxAltGetBufferProperty;
+      SetIntProperty = LinuxAltSetIntProperty;
+      SetIntValueProperty = LinuxAltSetIntValueProperty;
+      SetLongProperty = LinuxAltSetLongProperty;
+      SetBoolProperty = LinuxAltSetBoolProperty;
+      SetStringProperty = LinuxAltSetStringProperty;
+      SetStringPropertyUni = LinuxAltSetStringPropertyUni;
+      SetPointerProperty = LinuxAltSetPointerProperty;
+      InvokeMethod = LinuxAltDo;
+      EvtStrAnsi = LinuxAltEvtStrAnsi;
+      EvtStrUnicode = LinuxAltEvtStrUni;
+      LastErrorCode = LinuxAltGetLastErrorCode;
+      LastError = LinuxAltGetLastError;
+      SetError = LinuxAltSetLastError;
+      EventErrorCode = LinuxAltGetEventErrorCode;
+      EventError = LinuxAltGetEventError;
+      SetEventError = LinuxAltSetEventError;
+    }
+    else if (IoCore.PlatformInfo.IsLinux()) {
       CreateDrive = LinuxCreate;
       DestroyDrive = LinuxDestroy;
       CheckIndex = LinuxCheckIndex;
@@ -708,10 +736,16 @@ internal partial class VaultDrive : IDisposable {
     this.selfHandle = GCHandle.Alloc(this);
     // The last argument is 0 on non-Windows systems and 1 on Windows. The key argument is passed
     // as null here and set through property 8007 below.
-    this.nativeObject = CreateDrive(nativeCallback, (IntPtr)selfHandle, null, IsNonWindows() ? 0 : 1);
+    try {
+      this.nativeObject = CreateDrive(nativeCallback, (IntPtr)selfHandle, null, IsNonWindows() ? 0 : 1);
+    } catch {
+      this.selfHandle.Free();
+      throw;
+    }
     // A zero pointer means the native library could not create the object; nothing else in the
     // class works without it, so construction stops.
     if (this.nativeObject == IntPtr.Zero) {
+      this.selfHandle.Free();
       throw new VaultException(-1, "Fatal error: cannot create internal object.");
     }
     // The key from the caller is stored only after the native object exists. Its return code is
@@ -905,6 +939,7 @@ internal partial class VaultDrive : IDisposable {
       // Ids 1 to 24 go to the event sink with the raw parameter and size arrays; ids from 500 on
       // are served here against the streams dictionary. An id not listed falls through with no
       // action.
+      try {
       switch (eventId) {
         case 1: 
           drive.eventSink.FireDataCompress(paramCount, parameters, sizes);                    
@@ -1012,9 +1047,9 @@ internal partial class VaultDrive : IDisposable {
           Stream stream = drive.GetStreamByHandle(*parameters);
           long offset = Marshal.ReadInt64(*(parameters + 1));
           SeekOrigin origin = (SeekOrigin)Marshal.ReadInt32(*(parameters + 2));
-          // The new position is written back as a pointer-sized value into the same slot that held
+          // The new position is written back as a 64-bit value into the same slot that held
           // the offset.
-          Marshal.WriteIntPtr(*(parameters + 1), (IntPtr)stream.Seek(offset, origin));
+          Marshal.WriteInt64(*(parameters + 1), stream.Seek(offset, origin));
           break;
         }
 
@@ -1040,19 +1075,23 @@ internal partial class VaultDrive : IDisposable {
           break;
         }
 
-        // Size request: the stream length is written back as a pointer-sized value into the slot
+        // Size request: the stream length is written back as a 64-bit value into the slot
         // the second parameter points at.
         case 506: {
           Stream stream = drive.GetStreamByHandle(*parameters);
-          Marshal.WriteIntPtr(*(parameters + 1), (IntPtr)stream.Length);
+          Marshal.WriteInt64(*(parameters + 1), stream.Length);
           break;
         }
 
       }
-
-      // This release pairs with the BeginThreadAffinity above. An exception thrown by a handler
-      // leaves this method before this line runs.
-      Thread.EndThreadAffinity();
+      } catch (VaultException ex) {
+        drive.ReportEventError(ex);
+      } catch (Exception ex) {
+        drive.ReportEventError(new VaultException(-1, ex.Message));
+      } finally {
+        // This release pairs with the BeginThreadAffinity above and also runs when a handler throws.
+        Thread.EndThreadAffinity();
+      }
       // The return value is the event error code the handlers may have set through
       // ReportEventError; zero tells the engine the event succeeded, and any other value is passed
       // back as the failure.

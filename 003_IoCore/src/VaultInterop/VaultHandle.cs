@@ -649,7 +649,7 @@ namespace VaultInterop {
             // The platform checks run in this order: Linux, Android, iOS, then macOS or Mac
             // Catalyst. Any other platform falls back to the Windows library, so an unrecognised
             // OS tries to load "tordador24".
-            if (IoCore.PlatformInfo.IsLinux()) {
+            if (IoCore.PlatformInfo.IsLinux() && !IsLibraryAvailable()) {
                 Create = LinuxCreate;
                 Destroy = LinuxDestroy;
                 CheckIndex = LinuxCheckIndex;
@@ -676,7 +676,7 @@ namespace VaultInterop {
                 GetEventErrorCode = LinuxGetEventErrorCode;
                 GetEventError = LinuxGetEventError;
                 SetEventError = LinuxSetEventError;
-            } else if (IoCore.PlatformInfo.IsAndroid()) {
+            } else if (IoCore.PlatformInfo.IsAndroid() || IoCore.PlatformInfo.IsLinux()) {
                 Create = AndroidCreate;
                 Destroy = AndroidDestroy;
                 CheckIndex = AndroidCheckIndex;
@@ -793,10 +793,18 @@ namespace VaultInterop {
             // The last argument is 1 only on Windows and 0 elsewhere. The string values sent later
             // match that choice: Windows uses the wide-string property ids (10000 plus the base
             // id), and other systems use the base ids with single-byte strings.
-            this._handle = Create((this._callback), ((IntPtr)this._selfHandle), ((String)null), IsNotWindows() ? 0 : 1);
-            // On a null handle, the GCHandle allocated above stays allocated when the exception is
+            try {
+                this._handle = Create((this._callback), ((IntPtr)this._selfHandle), ((String)null), IsNotWindows() ? 0 : 1);
+            } catch {
+                this._selfHandle.Free();
+                System.GC.SuppressFinalize(this);
+                throw;
+            }
+            // On a null handle, the GCHandle allocated above is freed before the exception is
             // thrown.
             if ((this._handle == IntPtr.Zero)) {
+                this._selfHandle.Free();
+                System.GC.SuppressFinalize(this);
                 throw new VaultException(-1, "Fatal error: cannot create internal object.");
             }
             // Property 8007 receives the id passed to the constructor, right after creation and
@@ -835,9 +843,10 @@ namespace VaultInterop {
             }
             // Keeps the managed thread on the current OS thread while a handler runs, because
             // native code on the call stack expects to return on the same thread. It is paired
-            // with EndThreadAffinity below, but an exception thrown from a handler skips that
-            // call.
+            // with EndThreadAffinity below, which runs even when a handler throws; the exception
+            // is then stored as the event error.
             System.Threading.Thread.BeginThreadAffinity();
+            try {
             switch (eventId) {
                 case 1:
                     target._sink.FireDataCompress(paramCount, parameters, sizes);
@@ -910,7 +919,7 @@ namespace VaultInterop {
                             readStream = target.GetStreamByHandle(parameters[0]);
                             readBuffer = new byte[sizes[1]];
                             // A stream id that is not registered gives null here, and the Read
-                            // call then throws inside the native callback.
+                            // call then throws, which is stored as the event error.
                             sizes[1] = readStream.Read(readBuffer, 0, readBuffer.Length);
                             System.Runtime.InteropServices.Marshal.Copy(readBuffer, 0, parameters[1], readBuffer.Length);
                         }
@@ -938,11 +947,9 @@ namespace VaultInterop {
                             seekStream = target.GetStreamByHandle(parameters[0]);
                             offset = System.Runtime.InteropServices.Marshal.ReadInt64(parameters[1]);
                             origin = (SeekOrigin)System.Runtime.InteropServices.Marshal.ReadInt32(parameters[2]);
-                            // The new position is written back as a pointer-sized value. On a
-                            // 64-bit process that fills the whole Int64 slot; on a 32-bit process
-                            // only the low half is written, and a position above Int32.MaxValue
-                            // overflows the cast.
-                            System.Runtime.InteropServices.Marshal.WriteIntPtr(parameters[1], (IntPtr)seekStream.Seek(offset, origin));
+                            // The new position is written back as a full Int64 value on every
+                            // process width.
+                            System.Runtime.InteropServices.Marshal.WriteInt64(parameters[1], seekStream.Seek(offset, origin));
                         }
                     break;
                 case 503:
@@ -961,16 +968,22 @@ namespace VaultInterop {
                 case 505: {
                         }
                     break;
-                // Length request: the stream length is written back as a pointer-sized value into
-                // parameters[1], with the same width limit as the seek result.
+                // Length request: the stream length is written back as an Int64 value into
+                // parameters[1], like the seek result.
                 case 506: {
                             System.IO.Stream lengthStream;
                             lengthStream = target.GetStreamByHandle(parameters[0]);
-                            System.Runtime.InteropServices.Marshal.WriteIntPtr(parameters[1], (IntPtr)lengthStream.Length);
+                            System.Runtime.InteropServices.Marshal.WriteInt64(parameters[1], lengthStream.Length);
                         }
                     break;
             }
-            System.Threading.Thread.EndThreadAffinity();
+            } catch (VaultException ex) {
+                target.ReportError(ex);
+            } catch (System.Exception ex) {
+                target.ReportError(new VaultException(-1, ex.Message));
+            } finally {
+                System.Threading.Thread.EndThreadAffinity();
+            }
             // Returned after the switch, so an error set by a handler during this event becomes
             // the callback result.
             return target.GetEventErrorCodeOf(target._handle);
@@ -1709,7 +1722,8 @@ namespace VaultInterop {
         /// <summary>
         /// Probes for the native library by making a call with a null object. Only
         /// DllNotFoundException counts as missing, and any other failure still means the library
-        /// loaded. The probe always uses the Android binding, whatever platform is running.
+        /// loaded. The probe always uses the Android binding, whatever platform is running: its file
+        /// name is VaultDrive's alternate Linux name, which the constructor binds on Linux when present.
         /// </summary>
         private Boolean IsLibraryAvailable() {
             try {

@@ -319,7 +319,7 @@ namespace callback.TordaDor {
             IoCore.LooseList coll = new IoCore.LooseList();
             // Each item is a deep copy of its record, so the cloned list shares no records with
             // this one.
-            for( int i = 0; i < this.Count; coll.Add( this[ i++ ].Clone() ) );
+            for( int i = 0; i < this.Count; coll.Add( UnwrapHelper( this[ i++ ].Clone() ) ) );
             return new OpenFileList( coll, this.readOnly );
         }
         #endregion

@@ -281,7 +281,7 @@ namespace callback.TordaDor {
 			// the copy shares no records with this list.
 			IoCore.LooseList list = new IoCore.LooseList();
 			for (int i = 0; i < Count; i++) 
-             	list.Add( ((MountingPoint)this[i] ).Clone() ); 
+             	list.Add( UnwrapHelper( ((MountingPoint)this[i] ).Clone() ) ); 
 			return new MountingPointList(list, readOnly);
 		}
 	}

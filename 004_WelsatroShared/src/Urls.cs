@@ -30,7 +30,7 @@ public static class Urls
     public const string ProductsPage = "/products";
     public const string ExamAttemptLimitedPage = "/exam-attempt-limit";
     public const string PlaylistPage = "/playlist";
-    public const string PlaylistReport = "/playlist-report ";
+    public const string PlaylistReport = "/playlist-report";
     public const string PushNotificationPage = "/pushnotification";
     public const string InitExamPage = "/init-exam";
     public const string ExamInitPage = "/exam-init";

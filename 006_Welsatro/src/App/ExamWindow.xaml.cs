@@ -194,7 +194,8 @@ public partial class ExamWindow : Window
 
             _rootComponent.ComponentType = result switch
             {
-                not null => detailed ? typeof(DetailedExamReport) : typeof(ExamResult)
+                not null => detailed ? typeof(DetailedExamReport) : typeof(ExamResult),
+                null => typeof(ExamSubmitPage)
             };
             _rootComponent.Parameters = result is null
                 ? new Dictionary<string, object?>
@@ -231,7 +232,7 @@ public partial class ExamWindow : Window
         int screenCount = await deviceCoordinator.GetScreenCountAsync();
 
         var result = CurrentCarrierService?.IsAllowedSecondScreen;
-        if (result != true && screenCount > 1)
+        if (result != true && screenCount > 1 && _timer != null)
         {
             _timer.Stop();
 

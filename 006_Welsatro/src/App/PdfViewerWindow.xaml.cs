@@ -78,7 +78,7 @@ public partial class PdfViewerWindow
         _pubSubService = _serviceProvider?.GetRequiredService<PubSubService>();
         _localHttpServer = _serviceProvider?.GetRequiredService<ILocalHttpServer>();
         _containerService = _serviceProvider?.GetRequiredService<IContainerService>();
-        LoadPdf();
+        Task.Run(() => LoadPdf()).GetAwaiter().GetResult();
 
         rootComponent.Parameters = new Dictionary<string, object> { { "Content", _content } };
     }
@@ -92,7 +92,7 @@ public partial class PdfViewerWindow
 
         if (AppConstants.LocalFilePath != null && AppConstants.LocalFilePath.EndsWith(".pdf"))
         {
-            var wb = new WebClient();
+            using var wb = new WebClient();
             var binaryFile = wb.DownloadData(AppConstants.LocalFilePath);
             _content = new MemoryStream(binaryFile);
         }
@@ -131,7 +131,7 @@ public partial class PdfViewerWindow
 
     private static async Task WaitForBlazorLoading(BlazorWebView blazorWebView)
     {
-        while (await blazorWebView.WebView.ExecuteScriptAsync("document.readyState") == "complete")
+        while (await blazorWebView.WebView.ExecuteScriptAsync("document.readyState") != "\"complete\"")
         {
             await Task.Yield();
         }

@@ -62,6 +62,7 @@ public partial class ZoomMeetingWindow
     private System.Windows.Threading.DispatcherTimer? _windowCheckTimer;
     private System.Windows.Window? _notificationWindow;
     private bool _allowSecondScreen;
+    private bool _isClosed;
 
     public ZoomMeetingWindow(ZoomMeetingRequest zoomMeetingRequest, PubSubService pubSubService, bool AllowedSecondScreen)
     {
@@ -69,8 +70,8 @@ public partial class ZoomMeetingWindow
 
         var encryptedPassword = HttpUtility.UrlEncode(CryptoHelper.Encrypt(zoomMeetingRequest.MeetingPassword!));
         var encryptedNumber = HttpUtility.UrlEncode(CryptoHelper.Encrypt(zoomMeetingRequest.MeetingNumber!));
-        var encryptedName = zoomMeetingRequest.MeetingName; // This would be displayed anyway so don't encrypt it
-        var encryptedEmail = zoomMeetingRequest.MeetingEmail; // This would be displayed anyway so don't encrypt it, actually we would need this in plain text to login to zoom
+        var encryptedName = HttpUtility.UrlEncode(zoomMeetingRequest.MeetingName); // This would be displayed anyway so don't encrypt it
+        var encryptedEmail = HttpUtility.UrlEncode(zoomMeetingRequest.MeetingEmail); // This would be displayed anyway so don't encrypt it, actually we would need this in plain text to login to zoom
 
         _pubSubService = pubSubService;
         _allowSecondScreen = AllowedSecondScreen;
@@ -127,6 +128,8 @@ public partial class ZoomMeetingWindow
     {
         // Get the count of available screens to determine if a second screen is connected
         var screenCount = await _windowsDeviceCoordinator.GetScreenCountAsync();
+        if (_isClosed)
+            return;
         if (screenCount > 1 && !_allowSecondScreen)
         {
             // If more than one screen is detected and second screen is not allowed, display a generated message
@@ -199,6 +202,7 @@ public partial class ZoomMeetingWindow
     }
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
+        _isClosed = true;
         if (_windowCheckTimer != null)
         {
             _windowCheckTimer.Stop();

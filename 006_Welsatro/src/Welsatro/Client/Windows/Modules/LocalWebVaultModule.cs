@@ -82,7 +82,7 @@ public class LocalWebVaultModule : WebModuleBase
 
         try
         {
-            var fileStream = await containerService.OpenFileAsync(filename, ResourceStrings.GetString(25042), "");
+            using var fileStream = await containerService.OpenFileAsync(filename, ResourceStrings.GetString(25042), "");
 
             var extension = Path.GetExtension(filename);
 

@@ -185,6 +185,7 @@ public partial class ShowExamPage : Window
                     not null => showDetails
                         ? typeof(Welsatro.Client.Core.Components.Pages.Exams.DetailedExamReport)
                         : typeof(Welsatro.Client.Core.Components.Pages.Exams.ExamResult),
+                    null => typeof(Welsatro.Client.Core.Components.Pages.Exams.ExamSubmitPage),
                 },
                 Parameters = args == null
                     ? new Dictionary<string, object?>
@@ -213,7 +214,7 @@ public partial class ShowExamPage : Window
     private async Task ScreenCheckTimer_TickAsync()
     {
         var screenCount = await deviceCoordinator.GetScreenCountAsync();
-        if (!(carrierService?.IsAllowedSecondScreen ?? false) && screenCount > 1)
+        if (screenCheckTimer != null && !(carrierService?.IsAllowedSecondScreen ?? false) && screenCount > 1)
         {
             screenCheckTimer.Stop();
             MessageBox.Show("Second screen detected, remove second screen.", "Screen Protection", MessageBoxButton.OK, MessageBoxImage.Warning);

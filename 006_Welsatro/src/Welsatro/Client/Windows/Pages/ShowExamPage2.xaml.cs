@@ -72,6 +72,7 @@ public partial class ShowExamPage2 : Window
     private Microsoft.AspNetCore.Components.WebView.Wpf.RootComponent rootComponent;
     private Welsatro.Client.Windows.Services.WindowsDeviceCoordinator deviceCoordinator = new();
     private DispatcherTimer? screenCheckTimer;
+    private bool isClosing;
 
 
     public ShowExamPage2(Guid examId, IServiceProvider services)
@@ -147,6 +148,7 @@ public partial class ShowExamPage2 : Window
     {
         BlazorWebViewControl?.DisposeAsync();
         pubSubDisposals.ForEach(a => a());
+        isClosing = true;
         if(screenCheckTimer!= null) {
             screenCheckTimer.Stop();
             screenCheckTimer = null;
@@ -227,6 +229,10 @@ public partial class ShowExamPage2 : Window
             return;
         }
 
+        if (isClosing)
+        {
+            return;
+        }
         screenCheckTimer = new DispatcherTimer();
         screenCheckTimer.Interval = TimeSpan.FromSeconds(5);
         screenCheckTimer.Tick += async (s, e) => await ScreenCheckTimer_TickAsync();
@@ -236,7 +242,7 @@ public partial class ShowExamPage2 : Window
     private async Task ScreenCheckTimer_TickAsync()
     {
         int screenCount = await deviceCoordinator.GetScreenCountAsync();
-        if (screenCount > 1)
+        if (screenCheckTimer != null && screenCount > 1)
         {
             screenCheckTimer.Stop();
             MessageBox.Show("Second screen detected, remove second screen.", "Screen Protection", MessageBoxButton.OK, MessageBoxImage.Warning);

@@ -21,6 +21,7 @@ public partial class ShowZoomPage
     private DispatcherTimer? screenCheckTimer;
     private Window? screenPopup;
     private bool AllowedSecondScreen;
+    private bool isClosed;
 
     [DllImport("user32.dll")]
     static extern bool SetWindowDisplayAffinity(IntPtr hwnd, DisplayAffinity affinity);
@@ -77,8 +78,8 @@ public partial class ShowZoomPage
 
         string meetingNumber = HttpUtility.UrlEncode(Utils.CryptoHelper.Encrypt(zoomMeetingRequest.MeetingNumber));
         string password = HttpUtility.UrlEncode(Utils.CryptoHelper.Encrypt(zoomMeetingRequest.MeetingPassword));
-        string MeetingName = zoomMeetingRequest.MeetingName;
-        string UserEmail = zoomMeetingRequest.MeetingEmail;
+        string MeetingName = HttpUtility.UrlEncode(zoomMeetingRequest.MeetingName);
+        string UserEmail = HttpUtility.UrlEncode(zoomMeetingRequest.MeetingEmail);
         string link = $"https://zoom-meeting-sdk-client.example?MeetingNumber={meetingNumber}&Password={password}&Username={MeetingName}&UserEmail={UserEmail}";
         webView2.Source = new Uri(link);
         StartScreenProtectionAsync();
@@ -128,6 +129,8 @@ public partial class ShowZoomPage
     {
 
         int screenCount = await deviceCoordinator.GetScreenCountAsync();
+        if (isClosed)
+            return;
 
         if (screenCount > 1 && !AllowedSecondScreen)
         {
@@ -218,6 +221,7 @@ public partial class ShowZoomPage
 
     protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
     {
+        isClosed = true;
         if (screenCheckTimer != null)
         {
             screenCheckTimer.Stop();

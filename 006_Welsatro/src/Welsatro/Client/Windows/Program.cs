@@ -267,14 +267,11 @@ public static class Program
             {
                 Process.Start(new ProcessStartInfo { FileName = externalUri.AbsoluteUri, UseShellExecute = true });
             }
-
-            mainWindow.Close();
         }
 
         async Task SetWindowTitleAsync(object title)
         {
-            SiteName += " - " + (string)title;
-            mainWindow.Title = SiteName;
+            mainWindow.Title = SiteName + " - " + (string)title;
         }
     }
 

@@ -144,11 +144,11 @@ public class WindowsDeviceCoordinator : IBitDeviceCoordinator
                 }
             }
 
-            return n;
+            return GetSystemMetrics(SM_CMONITORS);
         }
         catch
         {
-            return 1;
+            return GetSystemMetrics(SM_CMONITORS);
         }
     }
 
@@ -162,7 +162,7 @@ public class WindowsDeviceCoordinator : IBitDeviceCoordinator
             {
                 var status = Convert.ToString(obj["BatteryStatus"]);
                 _ = Convert.ToString(obj["PowerManagementCapabilities"]);
-                if (status == "2")
+                if (!string.IsNullOrEmpty(status))
                 {
                     return true;
                 }

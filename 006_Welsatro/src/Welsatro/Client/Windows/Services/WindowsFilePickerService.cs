@@ -15,10 +15,9 @@ public class WindowsFilePickerService : IFilePickerService
     {
         var model = new FileDto();
 
-        OpenFileDialog dialog;
         var initialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 
-        dialog = new OpenFileDialog();
+        using OpenFileDialog dialog = new OpenFileDialog();
         dialog.Title = Strings.Welsatro_Welsatro_Client_WelsatroFilePicker;
         dialog.InitialDirectory = initialDirectory;
         dialog.Filter = filter;
@@ -42,9 +41,7 @@ public class WindowsFilePickerService : IFilePickerService
     {
         var result = new List<FileDto>();
 
-        OpenFileDialog dialog;
-
-        dialog = new OpenFileDialog();
+        using OpenFileDialog dialog = new OpenFileDialog();
 
         dialog.Multiselect = true;
         if (dialog.ShowDialog() == DialogResult.OK)
@@ -85,7 +82,7 @@ public class WindowsFilePickerService : IFilePickerService
                     try
                     {
                         var di = Directory.GetFiles(dialog.SelectedPath, filter,
-                             SearchOption.AllDirectories);
+                             new EnumerationOptions { RecurseSubdirectories = true, IgnoreInaccessible = true, MatchType = MatchType.Win32, AttributesToSkip = 0 });
                         dialogFiles.AddRange(di);
                     }
                     catch (Exception)
@@ -124,7 +121,7 @@ public class WindowsFilePickerService : IFilePickerService
 
     public async Task<string> GetFolderAsync()
     {
-        FolderBrowserDialog fbd = new FolderBrowserDialog();
+        using FolderBrowserDialog fbd = new FolderBrowserDialog();
         DialogResult result = fbd.ShowDialog();
 
         if (result == DialogResult.OK)
@@ -143,10 +140,9 @@ public class WindowsFilePickerService : IFilePickerService
     {
         var model = new FileDto();
 
-        OpenFileDialog dialog;
         var initialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments);
 
-        dialog = new OpenFileDialog();
+        using OpenFileDialog dialog = new OpenFileDialog();
         dialog.Title = title;
         dialog.InitialDirectory = initialDirectory;
 

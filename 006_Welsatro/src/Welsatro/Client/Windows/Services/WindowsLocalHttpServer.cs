@@ -105,7 +105,7 @@ namespace Welsatro.Client.Windows.Services
 
                 server.WithModule(new LocalWebVaultModule(containerService, ResourceStrings.GetString(26808), filePath));
 
-                await server.RunAsync();
+                await server.RunAsync(cancellationToken);
             });
 
             return url;
@@ -175,7 +175,7 @@ namespace Welsatro.Client.Windows.Services
                 vaultHttpServer.WithCors(ResourceStrings.GetString(26961), ResourceStrings.GetString(26961), ResourceStrings.GetString(26961));
                 vaultHttpServer.WithModule(vaultModule);
 
-                await vaultHttpServer.RunAsync();
+                await server.RunAsync(cancellationToken);
             });
 
             return url + ResourceStrings.GetString(27570);

@@ -35,6 +35,6 @@ public partial class ConfirmMessageBox
     public async Task Confirm(bool value)
     {
         isOpen = false;
-        tcs?.SetResult(value);
+        tcs?.TrySetResult(value);
     }
 }

@@ -84,7 +84,7 @@ public partial class DashboardPage
 
         var user = await AuthManager!.GetAuthenticationStateAsync();
         userId = user?.User?.GetUserId() ?? default;
-        var dbContext = await dbContextFactory!.CreateDbContextAsync();
+        await using var dbContext = await dbContextFactory!.CreateDbContextAsync();
         var localLiveSession = await dbContext.LiveSessionInfos.Where(u => u.LocalUserId == userId).ToListAsync();
         liveSessions = localLiveSession;
 
@@ -207,7 +207,7 @@ public partial class DashboardPage
         var allLearningDays = allLocalDates.OrderBy(d => d).ToList();
 
         maxStreak = 0;
-        int tempMaxStreak = 1;
+        int tempMaxStreak = allLearningDays.Count > 0 ? 1 : 0;
 
         // Counts runs of consecutive days. For 1, 2, 3, 5 the run reaches 3, resets at 5, and the
         // final Math.Max gives 3.
@@ -278,7 +278,7 @@ public partial class DashboardPage
                 playlist.EVisibility = Shared.Enums.EVisibility.Draft;
                 playlist.TenantId = AppConstants.TenantId;
             }
-            var dbContext = await dbContextFactory.CreateDbContextAsync();
+            await using var dbContext = await dbContextFactory.CreateDbContextAsync();
             await dbContext.Playlists.AddRangeAsync(playlists);
             await dbContext.SaveChangesAsync();
             // Trimmed to three rows for the table after all fetched rows are saved.
@@ -295,7 +295,7 @@ public partial class DashboardPage
 
         try
         {
-            var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
+            await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
             var filter = new TenantDto()
             {
@@ -308,8 +308,8 @@ public partial class DashboardPage
 
             if (liveSessions is not null && liveSessions.Count > 0)
             {
-                // Clears every cached live session row before the fresh list is inserted.
-                await dbContext.LiveSessionInfos.ExecuteDeleteAsync();
+                // Clears this user's cached live session rows before the fresh list is inserted.
+                await dbContext.LiveSessionInfos.Where(l => l.LocalUserId == userId).ExecuteDeleteAsync();
                 await dbContext.SaveChangesAsync();
                 // Sets LocalUserId before insertion, which the user filter in OnInitAsync relies
                 // on.

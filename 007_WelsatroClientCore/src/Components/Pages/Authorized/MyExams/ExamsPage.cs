@@ -73,7 +73,6 @@ public partial class ExamsPage : AppPageBase
     private async Task PrepareGridDataProvider()
     {
         var data = Array.Empty<UserExamAttemptDto>();
-        var dbContext = await dbContextFactory.CreateDbContextAsync();
 
         userExamAttemptsProvider = new(async req =>
         {
@@ -81,10 +80,25 @@ public partial class ExamsPage : AppPageBase
 
             try
             {
-                var localCount = dbContext.UserExamAttempts.Count();
+                await using var dbContext = await dbContextFactory.CreateDbContextAsync();
+                var totalCount = 0;
+                var localCount = dbContext.UserExamAttempts.Count(a => a.UserId == userId && a.TenantId == AppConstants.TenantId);
                 if (localCount > (req.StartIndex + req.Count))
                 {
-                    data = dbContext.UserExamAttempts.Where(a=> a.UserId == userId && a.TenantId == AppConstants.TenantId)
+                    var nameFilter = ExamNameFilter;
+                    IQueryable<UserExamAttemptDto> query = dbContext.UserExamAttempts.Where(a=> a.UserId == userId && a.TenantId == AppConstants.TenantId && (string.IsNullOrEmpty(nameFilter) || a.ExamName!.ToLower().Contains(nameFilter.ToLower())));
+                    totalCount = query.Count();
+                    var isFirstSort = true;
+                    foreach (var p in req.GetSortByProperties())
+                    {
+                        var name = p.PropertyName;
+                        var asc = p.Direction == BitDataGridSortDirection.Ascending;
+                        query = isFirstSort
+                            ? (asc ? query.OrderBy(a => EF.Property<object>(a, name)) : query.OrderByDescending(a => EF.Property<object>(a, name)))
+                            : (asc ? ((IOrderedQueryable<UserExamAttemptDto>)query).ThenBy(a => EF.Property<object>(a, name)) : ((IOrderedQueryable<UserExamAttemptDto>)query).ThenByDescending(a => EF.Property<object>(a, name)));
+                        isFirstSort = false;
+                    }
+                    data = query
                         .Skip(req.StartIndex)
                         .Take(req.Count ?? 10)
                         .ToArray();
@@ -107,6 +121,7 @@ public partial class ExamsPage : AppPageBase
                     userExamAttemptController.WithQuery(odataQuery.ToString());
                     var result = await userExamAttemptController.UserExamAttemptByTenantList(input, CurrentCancellationToken);
                     data = result?.Items;
+                    totalCount = (int)result!.TotalCount;
 
                     if (data?.Count() > 0)
                     {
@@ -121,7 +136,7 @@ public partial class ExamsPage : AppPageBase
                     }
                 }
 
-                return BitDataGridItemsProviderResult.From(data!, (data?.Length)!.Value);
+                return BitDataGridItemsProviderResult.From(data!, totalCount);
             }
             catch (Exception exp)
             {
@@ -157,7 +172,7 @@ public partial class ExamsPage : AppPageBase
 
     private async Task LoadAttemptData(UserExamAttemptDto data)
     {
-        var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
         await dbContext.AttemptsData.Where(d => d.AttemptId == data.AttemptGuid).ExecuteDeleteAsync();
         await dbContext.Attempts.Where(a => a.AttemptId == data.AttemptGuid).ExecuteDeleteAsync();
@@ -235,7 +250,7 @@ public partial class ExamsPage : AppPageBase
             builder.AddAttribute(38, CssScope);
             BuildFilterGroup(builder, 39, "FilterByPublisher", BitTypography.Subtitle1, null, FilterByPublisherItems);
             BuildFilterGroup(builder, 53, "ExamType", BitTypography.Subtitle1, null, ExamTypeItems);
-            BuildFilterGroup(builder, 67, "SortBy", BitTypography.H6, "BitTypographyVariant.Subtitle1", SortBydItems);
+            BuildFilterGroup(builder, 67, "SortBy", BitTypography.H6, null, SortBydItems);
             builder.CloseElement();
             builder.CloseElement();
         }

@@ -60,7 +60,7 @@ public partial class TheoryExamsPage
 		set
 		{
 			_examNameFilter = value;
-			RefreshData();
+			_ = _theoryExamDataGrid?.RefreshDataAsync();
 		}
 	}
 
@@ -70,7 +70,7 @@ public partial class TheoryExamsPage
 		set
 		{
 			_courseNameFilter = value;
-			RefreshData();
+			_ = _theoryExamDataGrid?.RefreshDataAsync();
 		}
 	}
 	private string StatusFilter
@@ -79,7 +79,7 @@ public partial class TheoryExamsPage
 		set
 		{
 			_statusFilter = value;
-			RefreshData();
+			_ = _theoryExamDataGrid?.RefreshDataAsync();
 		}
 	}
 
@@ -310,8 +310,11 @@ public partial class TheoryExamsPage
             }
             TheoryExamGridDataProvider();
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            dialogTitle = "Error";
+            dialogDescription = ex.Message;
+            isDialogOpen = true;
             return;
         }
         finally
@@ -335,17 +338,17 @@ public partial class TheoryExamsPage
                 IEnumerable<TheoryExam> data = _theoryExams;
                 if (!string.IsNullOrEmpty(_examNameFilter))
                 {
-                    data = _theoryExams.Where(c => c.Name.Contains(_examNameFilter, StringComparison.InvariantCultureIgnoreCase));
+                    data = data.Where(c => c.Name.Contains(_examNameFilter, StringComparison.InvariantCultureIgnoreCase));
                 }
 
                 if (!string.IsNullOrEmpty(_courseNameFilter))
                 {
-                    data = _theoryExams.Where(c => c.Description.Contains(_courseNameFilter, StringComparison.InvariantCultureIgnoreCase));
+                    data = data.Where(c => c.Description.Contains(_courseNameFilter, StringComparison.InvariantCultureIgnoreCase));
                 }
 
                 if (!string.IsNullOrEmpty(_statusFilter))
                 {
-                    data = _theoryExams.Where(c => c.Status.Contains(_statusFilter, StringComparison.InvariantCultureIgnoreCase));
+                    data = data.Where(c => c.Status.Contains(_statusFilter, StringComparison.InvariantCultureIgnoreCase));
                 }
 
                 return BitDataGridItemsProviderResult.From(
@@ -496,14 +499,14 @@ public partial class TheoryExamsPage
         if (playExam != null &&
             ( playExam.UlpoadStartDate != null || playExam.UlpoadEndDate != null))
         {
-            if (now < playExam.UlpoadStartDate.Value || now > playExam.UlpoadEndDate.Value)
+            if ((playExam.UlpoadStartDate != null && now < playExam.UlpoadStartDate.Value) || (playExam.UlpoadEndDate != null && now > playExam.UlpoadEndDate.Value))
             {
-                if (now < playExam.UlpoadStartDate.Value)
+                if (playExam.UlpoadStartDate != null && now < playExam.UlpoadStartDate.Value)
                 {
                     dialogTitle = "Uploading not allowed";
                     dialogDescription = $"Uploading not allowed. You can upload your answer paper starting from: {playExam.UlpoadStartDate.Value:dd MMM yyyy, hh:mm tt}.";
                 }
-                else if (now > playExam.UlpoadEndDate.Value)
+                else if (playExam.UlpoadEndDate != null && now > playExam.UlpoadEndDate.Value)
                 {
                     dialogTitle = "Uploading not allowed";
                     dialogDescription = $"Uploading not allowed. The upload period ended on: {playExam.UlpoadEndDate.Value:dd MMM yyyy, hh:mm tt}.";
@@ -562,7 +565,7 @@ public partial class TheoryExamsPage
                 var teacherSheet = await attemptController.ChangeStatus(new()
                 {
                     ETheoryExamStatus = (int)ETheoryExamStatus.SubmittedOnline,
-                    ExamAttemptId = examAttempts[0].Id,
+                    ExamAttemptId = examAttempts.First(ea => ea.ETheoryExamStatus < ETheoryExamStatus.Submitted).Id,
                     ExamId = theoryExam.Id
                 });
                 if (!string.IsNullOrEmpty(teacherSheet))
@@ -619,7 +622,7 @@ public partial class TheoryExamsPage
                         {
                             var teacherSheet = await attemptController.ExamAttemptUpdate(new() { { "Id", uploadData.Id}, { "ActivationId", theoryExam.ActivationId }, { "ETheoryExamStatus", (int)ETheoryExamStatus.Saved }, { "StudentSheet", url } });
 
-                            if (teacherSheet?.Id != Guid.Empty)
+                            if (teacherSheet is not null && teacherSheet.Id != Guid.Empty)
                             {
                                 dialogTitle = "Upload answer sheet";
                                 dialogDescription = "Press Upload Complete button to confirm upload of the answer sheet";
@@ -644,8 +647,16 @@ public partial class TheoryExamsPage
                         }
 
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        dialogTitle = "Error";
+                        dialogDescription = ex.Message;
+                        isDialogOpen = true;
+                    }
+                    finally
+                    {
+                        if (platform != "browser")
+                            await stream.DisposeAsync();
                     }
                 }
                 else
@@ -699,7 +710,7 @@ public partial class TheoryExamsPage
                 {
                     e.ReortButtonVisibility = true;
                     e.Status = $"{ETheoryExamStatus.Checked}";
-                    e.CheckedAnswerPaper = examAttempts.Items.First().TeacherSheet;
+                    e.CheckedAnswerPaper = attempts.First(a => a.ExamId == e.Id && a.PlaylistId == e.PlaylistId).TeacherSheet;
                     e.ViewButtonVisibility = true;
                     e.UploadButtonVisibility = false;
                     e.DeleteButtonVisibility = false;
@@ -794,6 +805,7 @@ public partial class TheoryExamsPage
             .Where(t => t.ExamId == theoryExam.Id && t.UserId == userId)
             .ToList()
             .FirstOrDefault(t => t.ETheoryExamStatus < ETheoryExamStatus.Submitted);
+        if (attempt is null) return;
         attempt = await attemptController.ExamAttemptUpdate(new() { { "Id", attempt.Id }, { "ActivationId", theoryExam?.ActivationId }, { "ETheoryExamStatus", (int)ETheoryExamStatus.Saved }, { "StudentSheet", null } });
         if (attempt?.Id != Guid.Empty)
         {

@@ -81,6 +81,12 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
         /// Unsubscribe action returned for MEETING_STARTED, invoked in DisposeAsync.
         /// </summary>
         private Action? pubSubDispose;
+        /// <summary>
+        /// Unsubscribe action returned for MEETING_CLOSED: invoked in DisposeAsync when no meeting is
+        /// open, else by the handler itself once the meeting closes after the page is gone.
+        /// </summary>
+        private Action? meetingClosedDispose;
+        private bool isDisposed;
 
         [AutoInject] private IBitDeviceCoordinator deviceCoordinator = default!;
         [AutoInject] private CarrierService carrierService = default!;
@@ -240,21 +246,22 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
                             await Task.Run(() => CheckForMultipleScreens(_));
                         }, null, 0, 5000);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
-
+                        Logger.LogError(ex, "Error recording live session attendance");
                     }
                 });
 
                 // Resetting both flags hides the overlay and makes any remaining screen check tick
                 // return at once; disposing both timers stops the attendance updates.
-                pubSubService.Subscribe("MEETING_CLOSED", async (_) =>
+                meetingClosedDispose = pubSubService.Subscribe("MEETING_CLOSED", async (_) =>
                 {
                     isSessionActive = false;
                     isScreenBlocked = false;
                     _zoomMeetingTimer?.Dispose();
                     _screenCheckTimer?.Dispose();
-                    StateHasChanged();
+                    if (isDisposed) meetingClosedDispose?.Invoke();
+                    else StateHasChanged();
                 });
 
                 // A session stored in the carrier service is joined as soon as the page is ready;
@@ -268,9 +275,9 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
         }
 
         /// <summary>
-        /// Replaces the whole cached live-session table with the server's list for the configured
+        /// Replaces this user's cached live sessions with the server's list for the configured
         /// tenant and stamps every row with userId. An empty server list leaves the cache as it
-        /// was. ExecuteDeleteAsync has no filter, so it removes the rows of every local user.
+        /// was. ExecuteDeleteAsync is filtered on userId, so other local users' rows stay.
         /// </summary>
         private async Task GetLiveSessionsData()
         {
@@ -287,7 +294,7 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
                 liveSessions.AddRange(lsessions.Items);
                 if (liveSessions?.Count > 0)
                 {
-                    await dbContext.LiveSessionInfos.ExecuteDeleteAsync();
+                    await dbContext.LiveSessionInfos.Where(l => l.LocalUserId == userId).ExecuteDeleteAsync();
                     await dbContext.SaveChangesAsync();
                     // Stamping has to happen before insertion, because the grid provider filters
                     // on LocalUserId.
@@ -313,7 +320,7 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
         private void PrepareGridDataProvider()
         {
             // Each call opens a fresh context. It selects this user's rows, narrows them to names
-            // containing the filter text when one is set, and returns them with their count. Any
+            // containing the filter text when one is set, and returns the requested page with the total count. Any
             // error yields an empty result. The finally block clears the loading flag and
             // re-renders.
             _liveSessionsProvider = async req =>
@@ -321,14 +328,14 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
                 _isLoading = true;
                 try
                 {
-                    var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
+                    await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
                     var query = dbContext.LiveSessionInfos.Where(l => l.LocalUserId == userId);
                     if (!string.IsNullOrEmpty(_sessionNameFilter))
                     {
                         query = query.Where(c => c.LiveSessionName.Contains(_sessionNameFilter));
                     }
                     var totalCount = await query.CountAsync();
-                    var items = await query.ToArrayAsync();
+                    var items = await query.Skip(req.StartIndex).Take(req.Count ?? totalCount).ToArrayAsync();
                     return BitDataGridItemsProviderResult.From(items, totalCount);
                 }
                 catch
@@ -418,7 +425,7 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
                         carrierService.LiveSessionInfo = null;
                     }
                 }
-                else if (status.statusId == 1)
+                else if (status?.statusId == 1)
                 {
                     // Shown through a JS interop call to the browser's alert.
                     await JSRuntime.InvokeVoidAsync("alert", ("This Live session is already ended!"));
@@ -544,7 +551,7 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
             // SerialkeyPlaylist loaded. Failing that, it takes the first activation whose serial
             // key matches the serial key linked to the playlist. When neither matches, activation
             // stays null.
-            var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
+            await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
             activation = await dbContext.Activations
                                   .Include(a => a.Activation)
                                   .Include(a => a.SerialkeyPlaylist)
@@ -559,8 +566,10 @@ namespace Welsatro.Client.Core.Components.Pages.Authorized.MyLiveSessions
         protected override async ValueTask DisposeAsync(bool disposing)
         {
             // Removes the MEETING_STARTED subscription and stops the screen check timer; the
-            // attendance timer is stopped only by MEETING_CLOSED.
+            // attendance timer is stopped only by MEETING_CLOSED, whose subscription stays while a meeting is open.
+            isDisposed = true;
             pubSubDispose?.Invoke();
+            if (!isSessionActive) meetingClosedDispose?.Invoke();
             // Dispose screen check timer
             _screenCheckTimer?.Dispose();
             await base.DisposeAsync(disposing);

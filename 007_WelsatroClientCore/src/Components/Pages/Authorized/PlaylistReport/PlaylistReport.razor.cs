@@ -147,7 +147,7 @@ public partial class PlaylistReport : AppPageBase
         user = (await AuthenticationStateTask).User;
         userId = user.GetUserId(); // Assumes this returns your current logged-in user's ID
 
-        var dbContext = await dbContextFactory.CreateDbContextAsync();
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync();
 
         // Null when the id matches no local playlist; later steps then show a blank name and skip
         // the whole exam section.
@@ -502,7 +502,7 @@ public partial class PlaylistReport : AppPageBase
         // Takes the title of the first row after a descending sort on MostWatchedDuration, or N/A
         // when the summary is empty.
         MostWatchedTitle = contentSummary
-    .OrderByDescending(c => c.MostWatchedDuration)
+    .OrderByDescending(c => int.TryParse(c.MostWatchedDuration, out var watchedSeconds) ? watchedSeconds : 0)
     .FirstOrDefault()?.MostWatchedTitle ?? "N/A";
 
         // Seconds are compared as numbers, so "900" ranks above "85", and a value that fails to
@@ -561,7 +561,7 @@ public partial class PlaylistReport : AppPageBase
     public async Task<List<ContentSummaryDto>> GetContentSummary(Guid playlistId, List<EMediaType> selectedContentTypes)
     {
 
-        var dbContext = await dbContextFactory.CreateDbContextAsync();
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync();
 
         // Global query filters are bypassed, so rows are restricted only by the playlist and user
         // conditions written here.
@@ -604,6 +604,7 @@ public partial class PlaylistReport : AppPageBase
                     ContentType = g.Key,
                     TimeSpentFormatted = FormatSecondsToHoursMinutes(totalSeconds),
                     MostWatchedTitle = mostWatched?.ContentName ?? "N/A",
+                    MostWatchedDuration = (mostWatched?.TimeSpentInSeconds ?? 0).ToString(),
                     CompletionDisplay = g.Key == "Live Sessions"
                         ? $"{g.Count(a => a.CompletedPercentage >= 75)}/{g.Count()}"
                         : $"{Math.Round(g.Average(x => x.CompletedPercentage ?? 0), 0)}%",

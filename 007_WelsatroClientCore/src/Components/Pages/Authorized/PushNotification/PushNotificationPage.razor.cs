@@ -91,7 +91,7 @@ public partial class PushNotificationPage : AppPageBase
 
         var token = await AuthTokenProvider.GetAccessToken();
 
-        var dbContext = await dbContextFactory.CreateDbContextAsync();
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync();
 
         await PrepareGridDataProvider();
 
@@ -130,7 +130,7 @@ public partial class PushNotificationPage : AppPageBase
 
                 return new()
                 {
-                    Items = query,
+                    Items = query.Skip(req.StartIndex).Take(req.Count ?? query.Count).ToList(),
                     TotalItemCount = query.Count
                 };
             }

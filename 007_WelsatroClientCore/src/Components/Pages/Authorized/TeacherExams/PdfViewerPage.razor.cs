@@ -173,14 +173,23 @@ public partial class PdfViewerPage : AppComponentBase
             StateHasChanged();
             await JSRuntime.InvokeVoidAsync("pdfViewerInterop.setAnnotationMode", "cursor");
         }
-        catch (JSException)
+        catch (JSException ex)
         {
             isInitialized = false;
+            ShowError(ex.Message);
         }
-        catch (Exception)
+        catch (Exception ex)
         {
             isInitialized = false;
+            ShowError(ex.Message);
         }
+    }
+
+    private void ShowError(string message)
+    {
+        dialogTitle = "Error";
+        dialogDescription = message;
+        isDialogOpen = true;
     }
 
     protected async Task ImportAnnotations()
@@ -241,10 +250,10 @@ public partial class PdfViewerPage : AppComponentBase
             {
                 config = await Utility.ParseS3CompatibleUrl(AppConstants.LocalFilePath);
                 pdfFilePath = Path.Combine(AppConstants.DownloadsFolder, config.Key);
-                annotationsFilePath = pdfFilePath.Replace("pdf", "json");
+                annotationsFilePath = Path.ChangeExtension(pdfFilePath, ".json");
 
                 // Create directory safely
-                Directory.CreateDirectory(string.Join("/", pdfFilePath.Split('/').SkipLast(1)));
+                Directory.CreateDirectory(Path.GetDirectoryName(pdfFilePath)!);
 
                 if (!string.IsNullOrEmpty(config.Key))
                 {
@@ -282,13 +291,15 @@ public partial class PdfViewerPage : AppComponentBase
                             }
                         }
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        ShowError(ex.Message);
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                ShowError(ex.Message);
             }
 
             if (!isDisposed)
@@ -333,6 +344,10 @@ public partial class PdfViewerPage : AppComponentBase
         }
         catch (Exception)
         {
+            if (File.Exists(filePath))
+            {
+                File.Delete(filePath);
+            }
             throw;
         }
         finally

@@ -90,7 +90,7 @@ public partial class TeacherCheckedExamsPage : AppComponentBase
         if (!state.User.IsAuthenticated())
             return;
         userId = state.User.GetUserId();
-        var dbContext = await OfflineContextFactory.CreateDbContextAsync();
+        await using var dbContext = await OfflineContextFactory.CreateDbContextAsync();
         // Any stored row for this teacher counts as cached data, so the server is asked only when
         // the store has none; RefreshData always fetches.
         if (dbContext.PublisherWiseExamAttempts.Any(t => t.TeacherId == userId))
@@ -111,7 +111,7 @@ public partial class TeacherCheckedExamsPage : AppComponentBase
         _isLoading = true;
         try
         {
-            var dbContext = await OfflineContextFactory.CreateDbContextAsync();
+            await using var dbContext = await OfflineContextFactory.CreateDbContextAsync();
             var response = await attemptController.GetLast3MonthsPublisherWiseExamAttempt();
             _checkedExams = response.Items?.ToList();
             // An empty or null response leaves the stored rows untouched, though _checkedExams

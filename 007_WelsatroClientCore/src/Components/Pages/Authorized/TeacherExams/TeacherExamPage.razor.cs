@@ -75,7 +75,7 @@ public partial class TeacherExamPage : AppComponentBase
             config = await AssignedExam.StudentSheet.ParseS3CompatibleUrl();
 
             pdfFilePath = Path.Combine(AppConstants.DownloadsFolder, config.key);
-            annotationsFilePath = pdfFilePath.Replace("pdf", "json");
+            annotationsFilePath = Path.ChangeExtension(pdfFilePath, ".json");
 
             if (!File.Exists(pdfFilePath)) await DownloadPdfFileAsync();
             await LoadAnnotationsAsync();
@@ -113,6 +113,10 @@ public partial class TeacherExamPage : AppComponentBase
         }
         catch (Exception ex)
         {
+            try { File.Delete(pdfFilePath); } catch { }
+            isDialogOpen = true;
+            dialogTitle = "Error";
+            dialogDescription = ex.Message;
         }
     }
 
@@ -165,7 +169,7 @@ public partial class TeacherExamPage : AppComponentBase
         {
             var attemptDataKey = Path.Combine(
                 Path.GetDirectoryName(config.key),
-                $"attemptDataDto_{AssignedExam.Id}.json");
+                $"attemptDataDto_{AssignedExam.Id}.json").Replace('\\', '/');
 
             var getRequest = new GetObjectRequest
             {
@@ -313,6 +317,9 @@ public partial class TeacherExamPage : AppComponentBase
             }
             catch (Exception ex)
             {
+                dialogTitle = "Error";
+                dialogDescription = ex.Message;
+                isDialogOpen = true;
             }
         }
         else
@@ -407,6 +414,9 @@ public partial class TeacherExamPage : AppComponentBase
             catch(Exception ex) 
             {
                 sync = false;
+                dialogTitle = "Error";
+                dialogDescription = ex.Message;
+                isDialogOpen = true;
             }
             finally
             {
@@ -498,6 +508,7 @@ public partial class TeacherExamPage : AppComponentBase
         }
         catch (Exception ex)
         {
+            throw;
         }
     }
 
@@ -632,7 +643,7 @@ public partial class TeacherExamPage : AppComponentBase
         builder.OpenElement(48, "button");
         builder.AddAttribute(49, "id", "exportAnnotations");
         builder.AddAttribute(50, "class", "dropdown-button");
-        builder.AddAttribute(51, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ExportAnnotations));
+        builder.AddAttribute(51, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, WrapHandled(ExportAnnotations)));
         builder.AddContent(52, "Export");
         builder.CloseElement();
         builder.OpenElement(53, "button");

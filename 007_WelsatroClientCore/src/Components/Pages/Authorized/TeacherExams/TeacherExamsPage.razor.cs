@@ -89,7 +89,7 @@ public partial class TeacherExamsPage : AppComponentBase
 
         if (user.IsAuthenticated() == false) return;
         userId = user.GetUserId();
-        var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
+        await using var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
         if (dbContext.TheoryExamsAttempts.Any(t => t.TeacherId == userId) && _carrierService.AssignedExamsRefreshed)
         {
             _exams = dbContext.TheoryExamsAttempts
@@ -110,7 +110,7 @@ public partial class TeacherExamsPage : AppComponentBase
         _isLoading = true;
         try
         {
-            var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
+            await using var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
             _exams = await attemptController.TeacherAssignedExams();
             await dbContext.TheoryExamsAttempts.Where(e => e.TeacherId == userId || e.TeacherId == null).ExecuteDeleteAsync();
             await dbContext.SaveChangesAsync();
@@ -172,8 +172,9 @@ public partial class TeacherExamsPage : AppComponentBase
 
                 return BitDataGridItemsProviderResult.From(result.ToArray(), filteredExam.Count());
             }
-            catch
+            catch (Exception ex)
             {
+                ExceptionHandler.Handle(ex);
                 return BitDataGridItemsProviderResult.From<TheoryExamAttemptDto>([], 0);
             }
             finally
@@ -212,7 +213,7 @@ public partial class TeacherExamsPage : AppComponentBase
                 exam.ETheoryExamStatus = ETheoryExamStatus.CheckingStarted;
                 exam.AcptBtnName = "Continue Checking";
                 exam.IsRejectBtnVisible = false;
-                var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
+                await using var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
                 dbContext.TheoryExamsAttempts.Update(exam);
                 await dbContext.SaveChangesAsync();
                 StateHasChanged();
@@ -234,7 +235,6 @@ public partial class TeacherExamsPage : AppComponentBase
     }
     private async Task ViewReport(TheoryExamAttemptDto checkedExam)
     {
-        var dbContext = OfflineContextFactory!.CreateDbContext();
         NavigationManager.NavigateTo($"/report/{checkedExam.Id}");
     }
     #region CloseBlockDlg
@@ -257,7 +257,7 @@ public partial class TeacherExamsPage : AppComponentBase
                 AssignedExam.ETheoryExamStatus = ETheoryExamStatus.Rejected;
                 AssignedExam.IsAcptBtnVisible = false;
                 AssignedExam.IsRejectBtnVisible = false;
-                var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
+                await using var dbContext = await OfflineContextFactory!.CreateDbContextAsync();
                 dbContext.Update(AssignedExam);
                 await dbContext.SaveChangesAsync();
                 IsOpenDlg = false;

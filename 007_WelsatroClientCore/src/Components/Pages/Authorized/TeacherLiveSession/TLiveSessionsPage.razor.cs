@@ -264,7 +264,7 @@ public partial class TLiveSessionsPage : AppPageBase
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
         builder.OpenComponent<PageTitle>(0);
-        builder.AddAttribute(1, "ChildContent", (RenderFragment)(title => title.AddContent(2, (string)Localizer["CategoriesPageTitle"])));
+        builder.AddAttribute(1, "ChildContent", (RenderFragment)(title => title.AddContent(2, (string)Localizer["MyLiveSessions"])));
         builder.CloseComponent();
 
         builder.OpenElement(3, "section");

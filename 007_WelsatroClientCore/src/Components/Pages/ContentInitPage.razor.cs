@@ -52,14 +52,13 @@ public partial class ContentInitPage : AppPageBase
                         NavigationManager.NavigateTo($"init-exam/{playExam.ExamId}");
                         break;
 
-                    // Member-only exams open only for signed-in users, and guests stay here
-                    // without a redirect. Both branches return, so the base call below and its
-                    // title publication are skipped.
+                    // Member-only exams open only for signed-in users, and guests are sent to the
+                    // sign-in page.
                     case Welsatro.Shared.Enums.EVisibility.MemberUsers:
-                        if (!user.IsAuthenticated()) return;
+                        if (!user.IsAuthenticated()) { NavigationManager.NavigateTo("/sign-in"); break; }
 
                         NavigationManager.NavigateTo($"init-exam/{playExam.ExamId}");
-                        return;
+                        break;
 
                     // Any other visibility value also requires sign-in, and guests are sent to the
                     // sign-in page.

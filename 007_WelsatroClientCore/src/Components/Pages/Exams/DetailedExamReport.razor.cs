@@ -35,10 +35,16 @@ public partial class DetailedExamReport : AppComponentBase
     {
         await using var dbContext = await dbContextFactory.CreateDbContextAsync();
         var attemptDataDtoList = await dbContext.AttemptsData.Where(e => e.AttemptId == AttemptId).ToListAsync();
+        if (attemptDataDtoList.Count == 0)
+        {
+            QuestionsList = new Dictionary<QuestionDto, KeyValuePair<List<QuestionOptionDto>, AttemptDataDto>>();
+            await base.OnInitAsync();
+            return;
+        }
         var attempt = await dbContext.Exams.FirstOrDefaultAsync(e=>e.Id==attemptDataDtoList[0].ExamId);
 
         var questions = await dbContext.Questions.Where(q => q.ExamId == attemptDataDtoList[0].ExamId).ToListAsync();
-        questions = questions.OrderBy(o => o.ExamSectionId).ThenBy(q => (!string.IsNullOrWhiteSpace(q.QuestionNumber)) ? q.QuestionNumber : q.SortOrder ?.ToString()).ToList();
+        questions = questions.OrderBy(o => o.ExamSectionId).ThenBy(q => double.TryParse((!string.IsNullOrWhiteSpace(q.QuestionNumber)) ? q.QuestionNumber : q.SortOrder ?.ToString(), out var n) ? n : double.MaxValue).ThenBy(q => (!string.IsNullOrWhiteSpace(q.QuestionNumber)) ? q.QuestionNumber : q.SortOrder ?.ToString()).ToList();
         questions.ForEach(q => q.Index = (string.IsNullOrWhiteSpace(q.QuestionNumber)) ? index++.ToString() : q.QuestionNumber);
 
         var groups = questions.Where(q => q.QuestionCommonDataId!=null).GroupBy(q => q.QuestionCommonDataId);

@@ -80,7 +80,7 @@ public partial class ExamHeader : AppComponentBase
     Action? pubSubDispose;
 
 
-    private static System.Timers.Timer? examTimer;
+    private System.Timers.Timer? examTimer;
 
 
 

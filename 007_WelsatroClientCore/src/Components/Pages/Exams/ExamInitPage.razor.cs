@@ -231,7 +231,7 @@ public partial class ExamInitPage : AppPageBase
 
             if (userId > 0)
             {
-                var dbContext = await dbContextFactory.CreateDbContextAsync();
+                await using var dbContext = await dbContextFactory.CreateDbContextAsync();
 
                 var playExamAttempt = playExamDto?.ExamAttemptCount ?? currentExam?.DefaultExamAttempt ?? null;
 
@@ -257,7 +257,8 @@ public partial class ExamInitPage : AppPageBase
 
 
 
-                    var activationAddonExamattempts = dbContext?.ActivationAddons?.Where(a => a.ExamId == ExamId && a.PlaylistId == playExamDto.PlaylistId);
+                    var playlistId = playExamDto?.PlaylistId;
+                    var activationAddonExamattempts = dbContext?.ActivationAddons?.Where(a => a.ExamId == ExamId && a.PlaylistId == playlistId);
                     if (activationAddonExamattempts != null)
                     {
                         playExamAttempt += activationAddonExamattempts.Sum(a => a.ExamAttempt ?? 0);

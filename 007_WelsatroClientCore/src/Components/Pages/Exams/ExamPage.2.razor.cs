@@ -37,7 +37,8 @@ public partial class ExamPage : ExamPageBase
             else
             {
                 obj = context.PlayExams.FirstOrDefault(e => e.ExamId == ExamId);
-                playlist = context.Playlists.FirstOrDefault(p => p.PlaylistId == ((PlayExamDto)obj).PlaylistId
+                var examPlaylistId = (obj as PlayExamDto)?.PlaylistId;
+                playlist = context.Playlists.FirstOrDefault(p => p.PlaylistId == examPlaylistId
                                                         && (p.LocalUserId == userId || p.LocalUserId == 0));
             }
             attemptRequest = new()
@@ -53,7 +54,7 @@ public partial class ExamPage : ExamPageBase
                 EExamKind = (currentExam.IsTemplateExam ?? false
                 ? (int)EExamKinds.LearnVerse : (int)EExamKinds.AssessVerse),
                 AttemptCount = (currentExam.IsTemplateExam ?? false
-                ? 0 : ((PlayExamDto)obj).ExamAttemptCount),
+                ? 0 : ((obj as PlayExamDto)?.ExamAttemptCount ?? 0)),
                 PlaylistId = playlist?.PlaylistId,
                 PlaylistMediaId = (!(currentExam.IsTemplateExam ?? false)
                     ? (obj as PlayExamDto)?.Id
@@ -79,14 +80,14 @@ public partial class ExamPage : ExamPageBase
                 }
                 this.attemptDto = attemptDto;
             }
-            else if (attemptDto.ExamAttemptStatus == ExamAttemptStatus.Attempted)
+            else if (attemptDto.ExamAttemptStatus is ExamAttemptStatus.Attempted or ExamAttemptStatus.Completed)
             {
                 var dto2 = new AttemptDto();
                 dto2.AttemptId = Guid.NewGuid();
                 dto2.ExamId = ExamId;
                 dto2.AttemptStartDate = DateTimeOffset.UtcNow;
                 dto2.AttemptVersion = 1;
-                dto2.ExamAttemptStatus = ExamAttemptStatus.Attempted;
+                dto2.ExamAttemptStatus = ExamAttemptStatus.CurrentlyAttempting;
                 dto2.UserId = userId;
                 dto2.AccessToken = await tokenProvider.GetAccessToken();
                 dto2.IdToken = claimsJson;

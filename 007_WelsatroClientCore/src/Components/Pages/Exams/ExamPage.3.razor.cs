@@ -20,7 +20,7 @@ public partial class ExamPage : AppPageBase
     public async Task save(Guid? examSetId, int? questionIndex, string? answer)
     {
         if (examSetId == null) return;
-        var offlineDb = await OfflineDbContextFactory.CreateDbContextAsync();
+        await using var offlineDb = await OfflineDbContextFactory.CreateDbContextAsync();
         var attemptNo = await offlineDb.Attempts.Where(ent => ent.ExamSetId == examSetId)
             .Select(ent => ent.AttemptNo).FirstAsync();
         offlineDb.SaveAnswer(examSetId.Value, ExamInfo.IsCurrentUserReviewer ? "reviewer" : "superb", attemptNo, answer, questionIndex);
@@ -97,7 +97,7 @@ public partial class ExamPage : AppPageBase
     public async Task save(Guid? examSetId, int? questionIndex, List<Guid>? answer)
     {
         if (examSetId == null) return;
-        var offlineDb = await OfflineDbContextFactory.CreateDbContextAsync();
+        await using var offlineDb = await OfflineDbContextFactory.CreateDbContextAsync();
         var attemptNo = await offlineDb.Attempts.Where(ent => ent.ExamSetId == examSetId)
             .Select(ent => ent.AttemptNo).FirstAsync();
         offlineDb.SaveAnswer(examSetId.Value, ExamInfo.IsCurrentUserReviewer ? "reviewer" : "superb", attemptNo, answer, questionIndex);
@@ -107,7 +107,7 @@ public partial class ExamPage : AppPageBase
     public async Task changeStateTo(int questionIndex, string operation)
     {
         if (currentExamSetId == null) return;
-        var offlineDb = await OfflineDbContextFactory.CreateDbContextAsync();
+        await using var offlineDb = await OfflineDbContextFactory.CreateDbContextAsync();
         var attemptNo = await offlineDb.Attempts.Where(ent => ent.ExamSetId == currentExamSetId)
             .Select(ent => ent.AttemptNo).FirstAsync();
         offlineDb.SaveAnswer(currentExamSetId.Value, ExamInfo.IsCurrentUserReviewer ? "reviewer" : "superb", attemptNo, null, questionIndex);
@@ -138,11 +138,12 @@ partial class ExamPage
     {
         var offlineDb = await OfflineDbContextFactory.CreateDbContextAsync();
 
-        var lastActiveExamSet = await offlineDb.ExamSets.Where(ent => ent.ExamId == ExamInfo.Id)
+        var lastActiveExamSet = (await offlineDb.ExamSets.Where(ent => ent.ExamId == ExamInfo.Id)
             .Where(ent => ent.IsActive)
             .Select(ent => ((ExamSetDto)ent.Entity())!)
+            .ToListAsync())
             .OrderBy(p => p.RandomOrder ?? p.Order)
-            .FirstOrDefaultAsync();
+            .FirstOrDefault();
 
         if (lastActiveExamSet is not null)
         {
@@ -158,7 +159,7 @@ partial class ExamPage
             currentExamSetId = lastActiveExamSet.Id;
         }
 
-        save(currentExamSetId, null, default(string));
+        await save(currentExamSetId, null, default(string));
         _examGroupOrder = currentExamSet != null
             ? _examSetGroups.FirstOrDefault(item => item.Id == currentExamSet.ExamSectionId)?.Order
             : default;

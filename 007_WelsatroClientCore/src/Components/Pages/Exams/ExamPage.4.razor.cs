@@ -41,7 +41,7 @@ public partial class ExamPage : AppPageBase
             await FillQuestionData();
 
             currentQuestionIndex = questionIndex;
-            currentExamSetDto = await dbContext.ExamSets.Where(es => es.ExamId == ExamId && es.UserId == userId).OrderBy(es => questionIndex).Skip(questionIndex).FirstOrDefaultAsync();
+            currentExamSetDto = await dbContext.ExamSets.Where(es => es.ExamId == ExamId && es.UserId == userId).OrderBy(es => es.ExamSetId).Skip(questionIndex).FirstOrDefaultAsync();
             currentQuestion = await dbContext.Questions.Where(e => e.ExamId == ExamId && e.QuestionId == currentExamSetDto.QuestionId).FirstOrDefaultAsync();
             currentQuestionOptions = await dbContext.QuestionOptions.Where(e => e.QuestionId == currentQuestion.QuestionId && e.ExamId == ExamId).OrderBy(e => e.SortOrder).ToListAsync();
             if (currentQuestionIndex == totalQuestions - 1)

@@ -145,7 +145,7 @@ public abstract partial class ExamPageBase : AppPageBase
 
     private async Task GetActivationDetails()
     {
-        var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
 
         // Search activation
@@ -198,6 +198,7 @@ public abstract partial class ExamPageBase : AppPageBase
                     case ExamAttemptStatus.InProgress:
                     case ExamAttemptStatus.SuspendedBySystem:
                     case ExamAttemptStatus.OutOfSync:
+                    case ExamAttemptStatus.Submitted:
                         if (userId > 0)
                         {
                             checkAttemptDto.UserId = userId;
@@ -471,7 +472,7 @@ public abstract partial class ExamPageBase : AppPageBase
                 currentExamSetDto = await dbContext.ExamSets
                         .Where(es => es.ExamId == ExamId &&
                                     (es.UserId == userId))
-                        .OrderBy(es => questionIndex)
+                        .OrderBy(es => es.QuestionIndex)
                         .Skip(questionIndex)
                     .FirstOrDefaultAsync();
 
@@ -676,7 +677,7 @@ public abstract partial class ExamPageBase : AppPageBase
                     ExamSectionId = currentQuestion.ExamSectionId,
                     QuestionId = currentQuestion.Id,
                     GroupQuestionId = currentQuestion.GroupQuestionId,
-                    AttemptedStatus = (int)QuestionAttemptStatus.SkippedAfterViewing,
+                    AttemptedStatus = (int)QuestionAttemptStatus.AttemptedAndSaved,
                     QuestionAttemptedStart = DateTimeOffset.Now,
                     SectionAttemptedStart = currentQuestion.ExamSectionId == null ? null : DateTimeOffset.Now,
                     SelectedOptions = selectedoption?.ToArray(),
@@ -1235,7 +1236,7 @@ public abstract partial class ExamPageBase : AppPageBase
     {
         InvokeAsync(async () =>
         {
-            var dbContext = await dbContextFactory.CreateDbContextAsync();
+            await using var dbContext = await dbContextFactory.CreateDbContextAsync();
 
             currentExam.ExamDuration = time;
             dbContext.Update(currentExam);
@@ -1272,7 +1273,7 @@ public abstract partial class ExamPageBase : AppPageBase
     protected string FormatTimeLeft(int seconds)
     {
         var time = TimeSpan.FromSeconds(seconds);
-        return $"{time.Minutes}m : {time.Seconds:D2}s";
+        return $"{(int)time.TotalMinutes}m : {time.Seconds:D2}s";
     }
 
     protected async Task HandleRadioButtonChange(int value)

@@ -157,8 +157,8 @@ public class ExamResult : AppPageBase
             }
 
             // Rows are read first and then ordered in memory: by section, then by QuestionNumber,
-            // or by SortOrder text when the number is blank.
-            var questions = (await context.Questions.Where(q => q.ExamId == attemptDto.ExamId).ToListAsync()).OrderBy(o => o.ExamSectionId).ThenBy(q => string.IsNullOrWhiteSpace(q.QuestionNumber) ? q.SortOrder?.ToString() : q.QuestionNumber).ToList();
+            // or by SortOrder when the number is blank, numerically where the value is a number.
+            var questions = (await context.Questions.Where(q => q.ExamId == attemptDto.ExamId).ToListAsync()).OrderBy(o => o.ExamSectionId).ThenBy(q => double.TryParse(string.IsNullOrWhiteSpace(q.QuestionNumber) ? q.SortOrder?.ToString() : q.QuestionNumber, out var n) ? n : double.MaxValue).ThenBy(q => string.IsNullOrWhiteSpace(q.QuestionNumber) ? q.SortOrder?.ToString() : q.QuestionNumber).ToList();
             
             questionAnalyses = new List<QuestionAnalysis>();
             foreach (var question in questions)

@@ -38,6 +38,7 @@ public partial class ExamSubmitPage : AppPageBase
     private ExamDto currentExam = new();
     private string examDurationString = string.Empty;
     private Guid tenantId = Guid.Empty;
+    private readonly TaskCompletionSource initCompleted = new();
 
     private AttemptRequestDto attemptRequest;
     [AutoInject] private IExamAttemptController attemptController = default!;
@@ -50,12 +51,19 @@ public partial class ExamSubmitPage : AppPageBase
 
     protected override async Task OnInitAsync()
     {
-        await base.OnInitAsync();
+        try
+        {
+            await base.OnInitAsync();
 
-        await Task.WhenAll([
-            InitExam(),
-            LoadExam(),
-        ]);
+            await Task.WhenAll([
+                InitExam(),
+                LoadExam(),
+            ]);
+        }
+        finally
+        {
+            initCompleted.TrySetResult();
+        }
     }
 
     private async Task InitExam()
@@ -111,6 +119,8 @@ public partial class ExamSubmitPage : AppPageBase
     {
         try
         {
+            await initCompleted.Task;
+
             await using var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
 
             attemptDto = await dbContext.Attempts.Where(e => e.ExamId == ExamId

@@ -124,9 +124,9 @@ public partial class SectionsAndQuestions
     #region SectionTimer
 
     /// <summary>
-    /// Static, so one timer is shared by every instance of this component.
+    /// Each instance of this component has its own timer.
     /// </summary>
-    private static System.Timers.Timer? sectionTimer;
+    private System.Timers.Timer? sectionTimer;
     /// <summary>
     /// Remaining seconds of the running section.
     /// </summary>
@@ -248,7 +248,7 @@ public partial class SectionsAndQuestions
                     else
                     {
                         // No timed section remains, so this one is saved with zero seconds and the
-                        // next section by SortOrder that still has time is chosen.
+                        // next section by SortOrder that is untimed or still has time is chosen.
                         var section = SectionWiseQuestionsCount!.Keys.Single(s => s.Id == currentSection);
 
                         section.SectionDuration = 0;
@@ -256,7 +256,7 @@ public partial class SectionsAndQuestions
                         dbContext.SaveChanges();
                         if (SectionWiseQuestionsCount.Keys.Any(s => s.SortOrder > section.SortOrder))
                         {
-                            kickToSection = SectionWiseQuestionsCount.Keys.First(s => s.SortOrder > section.SortOrder && s.SectionDuration > 0).Id;
+                            kickToSection = SectionWiseQuestionsCount.Keys.FirstOrDefault(s => s.SortOrder > section.SortOrder && (!s.IsTimed || s.SectionDuration > 0))?.Id ?? 0;
                         }
                     }
                     if (kickToSection > 0)
@@ -264,7 +264,7 @@ public partial class SectionsAndQuestions
 
                         // Goes to the lowest one-based question number of that section, which
                         // starts its timer through GoToQuestionClick.
-                        await GoToQuestionClick(QuestionSet!.Where(q => q.ExamSectionId == kickToSection).Min(s => s.QuestionIndexStartingWithOne));
+                        await InvokeAsync(() => GoToQuestionClick(QuestionSet!.Where(q => q.ExamSectionId == kickToSection).Min(s => s.QuestionIndexStartingWithOne)));
                     }
                 }
             }
@@ -297,7 +297,7 @@ public partial class SectionsAndQuestions
             if (section is not null)
             {
                 section.SectionDuration = counter;
-                var dbContext = await dbContextFactory.CreateDbContextAsync();
+                await using var dbContext = await dbContextFactory.CreateDbContextAsync();
                 dbContext.Update(section);
                 dbContext.SaveChanges();
             }

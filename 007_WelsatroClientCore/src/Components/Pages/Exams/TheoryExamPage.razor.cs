@@ -53,12 +53,24 @@ public partial class TheoryExamPage : AppPageBase
         questions = questions.OrderBy(q =>
             !string.IsNullOrWhiteSpace(q.QuestionNumber)
                 ? q.QuestionNumber
-                : q.SortOrder?.ToString())
+                : q.SortOrder?.ToString(), Comparer<string?>.Create(CompareQuestionKeys))
             .ToList();
 
         hideNxtBtn = questions.Count <= 1;
 
         commonData = await offlineDb.QuestionCommonData.Where(e => e.ExamId == ExamId).ToListAsync();
+    }
+
+    private static int CompareQuestionKeys(string? a, string? b)
+    {
+        var aIsNumber = long.TryParse(a, out var aNumber);
+        var bIsNumber = long.TryParse(b, out var bNumber);
+
+        if (aIsNumber && bIsNumber) return aNumber.CompareTo(bNumber);
+        if (aIsNumber) return -1;
+        if (bIsNumber) return 1;
+
+        return Comparer<string?>.Default.Compare(a, b);
     }
     private async Task Next()
     {
@@ -144,7 +156,7 @@ public partial class TheoryExamPage : AppPageBase
                     questionPanel.AddComponentParameter(25, "Class", "vertical-splitter");
                     questionPanel.AddAttribute(26, "FirstPanel", (RenderFragment)(textPanel =>
                     {
-                        textPanel.AddContent(27, (index + 1).ToString() + ". " + ((MarkupString)questions?[index]?.QuestionText).ToString());
+                        textPanel.AddContent(27, (MarkupString)((index + 1).ToString() + ". " + questions?[index]?.QuestionText));
                     }));
                     questionPanel.AddAttribute(28, "SecondPanel", (RenderFragment)(explanationPanel =>
                     {
@@ -173,7 +185,7 @@ public partial class TheoryExamPage : AppPageBase
                 builder.AddComponentParameter(43, "Class", "horizontal-splitter");
                 builder.AddAttribute(44, "FirstPanel", (RenderFragment)(textPanel =>
                 {
-                    textPanel.AddContent(45, (index + 1).ToString() + ". " + ((MarkupString)questions?[index]?.QuestionText).ToString());
+                    textPanel.AddContent(45, (MarkupString)((index + 1).ToString() + ". " + questions?[index]?.QuestionText));
                 }));
                 builder.AddAttribute(46, "SecondPanel", (RenderFragment)(explanationPanel =>
                 {

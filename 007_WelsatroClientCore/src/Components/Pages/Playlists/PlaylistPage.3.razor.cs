@@ -316,8 +316,9 @@ public partial class PlaylistPage : AppPageBase
     private async Task ContentActionEventHandler((ContentActions, string[]) messageArr)
     {
         // Reset first so the in-page player shows only when the Video action sets the flag again.
-        // Every other action leaves it hidden.
-        isContentLoaded = false;
+        // Download progress updates leave it as it is; every other action leaves it hidden.
+        if (messageArr.Item1 is not (ContentActions.Progress or ContentActions.UpdateDownloadProgress))
+            isContentLoaded = false;
         switch (messageArr.Item1)
         {
             // Warn needs Item2[0] as the title and Item2[1] as the description. It stops the

@@ -237,7 +237,7 @@ public partial class PlaylistPage : AppPageBase
             }
             else
             {
-                var finishDate = examItem.SessionStartDateTime.Value.Date + examItem.ContentDuration;
+                var finishDate = examItem.SessionStartDateTime.Value + examItem.ContentDuration;
                 builder.AddContent(24, $"(بروزرسانی: {finishDate.UtcToPersianDateTimeString()})");
             }
             builder.CloseElement();

@@ -58,9 +58,8 @@ public partial class PlaylistPage
             // Check expiry.
             if (examDto.ReleaseDate is not null)
             {
-                if (examDto.ExpiryDate is not null)
                 {
-                    if ((DateTimeOffset)currentDate > examDto.ExpiryDate)
+                    if (examDto.ExpiryDate is not null && (DateTimeOffset)currentDate > examDto.ExpiryDate)
                     {
                         dialogTitle = "Access Expired";
                         dialogDescription = $"You can no longer access this exam. Access expired on {examDto.ExpiryDate.Value:dd MMM yyyy, hh:mm tt}.";

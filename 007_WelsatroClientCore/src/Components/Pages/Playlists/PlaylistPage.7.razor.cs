@@ -13,13 +13,14 @@ public partial class PlaylistPage : AppPageBase
     public async Task OnItemClicked(PlayExamDto examDto)
     {
         carrierService.IsReport = true;
-        var ctx = await dbContextFactory.CreateDbContextAsync();
+        await using var ctx = await dbContextFactory.CreateDbContextAsync();
         var exam = await ctx.Exams.FirstOrDefaultAsync(e => e.Id == examDto.ExamId);
         if (exam?.ResultType is not ExamResultTypes.MANUAL)
         {
-            ctx = await dbContextFactory.CreateDbContextAsync();
-            var attempt = await ctx.Attempts.Where(e=>e.ExamId == examDto.ExamId && e.ExamAttemptStatus == ExamAttemptStatus.Closed).OrderBy(e => e.AttemptStartDate).LastOrDefaultAsync();
-            navigationManager.NavigateTo($"/exam-result/{attempt?.AttemptId}");
+            await using var attemptCtx = await dbContextFactory.CreateDbContextAsync();
+            var attempt = await attemptCtx.Attempts.Where(e=>e.ExamId == examDto.ExamId && e.ExamAttemptStatus == ExamAttemptStatus.Closed).OrderBy(e => e.AttemptStartDate).LastOrDefaultAsync();
+            if (attempt is not null)
+                navigationManager.NavigateTo($"/exam-result/{attempt.AttemptId}");
         }
     }
 }

@@ -80,7 +80,7 @@ public partial class AutoplayService : IDisposable
         IsPublic = isPublic;
         firstContent = true;
         _contentList.Clear();
-        var dbContext = await dbContextFactory.CreateDbContextAsync();
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync();
 
         IEnumerable<Content> filteredContents = dbContext.PlayContents
             .Where(e => e.PlaylistId == playlist.PlaylistId && (isPublic ? e.LocalUserId == 0 : e.LocalUserId == userId));
@@ -142,6 +142,8 @@ public partial class AutoplayService : IDisposable
             await containerService.CloseAsync(false);
         }));
 
+        downloadManager.OnDownloadProgressChanged -= UpdateProgress;
+        downloadManager.OnDownloadCompleted -= DownloadCompleted;
         downloadManager.OnDownloadProgressChanged += UpdateProgress;
         downloadManager.OnDownloadCompleted += DownloadCompleted;
         platform = await bitDeviceCoordinator.GetPlatformNameAsync();
@@ -150,7 +152,7 @@ public partial class AutoplayService : IDisposable
 
     public async Task GoToNextContent()
     {
-        var dbContext = await dbContextFactory.CreateDbContextAsync();
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync();
         var content = (PlayContentDto)(object)Content;
         var index = 0;
         if (content.DependentContent == null)
@@ -168,7 +170,7 @@ public partial class AutoplayService : IDisposable
         }
 
 
-        if (index < _contentList.Count)
+        if (index >= 0 && index < _contentList.Count)
         {
             Content = _contentList[index];
         }
@@ -308,7 +310,7 @@ public partial class AutoplayService : IDisposable
                         {
                             if(templateExamResponse.EExamType == 1)
                             {
-                                var dbContext = await dbContextFactory.CreateDbContextAsync(); 
+                                await using var dbContext = await dbContextFactory.CreateDbContextAsync(); 
                                 var examDto = ((PlayContentDto)Content).ToExam();
                                 examDto.ExamId = exam.Id;
                                 examDto.ExamDurationInSeconds = exam.ExamDurationInSeconds;
@@ -339,8 +341,9 @@ public partial class AutoplayService : IDisposable
                 }
             }
         }
-        catch (Exception)
+        catch (Exception ex)
         {
+            SendMessage?.Invoke((ContentActions.AlertsClose, ["Error", ex.Message ?? ""]));
         }
     }
     /// <summary>
@@ -354,7 +357,7 @@ public partial class AutoplayService : IDisposable
     {
         Content = content;
         await GoToContent();
-    });
+    }).Unwrap();
     /// <summary>
     /// plays video from local path 
     /// </summary>
@@ -453,9 +456,15 @@ public partial class AutoplayService : IDisposable
         }
         else
         {
-            await Download(c!);
+            if (!downloadingList.Contains(c!))
+            {
+                await Download(c!);
+            }
             await Task.Delay(1000); // may not be adequate..
-            return await ShowContent(action);
+            if (downloadingList.Contains(c!) || c?.Status == DownloadStatus.Completed.ToString())
+            {
+                return await ShowContent(action);
+            }
         }
 
         if (string.IsNullOrEmpty(url))
@@ -538,7 +547,7 @@ public partial class AutoplayService : IDisposable
         }
         content!.Status = null;
         content.DownloadProgress = 0.0;
-        var dbContext = await dbContextFactory.CreateDbContextAsync();
+        await using var dbContext = await dbContextFactory.CreateDbContextAsync();
         dbContext.Update(content);
         await dbContext.SaveChangesAsync();
 

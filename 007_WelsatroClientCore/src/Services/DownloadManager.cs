@@ -24,6 +24,8 @@ public class DownloadManager
     /// </summary>
     private static List<DownloadItem> DownloadItems = null!;
 
+    private static readonly object DownloadItemsLock = new object();
+
     private static CancellationTokenSource CancelAllTokenSource = null!;
 
     private const string DownloadListFilePath = "downloadlist.json";
@@ -76,24 +78,33 @@ public class DownloadManager
 
         // Each live service's current Package is copied into its item before writing, so the saved
         // JSON carries the state that a Stopped item later continues from in Queue.
-        foreach (var downloadItem in DownloadItems)
+        string jsonString;
+        lock (DownloadItemsLock)
         {
-            if (DownloadServices.TryGetValue(downloadItem.Identifier, out var downloadService))
+            foreach (var downloadItem in DownloadItems)
             {
-                downloadItem.Package = downloadService.Package;
+                if (DownloadServices.TryGetValue(downloadItem.Identifier, out var downloadService))
+                {
+                    downloadItem.Package = downloadService.Package;
+                }
             }
-        }
 
-        var jsonString = JsonSerializer.Serialize(DownloadItems);
+            jsonString = JsonSerializer.Serialize(DownloadItems);
+        }
 
         await File.WriteAllTextAsync(DownloadListFilePath, jsonString);
     }
 
     public async Task RestoreDownloads()
     {
-        // ToList takes a snapshot of the matches first, because Resume can call Queue, which adds
-        // to DownloadItems while this loop would still be enumerating it.
-        foreach (var downloadItem in DownloadItems.Where(i => i.Status == DownloadStatus.Paused || i.Status == DownloadStatus.Running).ToList())
+        // ToList takes a snapshot of the matches first, because a completing download removes
+        // from DownloadItems while this loop would still be enumerating it.
+        List<DownloadItem> itemsToRestore;
+        lock (DownloadItemsLock)
+        {
+            itemsToRestore = DownloadItems.Where(i => i.Status == DownloadStatus.Paused || i.Status == DownloadStatus.Running).ToList();
+        }
+        foreach (var downloadItem in itemsToRestore)
         {
             // Awaited one at a time; a Resume that falls back to Queue returns only when that
             // download ends, so restored downloads run one after another.
@@ -150,7 +161,10 @@ public class DownloadManager
             // OnDownloadCompleted is raised before the removals, so a subscriber still finds the
             // item; afterwards GetDownloads and later saves leave it out.
             DownloadServices.TryRemove(downloadItem.Identifier, out _);
-            DownloadItems.Remove(downloadItem);
+            lock (DownloadItemsLock)
+            {
+                DownloadItems.Remove(downloadItem);
+            }
         };
     }
 
@@ -176,7 +190,10 @@ public class DownloadManager
     {
         // Returns a copy of the list, so callers cannot add or remove entries in it, but the items
         // are shared and keep updating.
-        return DownloadItems.ToList();
+        lock (DownloadItemsLock)
+        {
+            return DownloadItems.ToList();
+        }
     }
     public async Task<DownloadItem> Queue(DownloadItem downloadItem)
     {
@@ -186,7 +203,13 @@ public class DownloadManager
            
             // Added only once a slot is free, so a call still waiting on the semaphore does not
             // yet appear in GetDownloads.
-            DownloadItems.Add(downloadItem);
+            lock (DownloadItemsLock)
+            {
+                if (!DownloadItems.Contains(downloadItem))
+                {
+                    DownloadItems.Add(downloadItem);
+                }
+            }
 
             var downloadConfiguration = GetDownloadConfiguration();
             var downloadService = new DownloadService(downloadConfiguration);
@@ -210,7 +233,10 @@ public class DownloadManager
                     throw new InvalidDataException("Downloaded data is invalid");
             }
 
-            downloadItem.Status = DownloadStatus.Completed;
+            if (downloadItem.Status != DownloadStatus.Stopped)
+            {
+                downloadItem.Status = DownloadStatus.Completed;
+            }
         }
         catch (Exception)
         {
@@ -240,7 +266,11 @@ public class DownloadManager
         if (DownloadServices.TryGetValue(identifier, out var downloadService))
         {
             downloadService.Pause();
-            var downloadItem = DownloadItems.FirstOrDefault(o => o.Identifier == identifier);
+            DownloadItem? downloadItem;
+            lock (DownloadItemsLock)
+            {
+                downloadItem = DownloadItems.FirstOrDefault(o => o.Identifier == identifier);
+            }
             if (downloadItem != null)
             {
                 downloadItem.Status = DownloadStatus.Paused;
@@ -251,15 +281,19 @@ public class DownloadManager
     public async Task Resume(string identifier)
     {
 
-        var downloadItem = DownloadItems.FirstOrDefault(o => o.Identifier == identifier);
-        // A live service continues in place; without one, the item is queued again, which adds it
-        // to DownloadItems and builds a new service.
+        DownloadItem? downloadItem;
+        lock (DownloadItemsLock)
+        {
+            downloadItem = DownloadItems.FirstOrDefault(o => o.Identifier == identifier);
+        }
+        // A live service continues in place; without one, the item is queued again, which builds
+        // a new service.
         if (DownloadServices.TryGetValue(identifier, out var downloadService))
         {
             downloadService.Resume();
 
         }
-        else
+        else if (downloadItem != null)
         {
             await Queue(downloadItem);
         }

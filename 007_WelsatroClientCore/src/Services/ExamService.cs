@@ -70,6 +70,8 @@ public class ExamService : IExamService
             if (templatePath is null && exam is not null && forceRefresh == false) 
                 return exam;
 
+            await using var transaction = await _dbContext.Database.BeginTransactionAsync(CurrentCancellationToken);
+
             string examFolderName = "rioexam";
             string? templateFolderName = default;
             if (templatePath is not null)
@@ -217,6 +219,8 @@ public class ExamService : IExamService
                 LoadingMessage = "Loading Exam",
                 LoadingPercentage = 100
             });
+
+            await transaction.CommitAsync(CurrentCancellationToken);
 
             return  newExamData;
         }

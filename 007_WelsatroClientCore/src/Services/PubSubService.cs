@@ -43,12 +43,21 @@ public partial class PubSubService
         var messageHandlers = handlers.TryGetValue(message, out var thisMessageHandlers) ? thisMessageHandlers : handlers[message] = [];
         messageHandlers.Add(handler);
 
-        foreach (var (_message, payload) in persistentMessages)
+        var held = new List<(string message, object? payload)>();
+        while (persistentMessages.TryTake(out var item))
+        {
+            held.Add(item);
+        }
+
+        foreach (var (_message, payload) in held)
         {
             if (_message == message)
             {
                 handler(payload).ContinueWith(handleException, TaskContinuationOptions.OnlyOnFaulted);
-                persistentMessages.TryTake(out _);
+            }
+            else
+            {
+                persistentMessages.Add((_message, payload));
             }
         }
 

@@ -36,6 +36,8 @@ public partial class MainPage
 
         this.screenSecurity = screenSecurity;
 
+        void SubscribeAll()
+        {
         pubSubDisposal = pubSubService.Subscribe("PROTECT_SCREEN", async arg =>
         {
             if ((bool)arg!)
@@ -48,7 +50,7 @@ public partial class MainPage
             }
         });
 
-        pubSubDisposal = pubSubService.Subscribe("SCREEN_COUNT", async arg =>
+        pubSubDisposal += pubSubService.Subscribe("SCREEN_COUNT", async arg =>
         {
             var count = 0;
             await MainThread.InvokeOnMainThreadAsync(async () =>
@@ -57,6 +59,10 @@ public partial class MainPage
             });
             pubSubService.Publish("GET_SCREEN_COUNT", count);
         });
+        }
 
+        SubscribeAll();
+        Loaded += (_, _) => { if (pubSubDisposal is null) SubscribeAll(); };
+        Unloaded += (_, _) => { pubSubDisposal?.Invoke(); pubSubDisposal = null!; };
     }
 }

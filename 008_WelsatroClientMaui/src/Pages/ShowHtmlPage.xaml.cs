@@ -31,7 +31,7 @@ public partial class ShowHtmlPage : ContentPage
         url = args[0];
         if (args[1] == EMediaType.Html.ToString())
         {
-            GetUri();
+            GetUri().ContinueWith(t => MainThread.BeginInvokeOnMainThread(() => DisplayAlert("Error", "Unable to load the page", "Ok")), TaskContinuationOptions.OnlyOnFaulted);
             StartScreenCheck();
         }
         else
@@ -69,11 +69,8 @@ public partial class ShowHtmlPage : ContentPage
         {
 
             await Application.Current.MainPage.DisplayAlert("Screen Protection", "A second screen is detected. Please disconnect it to continue.", "Yes", "No");
-            Navigation.PopAsync();
-            screenCheckTimer = new System.Timers.Timer(5000);
-            screenCheckTimer.Elapsed += async (s, e) => await ScreenCheckTimer_TickAsync();
-            screenCheckTimer.AutoReset = true;
-            screenCheckTimer.Start();
+            await Navigation.PopAsync();
+            screenCheckTimer?.Dispose();
         }
     }
 
@@ -126,6 +123,7 @@ public partial class ShowHtmlPage : ContentPage
         if (screenCount <= 1 || allowSecondScreen)
         {
             screenCheckTimer?.Stop();
+            screenCheckTimer?.Dispose();
         }
     }
 

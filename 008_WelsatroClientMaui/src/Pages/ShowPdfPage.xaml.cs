@@ -37,20 +37,23 @@ public partial class ShowPdfPage : ContentPage
         deviceCoordinator = App.Services.GetRequiredService<IBitDeviceCoordinator>();
         carrierService = App.Services.GetRequiredService<CarrierService>();
 
-        GetPdfStream();
+        GetPdfStream().ContinueWith(t => MainThread.BeginInvokeOnMainThread(() => DisplayAlert("Error", "Unable to load the PDF", "Ok")), TaskContinuationOptions.OnlyOnFaulted);
         StartScreenCheck();
     }
 
     public ShowPdfPage()
     {
         InitializeComponent();
+        pubSubService = App.Services?.GetRequiredService<PubSubService>();
+        screenSecurity = App.Services.GetRequiredService<IScreenSecurity>();
+        deviceCoordinator = App.Services.GetRequiredService<IBitDeviceCoordinator>();
+        carrierService = App.Services.GetRequiredService<CarrierService>();
 
         if (AppConstants.LocalFilePath != null && AppConstants.LocalFilePath.EndsWith(".pdf"))
         {
-            var memoryStram = new MemoryStream(new WebClient().DownloadData(AppConstants.LocalFilePath));
+            using var webClient = new WebClient();
+            var memoryStram = new MemoryStream(webClient.DownloadData(AppConstants.LocalFilePath));
             pdfViewer.DocumentSource = memoryStram;
-            pubSubService = App.Services?.GetRequiredService<PubSubService>();
-            screenSecurity = App.Services.GetRequiredService<IScreenSecurity>();
         }
         else
         {
@@ -72,11 +75,8 @@ public partial class ShowPdfPage : ContentPage
         if (screenCount > 1 && allowSecondScreen == false)
         {
             await Application.Current.MainPage.DisplayAlert("Screen Protection", "A second screen is detected. Please disconnect it to continue.", "Yes", "No");
-            Navigation.PopAsync();
-            screenCheckTimer = new System.Timers.Timer(5000);
-            screenCheckTimer.Elapsed += async (s, e) => await ScreenCheckTimer_TickAsync();
-            screenCheckTimer.AutoReset = true;
-            screenCheckTimer.Start();
+            await Navigation.PopAsync();
+            screenCheckTimer?.Dispose();
         }
     }
 

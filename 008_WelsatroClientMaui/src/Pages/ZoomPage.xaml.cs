@@ -16,6 +16,7 @@ public partial class ZoomPage : ContentPage
     IScreenSecurity screenSecurity;
     IBitDeviceCoordinator deviceCoordinator;
     System.Timers.Timer screenCheckTimer;
+    bool screenCheckWasRunning;
     CarrierService carrierService;
     public ZoomPage(ZoomMeetingRequest zoomMeetingRequest)
     {
@@ -90,6 +91,10 @@ public partial class ZoomPage : ContentPage
                 screenCheckTimer.Stop();
             }
         }
+        else
+        {
+            MainThread.BeginInvokeOnMainThread(CloseMeeting);
+        }
     }
 
     private void CloseMeeting()
@@ -131,6 +136,11 @@ public partial class ZoomPage : ContentPage
 
         DisplayService.StartMonitoring();
         screenSecurity.ActivateScreenSecurityProtection();
+        if (screenCheckWasRunning)
+        {
+            screenCheckWasRunning = false;
+            screenCheckTimer?.Start();
+        }
         base.OnAppearing();
     }
 
@@ -141,6 +151,8 @@ public partial class ZoomPage : ContentPage
         
         DisplayService.StopMonitoring();
         screenSecurity.DeactivateScreenSecurityProtection();
+        screenCheckWasRunning = screenCheckTimer?.Enabled == true;
+        screenCheckTimer?.Stop();
         base.OnDisappearing();
     }
 }

@@ -48,6 +48,7 @@ namespace Welsatro.Client.Maui.Services
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Debug.WriteLine(ex);
                 return null;
             }
         }
@@ -90,7 +91,8 @@ namespace Welsatro.Client.Maui.Services
             }
             catch (Exception ex)
             {
-                return null;
+                System.Diagnostics.Debug.WriteLine(ex);
+                return pickedFiles;
             }
         }
 
@@ -106,7 +108,7 @@ namespace Welsatro.Client.Maui.Services
 
             List<FileInfo> fileInfos = new List<FileInfo>();
             var directory = new DirectoryInfo(folderPath);
-            var searchOption = Recursive ? SearchOption.AllDirectories : SearchOption.TopDirectoryOnly;
+            var searchOption = new EnumerationOptions { RecurseSubdirectories = Recursive, IgnoreInaccessible = true, MatchType = MatchType.Win32, AttributesToSkip = 0 };
             var extensions = new[] { "mp4", "pdf", "zip","mp3","ts", "m3u8",
                     "key", "keyinfo" };
 
@@ -115,7 +117,7 @@ namespace Welsatro.Client.Maui.Services
                 fileInfos.AddRange(directory.GetFiles($"*.{ext}", searchOption));
             }
 
-            foreach (var fileInfo in fileInfos)
+            foreach (var fileInfo in fileInfos.Take(MaxFiles))
             {
                 files.Add(new FileDto() { FilePath = fileInfo.FullName });
             }
@@ -193,6 +195,7 @@ namespace Welsatro.Client.Maui.Services
             }
             catch (Exception ex)
             {
+                System.Diagnostics.Debug.WriteLine(ex);
                 return null;
             }
         }

@@ -37,6 +37,6 @@ public class BCCrypt
 		SecureRandom random = new SecureRandom();
 		byte[] keys = new byte[16];
 		random.NextBytes(keys);
-		return Encoding.UTF8.GetString(keys, 0, keys.Length);
+		return Convert.ToHexString(keys);
 	}
 }

@@ -275,12 +275,12 @@ namespace VaultInterop {
         /// the Windows import.
         /// </summary>
         protected unsafe TordaDorStream(IntPtr p) {
-            if (IoCore.PlatformInfo.IsLinux()) {
+            if (IoCore.PlatformInfo.IsLinux() && !IsLibraryAvailable()) {
                 PointerCall = new PointerOperation(LinuxPointer);
                 BoolCall = new BoolOperation(LinuxBool);
                 IntCall = new IntOperation(LinuxInt);
                 LongCall = new LongOperation(LinuxLong);
-            } else if (IoCore.PlatformInfo.IsAndroid()) {
+            } else if (IoCore.PlatformInfo.IsAndroid() || IoCore.PlatformInfo.IsLinux()) {
                 PointerCall = new PointerOperation(AndroidPointer);
                 BoolCall = new BoolOperation(AndroidBool);
                 IntCall = new IntOperation(AndroidInt);

@@ -329,7 +329,7 @@ namespace callback.TordaDor {
             IoCore.LooseList coll = new IoCore.LooseList();
             // Deep-copies each record, so disposing an item in the clone leaves this list's items
             // untouched.
-            for( int i = 0; i < this.Count; coll.Add( this[ i++ ].Clone() ) );
+            for( int i = 0; i < this.Count; coll.Add( UnwrapHelper( this[ i++ ].Clone() ) ) );
             return new ProcessAccessRuleList( coll, this.readOnly );
         }
         #endregion

@@ -80,7 +80,7 @@ public partial class ShowPdfPage : Window
         pubSubService = Services?.GetRequiredService<PubSubService>();
         httpServer = Services?.GetRequiredService<ILocalHttpServer>();
         containerService = Services?.GetRequiredService<IContainerService>();
-        _ = GetPdfStream();
+        GetPdfStream().ContinueWith(t => Dispatcher.Invoke(() => MessageBox.Show("Unable to load the PDF")), TaskContinuationOptions.OnlyOnFaulted);
         rootComponent.Parameters = new Dictionary<string, object>
     {
         { "Stream", stream },
@@ -99,7 +99,7 @@ public partial class ShowPdfPage : Window
         InitializeBlazorWebView();
         if (Welsatro.Shared.AppConstants.LocalFilePath != null && Welsatro.Shared.AppConstants.LocalFilePath.EndsWith(".pdf"))
         {
-            var webClient = new System.Net.WebClient();
+            using var webClient = new System.Net.WebClient();
             byte[] pdfBytes = webClient.DownloadData(Welsatro.Shared.AppConstants.LocalFilePath);
             stream = new MemoryStream(pdfBytes);
         }

@@ -80,7 +80,7 @@ public partial class ShowWebPage : Window
         this.pubSubService = pubSubService;
         url = args[0];
         if (args[1] == EMediaType.HTMLFile.ToString())
-            _ = GetUri();
+            GetUri().ContinueWith(t => Dispatcher.Invoke(() => MessageBox.Show("Unable to load the page")), TaskContinuationOptions.OnlyOnFaulted);
         else
             this.webView2.Source = new Uri(args[0]);
 

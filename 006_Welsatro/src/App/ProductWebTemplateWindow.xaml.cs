@@ -25,6 +25,8 @@ public partial class MainWindow : Window
     private readonly IContainerService _containerService;
 
     private readonly PubSubService _pubSubService;
+
+    private readonly CancellationTokenSource _serverCancellation = new();
     public enum DisplayAffinity : uint
     {
         None = 0,
@@ -85,7 +87,7 @@ public partial class MainWindow : Window
 
     private async Task InitializeWebViewAsync()
     {
-        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath, CancellationToken.None)));
+        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath, _serverCancellation.Token)));
 
         _pubSubService.Publish(ResourceStrings.GetString(24900), null);
     }
@@ -99,6 +101,7 @@ public partial class MainWindow : Window
 
     protected override void OnClosing(CancelEventArgs e)
     {
+        _serverCancellation.Cancel();
         _ = Task.Run(async () => await _containerService.CloseAsync(false));
 
         _pubSubService.Publish(RxChannel.PRODUCT_WEB_TEMPLETE_CLOSED, RxChannel.RELOAD_BIT_GEN);
@@ -118,6 +121,6 @@ public partial class MainWindow : Window
 
     private async Task SetUIPath()
     {
-        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath, CancellationToken.None)));
+        WebView.Source = new Uri((await _httpServer.GetWebUri(_containerService, getSupportWebPath, _serverCancellation.Token)));
     }
 }

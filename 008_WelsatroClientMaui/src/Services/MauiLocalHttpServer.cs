@@ -128,7 +128,7 @@ public class MauiLocalHttpServer : ILocalHttpServer
             using (var webServer = new WebServer(EmbedIO.HttpListenerMode.EmbedIO, localhostUrl))
             {                
                 webServer.WithModule(new Modules.LocalWebVaultModule(containerService, "/", filePath));
-                await webServer.RunAsync();
+                await webServer.RunAsync(cancellationToken);
             }
         });
 

@@ -37,6 +37,7 @@ namespace App
         private Guid _attemptId;
         private RootComponent _component;
         private DispatcherTimer? _timer;
+        private bool _isClosing;
         private List<Action> _unsubscribes = new();
 
         private const uint DwmEcDisableComposition = 0u;
@@ -159,6 +160,7 @@ namespace App
         {
             BlazorView?.DisposeAsync();
             _unsubscribes.ForEach(unsub => unsub());
+            _isClosing = true;
 
             if (_timer is not null)
             {
@@ -204,6 +206,10 @@ namespace App
                 return;
             }
 
+            if (_isClosing)
+            {
+                return;
+            }
             _timer = new DispatcherTimer();
             _timer.Interval = TimeSpan.FromSeconds(5);
             _timer.Tick += _watchdog_Tick;

@@ -26,12 +26,12 @@ public partial class PromptService
                              [nameof(Prompt.OtpInput)] = otpInput,
                              [nameof(Prompt.OnCancel)] = () =>
                                                          {
-                                                             tcs.SetResult(null);
+                                                             tcs.TrySetResult(null);
                                                              modalReference?.Close();
                                                          },
                              [nameof(Prompt.OnOk)] = (string value) =>
                                                      {
-                                                         tcs.SetResult(value);
+                                                         tcs.TrySetResult(value);
                                                          modalReference?.Close();
                                                      }
                          };
@@ -41,7 +41,7 @@ public partial class PromptService
                                   OnOverlayClick = EventCallback.Factory.Create<MouseEventArgs>(this, () =>
                                   {
                                       // Completes with null, the same result as cancel.
-                                      tcs.SetResult(null);
+                                      tcs.TrySetResult(null);
                                   })
                               };
         modalReference = await modalService.Show<Prompt>(parameters, modalParameters);

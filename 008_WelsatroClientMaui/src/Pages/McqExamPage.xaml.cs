@@ -23,6 +23,7 @@ namespace Welsatro.Client.Maui.Pages
         private System.Timers.Timer screenCheckTimer;
         private IBitDeviceCoordinator deviceCoordinator;
         private CarrierService carrierService;
+        private Action? pubSubDisposal;
 
         public McqExamPage(Guid id, Type componentType)
         {
@@ -40,14 +41,21 @@ namespace Welsatro.Client.Maui.Pages
             rootComponent.ComponentType = componentType;
             blazorWebView.RootComponents.Add(rootComponent);
 
-            pubSubService.Subscribe("CLOSE_EXAM", async (args) =>
+            void SubscribeAll()
+            {
+            pubSubDisposal = pubSubService.Subscribe("CLOSE_EXAM", async (args) =>
             {
                 await Navigation?.PopToRootAsync();
             });
-            pubSubService.Subscribe("BACK_TO_EXAM_REPORT", async (args) =>
+            pubSubDisposal += pubSubService.Subscribe("BACK_TO_EXAM_REPORT", async (args) =>
             {
                 await NavigateBackToContentSection();
             });
+            }
+
+            SubscribeAll();
+            Loaded += (_, _) => { if (pubSubDisposal is null) SubscribeAll(); };
+            Unloaded += (_, _) => { pubSubDisposal?.Invoke(); pubSubDisposal = null; };
         }
 
         private void BlazorWebView_BlazorWebViewInitialized(object sender, BlazorWebViewInitializedEventArgs e)
@@ -68,12 +76,8 @@ namespace Welsatro.Client.Maui.Pages
             if (count > 1 && !(carrierService?.IsAllowedSecondScreen ?? false))
             {
                 await Application.Current.MainPage.DisplayAlert("Screen Protection", "A second screen is detected. Please disconnect it to continue.", "Yes", "No");
-                Navigation.PopAsync();
-
-                screenCheckTimer = new System.Timers.Timer(5000);
-                screenCheckTimer.Elapsed += async (s, e) => await ScreenCheckTimer_TickAsync();
-                screenCheckTimer.AutoReset = true;
-                screenCheckTimer.Start();
+                await Navigation.PopAsync();
+                screenCheckTimer?.Dispose();
             }
         }
 

@@ -16,6 +16,7 @@ public partial class McqExamPage2
     private Guid id;
     private RootComponent rootComponent;
     private Type componentType;
+    private Action? pubSubDisposal;
 
     public McqExamPage2(Guid id, Type componentType)
     {
@@ -36,15 +37,22 @@ public partial class McqExamPage2
         blazorWebView.RootComponents.Add(rootComponent);
 
 
-        pubSubService.Subscribe("CLOSE_EXAM", async args =>
+        void SubscribeAll()
+        {
+        pubSubDisposal = pubSubService.Subscribe("CLOSE_EXAM", async args =>
         {
             await Navigation?.PopToRootAsync()!;
         });
 
-        pubSubService.Subscribe("BACK_TO_EXAM_REPORT", async args =>
+        pubSubDisposal += pubSubService.Subscribe("BACK_TO_EXAM_REPORT", async args =>
         {
             await NavigateBackToContentSection();
         });
+        }
+
+        SubscribeAll();
+        Loaded += (_, _) => { if (pubSubDisposal is null) SubscribeAll(); };
+        Unloaded += (_, _) => { pubSubDisposal?.Invoke(); pubSubDisposal = null; };
     }
     private void BlazorWebView_BlazorWebViewInitialized(object sender, BlazorWebViewInitializedEventArgs e)
     {

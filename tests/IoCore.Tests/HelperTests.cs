@@ -98,4 +98,26 @@ public class HelperTests
         var missing = Assert.Throws<VaultException>(() => new RotatingFileReader(Path.Combine(dir, "none.bin")));
         Assert.Equal(4, missing.GetCode());
     }
+
+    [Fact]
+    public void RotatingFileReaderRefusesASeriesWithoutItsFirstVolume()
+    {
+        var dir = Directory.CreateTempSubdirectory().FullName;
+
+        var missing = Assert.Throws<VaultException>(() => new RotatingFileReader(Path.Combine(dir, "part??.bin")));
+        Assert.Equal(4, missing.GetCode());
+    }
+
+    [Fact]
+    public void RotatingFileWriterKeepsAPlainNameWhole()
+    {
+        var path = Path.Combine(Directory.CreateTempSubdirectory().FullName, "whole.bin");
+        var data = Enumerable.Range(1, 10).Select(i => (byte)i).ToArray();
+
+        var writer = new RotatingFileWriter(path, 4, true);
+        writer.WriteBytes(data);
+        writer.CloseStream();
+
+        Assert.Equal(data, File.ReadAllBytes(path));
+    }
 }

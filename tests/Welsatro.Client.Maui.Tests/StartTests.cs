@@ -6,6 +6,7 @@ using Welsatro.Client.Core.Services;
 using Welsatro.Client.Maui;
 using Welsatro.Client.Maui.Services;
 using Welsatro.Client.Core.Services.Contracts;
+using Plugin.Maui.ScreenSecurity;
 
 namespace Welsatro.Client.Maui.Tests;
 
@@ -43,5 +44,30 @@ public class StartTests
         pubSub.Publish("SCREEN_COUNT");
 
         Assert.Equal(1, await answer.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+    }
+
+    [Fact]
+    public async Task A_main_page_removed_after_an_exam_no_longer_answers_the_screen_count()
+    {
+        InlineDispatcher.Install();
+        var mauiApp = MauiProgram.CreateMauiApp();
+        var services = mauiApp.Services;
+        var navigation = new NavigationPage(services.GetRequiredService<MainPage>());
+        _ = new Window(navigation);
+        var pubSub = services.GetRequiredService<PubSubService>();
+        MainPage NewMainPage() => new(services.GetRequiredService<ClientMauiSettings>(), pubSub,
+            services.GetRequiredService<IScreenSecurity>(), services.GetRequiredService<IBitDeviceCoordinator>());
+
+        // two back navigations from an exam, as McqExamPage makes them: the pages above the root go, a new main page comes
+        await navigation.PushAsync(NewMainPage());
+        navigation.Navigation.RemovePage(navigation.Navigation.NavigationStack[1]);
+        await navigation.PushAsync(NewMainPage());
+
+        var answers = 0;
+        pubSub.Subscribe("GET_SCREEN_COUNT", async _ => Interlocked.Increment(ref answers));
+        pubSub.Publish("SCREEN_COUNT");
+        await Task.Delay(500);
+
+        Assert.Equal(2, answers);   // the root and the page on top, not the removed one
     }
 }

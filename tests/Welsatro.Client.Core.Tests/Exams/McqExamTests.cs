@@ -111,6 +111,41 @@ public class McqExamTests : ExamTestBase
     }
 
     [Fact]
+    public void An_exam_with_no_course_row_starts_within_its_default_attempts()
+    {
+        SeedExam(defaultAttempts: 2);   // no PlayExam row: the exam's own allowance counts
+        UserAttemptApi.ReturnsAsync("UserExamAttemptCount", _ => new Welsatro.Shared.Dtos.ExamSpace.UserExamAttemptCountDto { UserExamAttemptCount = 1 });
+        AttemptApi.ReturnsAsync("GetExamAttemptUserList", _ => new Welsatro.Shared.Dtos.PagedResult<Welsatro.Shared.Dtos.ExamSpace.TheoryExamAttemptDto>([], 0));
+
+        var init = Render<ExamInitPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
+        init.WaitForAssertion(() => init.Find("button:has(.bit-icon--CaretSolidRight)").Click());
+        init.WaitForAssertion(() => Assert.EndsWith($"exam/{examId}", NavigatedTo));
+        Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void When_the_last_timed_section_runs_out_the_candidate_moves_on_to_the_untimed_one()
+    {
+        SeedExam();
+        ExamSectionDto Section(int id, bool timed) => new() { Id = id, ExamId = examId, Name = $"S{id}", DisplayName = $"S{id}", Instructions = "", Tags = "",
+            IsTimed = timed, SectionDuration = timed ? 1 : null, SortOrder = id };
+        using (var db = Db())
+        {
+            db.ExamSections.AddRange(Section(1, true), Section(2, false));
+            db.SaveChanges();
+        }
+        var sets = new List<ExamSetDto> { new() { ExamSetId = 1, ExamId = examId, ExamSectionId = 1, QuestionId = 11, QuestionIndex = 0 },
+                                          new() { ExamSetId = 2, ExamId = examId, ExamSectionId = 2, QuestionId = 12, QuestionIndex = 1 } };
+        var wentTo = new List<int>();
+
+        var panel = Render<SectionsAndQuestions>(p => p.Add(c => c.HasSections, true).Add(c => c.QuestionSet, sets)
+            .Add(c => c.SectionWiseQuestionsCount, new Dictionary<ExamSectionDto, int> { [Section(1, true)] = 1, [Section(2, false)] = 1 })
+            .Add(c => c.OnGoToQuestion, (int question) => wentTo.Add(question)));
+
+        panel.WaitForAssertion(() => Assert.Contains(2, wentTo), TimeSpan.FromSeconds(5));   // question 2, the first of section 2
+    }
+
+    [Fact]
     public void A_guest_starting_a_private_exam_signs_in_and_comes_back_to_it()
     {
         SeedExam();
@@ -193,5 +228,17 @@ public class McqExamTests : ExamTestBase
         var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, attemptId));
         result.WaitForAssertion(() => Assert.Equal("2", result.Find("td[data-label='Attempted Questions']").TextContent));
         Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public void My_exams_pages_through_every_attempt_the_server_counts()
+    {
+        UserAttemptApi.ReturnsAsync("UserExamAttemptByTenantList", _ => new PagedResult<UserExamAttemptDto>(
+            Enumerable.Range(1, 10).Select(i => new UserExamAttemptDto { AttemptGuid = Guid.NewGuid(), UserId = UserId, ExamName = $"Exam {i}" }).ToArray(), 25));
+
+        var page = Render<ExamsPage>();
+
+        page.WaitForAssertion(() => Assert.Contains("Exam 10", page.Markup));
+        Assert.Matches(@"Of\s*3\b", page.Find("nav.bit-dgp").TextContent);   // 25 attempts, 10 a page
     }
 }

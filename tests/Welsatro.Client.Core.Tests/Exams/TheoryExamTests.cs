@@ -3,10 +3,13 @@ using Bunit;
 using Microsoft.AspNetCore.Components.Forms;
 using Welsatro.Client.Core.Components.Pages.Authorized.MyExams;
 using Welsatro.Client.Core.Components.Pages.Authorized.TeacherExams;
+using Welsatro.Client.Core.Components.Pages.Exams;
 using Welsatro.Shared;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.Exams;
 using Welsatro.Shared.Dtos.ExamSpace;
+using Welsatro.Shared.Dtos.ContentSpace;
+using Welsatro.Shared.Dtos.Playlists;
 using Welsatro.Shared.Enums;
 
 namespace Welsatro.Client.Core.Tests.Exams;
@@ -72,5 +75,42 @@ public class TheoryExamTests : ExamTestBase
         page.FindAll("button").First(b => b.TextContent.Trim() == "Save").Click();
 
         page.WaitForAssertion(() => Assert.Equal([4f, 3.5f], Db().AttemptsData.Where(d => d.AttemptId == attemptId).OrderBy(d => d.QuestionId).Select(d => d.MarksObtained)));
+    }
+
+    [Fact]
+    public void A_second_student_on_the_device_gets_the_theory_exam_of_a_course_the_first_one_also_has()
+    {
+        using (var db = Db())
+        {
+            db.Playlists.Add(new PlaylistDto { PlaylistId = playlistId, LocalUserId = UserId, Name = "Physics: Motion", TenantId = tenantId });
+            db.PlayExams.Add(new PlayExamDto { ExamId = examId, PlaylistId = playlistId, LocalUserId = UserId, ExamEExamType = 1, ExamAttemptCount = 1, ExamName = "Essay", TenantId = tenantId });
+            db.TheoryExams.Add(new TheoryExam { Id = examId, PlaylistId = playlistId, TenantId = tenantId, UserId = 3, ExamAttemptCount = 1, Name = "Essay", Code = "E1",   // stored by the other student
+                ExamS3FilePath = "", Description = "", Status = "", RejectionReason = "", FilePath = "", QuestionPaper = "", ModelAnswerPaper = "", CheckedAnswerPaper = "" });
+            db.SaveChanges();
+        }
+        AttemptApi.ReturnsAsync("GetExamAttemptUserList", _ => new PagedResult<TheoryExamAttemptDto>([], 0));
+
+        var page = Render<TheoryExamsPage>(p => p.AddCascadingValue(AuthState));
+
+        page.WaitForAssertion(() => Assert.Contains("Essay", page.Markup));
+        Assert.DoesNotContain("<b>Error</b>", page.Markup);
+        Assert.Contains(Db().TheoryExams.ToList(), e => e.Id == examId && e.UserId == UserId);
+    }
+
+    [Fact]
+    public void A_theory_paper_shows_its_questions_in_number_order_and_formatted()
+    {
+        using (var db = Db())
+        {
+            db.Exams.Add(new ExamDto { Id = examId, Name = "Essay", DisplayName = "Essay", ExamType = ExamTypes.Theory });
+            for (var id = 1; id <= 10; id++)
+                db.Questions.Add(new QuestionDto { Id = id, QuestionId = 10 + id, ExamId = examId, Marks = 5, SortOrder = id, QuestionText = $"<b>Essay {id}</b>" });
+            db.SaveChanges();
+        }
+
+        var paper = Render<TheoryExamPage>(p => p.Add(c => c.ExamId, examId).AddCascadingValue(AuthState));
+        paper.WaitForAssertion(() => Assert.Contains("1. <b>Essay 1</b>", paper.Markup));
+        paper.FindAll("footer button").First(b => b.TextContent.Trim() == "Next").Click();
+        Assert.Contains("2. <b>Essay 2</b>", paper.Markup);
     }
 }

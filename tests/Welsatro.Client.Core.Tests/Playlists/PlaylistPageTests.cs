@@ -85,6 +85,16 @@ public class PlaylistPageTests : PlaylistTestBase
     }
 
     [Fact]
+    public void A_content_not_being_downloaded_shows_no_download_progress()
+    {
+        SeedCourse(DateTime.Now.AddDays(30), Video());
+
+        var page = Open();
+
+        page.WaitForAssertion(() => Assert.Contains("visibility:hidden", page.Find(".content-card .bit-prg").GetAttribute("style")));
+    }
+
+    [Fact]
     public async Task A_paused_download_stops_until_it_is_resumed()
     {
         Platform = "windows";
@@ -160,6 +170,50 @@ public class PlaylistPageTests : PlaylistTestBase
         Open(VideoId).WaitForAssertion(() => Assert.EndsWith("/pdfviewer", Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().Uri));
         Assert.Equal(notes.ContentDownloadFileFallback1Url, Welsatro.Shared.AppConstants.LocalFilePath);
         Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public async Task A_download_of_another_item_leaves_the_playing_video_in_place()
+    {
+        Files["/files/notes.pdf"] = (FileOf(200_000), 20);
+        var notes = Video(EMediaType.PDF);
+        (notes.Id, notes.ContentId, notes.Ordering, notes.ContentDownloadFilePrimaryUrl) = (2, Guid.NewGuid(), 2, $"{ServerUrl}files/notes.pdf");
+        SeedCourse(DateTime.Now.AddDays(30), Video(), notes);
+        var page = Open(VideoId);
+        page.WaitForComponent<VodPlayer>();
+
+        Services.GetRequiredService<PubSubService>().Publish("DOWNLOAD", Db().PlayContents.Single(c => c.Id == 2));
+        await WaitFor(() => Task.FromResult(Db().PlayContents.Single(c => c.Id == 2).Status == DownloadStatus.Completed.ToString()));
+
+        page.WaitForAssertion(() => Assert.Single(page.FindComponents<VodPlayer>()));
+        Assert.Empty(Errors);
+    }
+
+    [Fact]
+    public async Task A_download_still_running_when_the_page_closes_lands_in_the_store()
+    {
+        Platform = "windows";
+        Files["/files/intro.mp4"] = (FileOf(400_000), 20);
+        SeedCourse(DateTime.Now.AddDays(30), Video(EMediaType.Video));
+        var page = Open();
+
+        page.WaitForAssertion(() => page.FindAll(".content-card button").Single(b => b.InnerHtml.Contains("SaveToMobile")).Click());
+        await DisposeComponentsAsync();
+
+        await WaitFor(() => Task.FromResult(StoredStatus() == DownloadStatus.Completed.ToString()));
+    }
+
+    [Fact]
+    public void An_exam_not_yet_released_and_without_expiry_does_not_open()
+    {
+        var examId = Guid.NewGuid();
+        SeedCourse(DateTime.Now.AddDays(30), new PlayExamDto { Id = 1, ExamId = examId, PlaylistId = PlaylistId, LocalUserId = UserId, Ordering = 1, ExamName = "Motion quiz",
+            EVisibility = EVisibility.Public, ReleaseDate = DateTimeOffset.UtcNow.AddDays(3) });
+
+        var page = Open(examId);
+
+        page.WaitForAssertion(() => Assert.Contains("Not Yet Released", page.Find("[role=dialog]").TextContent));
+        Assert.DoesNotContain("init-exam", Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().Uri);
     }
 
     private static async Task WaitFor(Func<Task<bool>> condition)

@@ -11,5 +11,5 @@ namespace Syncfusion.Blazor
     }
 }
 
-// Imported by 007 (Components/Pages/Playlists/PlaylistPage.2.razor.cs) without using a member of it.
+// Imported by 007 (Components/Pages/Playlists/PlaylistPage.Prepare.razor.cs) without using a member of it.
 namespace Syncfusion.Blazor.SplitButtons { internal static class NamespaceMarker { } }

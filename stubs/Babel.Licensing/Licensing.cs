@@ -1,5 +1,5 @@
 // Stand-in for the Babel.Licensing package (not served here), written from the callers in
-// 006_Welsatro (Welsatro/Client/Windows/Licensing/BabelLicenseManager.cs, App/SignedLicenseManager.cs).
+// Welsatro.Client.Windows (Welsatro/Client/Windows/Licensing/BabelLicenseManager.cs, App/SignedLicenseManager.cs).
 // It builds and signs a licence document with the caller's own RSA key pair, but it holds no
 // licence key and validates nothing: XmlLicenseManager.Validate always refuses with a
 // LicenseException, so no licence is ever granted by it.

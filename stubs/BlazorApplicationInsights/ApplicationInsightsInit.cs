@@ -1,5 +1,5 @@
 // Stand-in for the BlazorApplicationInsights package (not served here). Its callers add the
-// ApplicationInsightsInit root component (006_Welsatro Program.cs, 008_WelsatroClientMaui
+// ApplicationInsightsInit root component (Welsatro.Client.Windows Program.cs, Welsatro.Client.Maui
 // MainPage.xaml.cs); telemetry is an analytics service that is not rebuilt, so the
 // component renders nothing and sends nothing.
 using Microsoft.AspNetCore.Components;
@@ -12,5 +12,5 @@ namespace BlazorApplicationInsights
     }
 }
 
-// Imported by 007 and 008 without using a member of it.
+// Imported by Welsatro.Client.Core and Welsatro.Client.Maui without using a member of it.
 namespace BlazorApplicationInsights.Interfaces { internal static class NamespaceMarker { } }

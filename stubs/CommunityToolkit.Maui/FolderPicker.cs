@@ -1,6 +1,6 @@
 /*
  * Stand-in for the folder picker of CommunityToolkit.Maui (not served here), written from its caller in
- * 008_WelsatroClientMaui (Services/MauiFilePickerService.cs). There is no native folder dialog here, so
+ * Welsatro.Client.Maui (Services/MauiFilePickerService.cs). There is no native folder dialog here, so
  * no folder is picked: the result is unsuccessful and carries the reason.
  */
 namespace CommunityToolkit.Maui.Storage;

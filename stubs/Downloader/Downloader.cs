@@ -1,5 +1,5 @@
 // Stand-in for the Downloader NuGet package (not served here), written from the callers in
-// 007_WelsatroClientCore (Services/DownloadManager.cs, Services/AutoplayService.cs). It downloads
+// Welsatro.Client.Core (Services/DownloadManager.cs, Services/AutoplayService.cs). It downloads
 // one file over HttpClient as a single stream (chunking/parallel settings are accepted and not
 // used), raises the started/progress/completed events, and pauses, resumes (a Range request from
 // the bytes already written) and cancels.

@@ -1,6 +1,6 @@
 // Stand-in for the EmbedIO NuGet package (not served here), written from the callers in
-// 006_Welsatro (Services/WindowsLocalHttpServer.cs, Modules/LocalVideoVaultModule.cs,
-// Modules/LocalWebVaultModule.cs) and 008_WelsatroClientMaui (Services/MauiLocalHttpServer.cs).
+// Welsatro.Client.Windows (Services/WindowsLocalHttpServer.cs, Modules/LocalVideoVaultModule.cs,
+// Modules/LocalWebVaultModule.cs) and Welsatro.Client.Maui (Services/MauiLocalHttpServer.cs).
 // A WebServer over System.Net.HttpListener (both listener modes use it) that hands each request
 // to the first module whose base route (and verb) matches, with optional CORS headers and an
 // HTTP-exception callback. Wildcard hosts are narrowed to the loopback names.

@@ -1,5 +1,5 @@
 // Stand-in for the product's backend web API, which is not part of this project: it serves the
-// api/... endpoints that the typed clients of 004 (Microsoft/Extensions/DependencyInjection) call
+// api/... endpoints that the typed clients of Welsatro.Shared (Microsoft/Extensions/DependencyInjection) call
 // from the client jobs, over an in-memory store seeded from a JSON file (--data), plus the
 // playlists' JSON documents and the sample media files. Sign-in issues an HMAC-signed JWT. Binds
 // to 127.0.0.1 only. Start: dotnet run --project stubs/Server -- --data stubs/Server/sample-data.json

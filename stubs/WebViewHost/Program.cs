@@ -1,5 +1,5 @@
-// Stand-in for the BlazorWebView of the Windows (006) and MAUI (008) hosts, which can't run here: it builds the
-// client services as those starts do (AddClientCoreProjectServices plus the host-side services) and shows 007's
+// Stand-in for the BlazorWebView of the Windows (Welsatro.Client.Windows) and MAUI (Welsatro.Client.Maui) hosts, which can't run here: it builds the
+// client services as those starts do (AddClientCoreProjectServices plus the host-side services) and shows Welsatro.Client.Core's
 // Routes in the browser with interactive server rendering, on 127.0.0.1. The host-side services are the plain
 // ones a host with no device, no vault and no native window would give; each browser tab is one window of the
 // host, and its HostWindow plays the part of the host's other windows and of the open-file dialog.
@@ -108,7 +108,7 @@ class WebViewHostDeviceCoordinator : IBitDeviceCoordinator
 partial class WebViewHostExceptionHandler : ClientExceptionHandlerBase;
 
 /// <summary>
-/// Stands in for the host's local server (006's WindowsLocalHttpServer), which serves a downloaded file to the page:
+/// Stands in for the host's local server (Welsatro.Client.Windows's WindowsLocalHttpServer), which serves a downloaded file to the page:
 /// the host serves the downloads folder to the tab, so each file's address is its address there. Nothing here calls
 /// the web page's address, the audio port or the PDF stream.
 /// </summary>
@@ -167,7 +167,7 @@ class NoVaultContainerService : IContainerService
 }
 
 /// <summary>
-/// Stands in for the native open-file dialog (006's WindowsFilePickerService, 008's MauiFilePickerService): the tab's
+/// Stands in for the native open-file dialog (Welsatro.Client.Windows's WindowsFilePickerService, Welsatro.Client.Maui's MauiFilePickerService): the tab's
 /// HostWindow shows the browser's file chooser, and the chosen file is saved to a temporary folder of the host and
 /// returned by its path; a cancelled dialog gives an empty path, as the native ones do. Only this one-file dialog
 /// is shown (the one the pages call): the many-file and folder dialogs pick nothing.

@@ -27,7 +27,7 @@ using Welsatro.Shared.Services.Contracts;
 
 namespace Welsatro.Server.Tests;
 
-/// <summary>The stand-in server, seeded from its sample data, called through 004's typed clients.</summary>
+/// <summary>The stand-in server, seeded from its sample data, called through Welsatro.Shared's typed clients.</summary>
 public class ServerTests(WebApplicationFactory<Program> factory) : IClassFixture<WebApplicationFactory<Program>>
 {
     class PassThroughPrerenderState : IPrerenderStateService

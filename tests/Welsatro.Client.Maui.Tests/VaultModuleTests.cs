@@ -7,7 +7,7 @@ using Welsatro.Client.Windows.Modules;
 
 namespace Welsatro.Client.Maui.Tests;
 
-/// <summary>The vault's web modules (kept in 006, linked into 008) as the local server hands them requests.</summary>
+/// <summary>The vault's web modules (kept in Welsatro.Client.Windows, linked into Welsatro.Client.Maui) as the local server hands them requests.</summary>
 public class VaultModuleTests
 {
     [Fact]

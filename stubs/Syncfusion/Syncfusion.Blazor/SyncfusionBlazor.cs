@@ -1,5 +1,5 @@
 // Stand-in for the service registration of the Syncfusion Blazor package (not served here),
-// called by 006_Welsatro (Welsatro/Client/Windows/Program.cs). The stand-in viewer needs no
+// called by Welsatro.Client.Windows (Welsatro/Client/Windows/Program.cs). The stand-in viewer needs no
 // services, so it registers nothing.
 using Microsoft.Extensions.DependencyInjection;
 
@@ -11,5 +11,5 @@ namespace Syncfusion.Blazor
     }
 }
 
-// Imported by 007 (Components/Pages/Playlists/PlaylistPage.Prepare.razor.cs) without using a member of it.
+// Imported by Welsatro.Client.Core (Components/Pages/Playlists/PlaylistPage.Prepare.razor.cs) without using a member of it.
 namespace Syncfusion.Blazor.SplitButtons { internal static class NamespaceMarker { } }

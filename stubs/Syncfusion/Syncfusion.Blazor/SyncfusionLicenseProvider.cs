@@ -1,5 +1,5 @@
-// Stand-in for Syncfusion.Licensing (not served here), called by 006_Welsatro
-// (Welsatro/Client/Windows/Program.cs) and 008_WelsatroClientMaui (App.xaml.cs). It only records
+// Stand-in for Syncfusion.Licensing (not served here), called by Welsatro.Client.Windows
+// (Welsatro/Client/Windows/Program.cs) and Welsatro.Client.Maui (App.xaml.cs). It only records
 // the key it is given; it checks nothing and grants nothing.
 namespace Syncfusion.Licensing;
 

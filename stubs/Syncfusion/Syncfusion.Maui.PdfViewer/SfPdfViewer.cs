@@ -1,5 +1,5 @@
 // Stand-in for the Syncfusion.Maui.PdfViewer package (not served here), written from its caller in
-// 008_WelsatroClientMaui (Pages/ShowPdfPage.xaml[.cs]). No renderer is rebuilt: the PDF given as
+// Welsatro.Client.Maui (Pages/ShowPdfPage.xaml[.cs]). No renderer is rebuilt: the PDF given as
 // DocumentSource (a Stream or bytes) is shown by the platform web view's own PDF view.
 using Microsoft.Maui.Controls;
 

@@ -142,31 +142,27 @@ namespace Welsatro.Client.Windows.Modules
             {
                 try
                 {
-                    try
+                    using (var fileStream = await _containerService.OpenFileAsync(path, ResourceStrings.GetString(14792), ""))
                     {
-                        using (var fileStream = await _containerService.OpenFileAsync(path, ResourceStrings.GetString(14792), ""))
+                        string mime;
+                        context.Response.ContentType = KnownMimeTypes.TryGetValue(Path.GetExtension(path), out mime) ? mime : ResourceStrings.GetString(14775);
+
+                        context.Response.StatusCode = 200;
+                        context.Response.ContentLength64 = fileStream.Length;
+                        context.Response.SendChunked = fileStream.Length > 16384;
+
+                        // Stream the file to the response output
+                        byte[] buffer = new byte[16384];
+                        int bytesRead;
+                        while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) > 0)
                         {
-                            string mime;
-                            context.Response.ContentType = KnownMimeTypes.TryGetValue(Path.GetExtension(path), out mime) ? mime : ResourceStrings.GetString(14775);
-
-                            context.Response.StatusCode = 200;
-                            context.Response.ContentLength64 = fileStream.Length;
-                            context.Response.SendChunked = fileStream.Length > 16384;
-
-                            // Stream the file to the response output
-                            byte[] buffer = new byte[16384];
-                            int bytesRead;
-                            while ((bytesRead = fileStream.Read(buffer, 0, buffer.Length)) > 0)
-                            {
-                                context.Response.OutputStream.Write(buffer, 0, bytesRead);
-                            }
-
-                            fileStream.Close();
-
-                            context.Response.OutputStream.Flush();
+                            context.Response.OutputStream.Write(buffer, 0, bytesRead);
                         }
+
+                        fileStream.Close();
+
+                        context.Response.OutputStream.Flush();
                     }
-                    catch { throw; }
                 }
                 catch (Exception e)
                 {

@@ -192,10 +192,12 @@ static void Merge<T>(T target, IDictionary<string, JsonElement> pairs)
 
 static PagedResult<T> Page<T>(IEnumerable<T> items, HttpRequest request)
 {
-    // OData's $filter in the form the clients send (contains(tolower(Name),'text')) and $orderby ("Name asc, Date desc").
+    // OData's $filter in the forms the clients send (contains(tolower(Name),'text') and PlayListId eq {guid}) and $orderby ("Name asc, Date desc").
     object? Value(T item, string name) => typeof(T).GetProperty(name)?.GetValue(item);
     if (System.Text.RegularExpressions.Regex.Match(request.Query["$filter"].ToString(), @"^contains\(tolower\((\w+)\),'(.*)'\)$") is { Success: true } filter)
-        items = items.Where(i => Value(i, filter.Groups[1].Value)?.ToString()?.ToLowerInvariant().Contains(filter.Groups[2].Value) == true);
+        items = items.Where(i => Value(i, filter.Groups[1].Value)?.ToString()?.ToLowerInvariant().Contains(filter.Groups[2].Value.Replace("''", "'")) == true);
+    else if (System.Text.RegularExpressions.Regex.Match(request.Query["$filter"].ToString(), @"^(\w+) eq ([\w-]+)$") is { Success: true } equal)
+        items = items.Where(i => string.Equals(Value(i, equal.Groups[1].Value)?.ToString(), equal.Groups[2].Value, StringComparison.OrdinalIgnoreCase));
     foreach (var order in request.Query["$orderby"].ToString().Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries).Reverse())
         items = order.Split(' ') is [var name, "desc"] ? items.OrderByDescending(i => Value(i, name)) : items.OrderBy(i => Value(i, order.Split(' ')[0]));
     var all = items.ToList();

@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using EmbedIO;
+using Microsoft.Extensions.DependencyInjection;
 using Welsatro.Client.Core.Services.Contracts;
 using Welsatro.Client.Windows.Modules;
 
@@ -26,6 +27,14 @@ public class VaultModuleTests
         Assert.Equal(HttpStatusCode.InternalServerError, response.StatusCode);
         cancellation.Cancel();
         await running;
+    }
+
+    [Fact]
+    public async Task A_vault_not_yet_opened_has_no_file_record()
+    {
+        var vault = MauiProgram.CreateMauiApp().Services.GetRequiredService<IContainerService>();
+
+        Assert.Null(await vault.GetFileDto());
     }
 
     /// <summary>A vault that holds the file but fails to read it (a read error of the disk).</summary>

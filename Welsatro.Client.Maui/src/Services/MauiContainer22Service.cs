@@ -17,7 +17,7 @@ public class MauiContainer22Service : IContainerService
 
     private Cbvault AppStorage = null!;
 
-    public bool Active => AppStorage.Active;
+    public bool Active => AppStorage is { Active: true };
 
     // ReSharper disable once HeapView.ClosureAllocation
     public Guid ContentId => Guid.Parse(AppStorage.GetFileTagAsString(PathSeparator, "content_id"));

@@ -114,7 +114,11 @@ public partial class PdfViewerWindow
             webView.WebView.CoreWebView2.PermissionRequested += async (_, args) =>
             {
                 args.Handled = true;
-                args.State = CoreWebView2PermissionState.Allow;
+                args.State = args.PermissionKind is CoreWebView2PermissionKind.Camera
+                    or CoreWebView2PermissionKind.Microphone
+                    or CoreWebView2PermissionKind.Geolocation
+                    ? CoreWebView2PermissionState.Deny
+                    : CoreWebView2PermissionState.Allow;
             };
             
             var js = webView.WebView.CoreWebView2.Settings;

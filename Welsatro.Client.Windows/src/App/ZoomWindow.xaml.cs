@@ -77,7 +77,7 @@ public partial class ZoomMeetingWindow
         _allowSecondScreen = AllowedSecondScreen;
         webView.WebMessageReceived += WebView_WebMessageReceived;
 
-        var url = string.Format("https://meeting.example/zoom?mn={0}&pwd={1}&un={2}&un={3}", encryptedNumber, encryptedPassword, encryptedName, encryptedEmail);
+        var url = string.Format("https://meeting.example/zoom?mn={0}&pwd={1}&un={2}&email={3}", encryptedNumber, encryptedPassword, encryptedName, encryptedEmail);
         webView.Source = new Uri(url);
         StartWindowCheck();
     }

@@ -208,6 +208,16 @@ public class McqExamTests : ExamTestBase
     }
 
     [Fact]
+    public void A_result_whose_attempt_is_nowhere_reports_the_failure()
+    {
+        SeedExam();
+
+        var result = Render<ExamResult>(p => p.Add(c => c.AttemptId, Guid.NewGuid()));
+
+        result.WaitForAssertion(() => Assert.Single(Errors));
+    }
+
+    [Fact]
     public async Task A_report_opened_twice_from_my_exams_holds_the_attempt_answers_once()
     {
         SeedExam();

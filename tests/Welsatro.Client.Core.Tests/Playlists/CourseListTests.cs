@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Components.Authorization;
 using Microsoft.Extensions.DependencyInjection;
 using Welsatro.Client.Core.Components.Pages;
 using Welsatro.Client.Core.Components.Pages.Authorized.Courses;
+using Welsatro.Client.Core.Components.Pages.Authorized.Dashboard;
 using Welsatro.Shared.Dtos;
 using Welsatro.Shared.Dtos.ContentSpace;
 using Welsatro.Shared.Enums;
@@ -50,5 +51,35 @@ public class CourseListTests : PlaylistTestBase
         page.FindAll(".filters-group-item").Single(i => i.TextContent.Trim() == "Expired").Click();
 
         page.WaitForAssertion(() => Assert.Equal(["Algebra"], page.FindAll(".course-card-title").Select(t => t.TextContent)));
+    }
+
+    [Fact]
+    public async Task Refreshing_the_catalogue_keeps_the_courses_of_my_courses()
+    {
+        PlaylistApi.ReturnsAsync("GetPublicPlaylistsWithTenantId", _ => new PagedResult<PlaylistDto>(
+            [new PlaylistDto { PlaylistId = Guid.NewGuid(), Name = "Welcome tour", EVisibility = EVisibility.Public }], 1));
+        using (var db = Db())
+        {
+            db.Playlists.Add(new PlaylistDto { PlaylistId = PlaylistId, Name = "Physics", LocalUserId = UserId, EVisibility = EVisibility.Private });
+            db.SaveChanges();
+        }
+        var page = Render<HomePage>(p => p.AddCascadingValue(Task.FromResult(new AuthenticationState(User))));
+        await LoadMore(page);
+
+        await page.InvokeAsync(() => page.FindAll("button").Single(b => b.TextContent.Contains("Refresh")).Click());
+
+        page.WaitForAssertion(() => Assert.Equal("Welcome tour", page.Find(".course-card-title").TextContent));
+        Assert.Equal("Physics", Db().Playlists.Single(p => p.LocalUserId == UserId).Name);
+    }
+
+    [Fact]
+    public void The_dashboard_counts_every_course_the_server_lists_on_the_first_visit()
+    {
+        ServeJson("/api/PlaylistUser/GetPlaylistUserByTenantId", new PagedResult<PlaylistDto>(
+            Enumerable.Range(1, 4).Select(i => new PlaylistDto { PlaylistId = Guid.NewGuid(), Name = $"Course {i}" }).ToArray(), 4));
+
+        var page = Render<DashboardPage>(p => p.AddCascadingValue(Task.FromResult(new AuthenticationState(User))));
+
+        page.WaitForAssertion(() => Assert.Equal("4", page.Find("span.rounded-full").TextContent));
     }
 }

@@ -1,3 +1,4 @@
+using System.Globalization;
 using Bunit;
 using Downloader;
 using Microsoft.Extensions.DependencyInjection;
@@ -214,6 +215,37 @@ public class PlaylistPageTests : PlaylistTestBase
 
         page.WaitForAssertion(() => Assert.Contains("Not Yet Released", page.Find("[role=dialog]").TextContent));
         Assert.DoesNotContain("init-exam", Services.GetRequiredService<Microsoft.AspNetCore.Components.NavigationManager>().Uri);
+    }
+
+    [Fact]
+    public async Task A_video_saved_in_its_last_seconds_starts_again_and_its_time_is_read_in_any_culture()
+    {
+        var video = Video();
+        video.SeekTo = 115;   // of 120 s
+        SeedCourse(DateTime.Now.AddDays(30), video);
+        var page = Open(VideoId);
+        var player = page.WaitForComponent<VodPlayer>();
+
+        page.WaitForAssertion(() => Assert.Equal(0, JSInterop.Invocations["BitPlayerJSUtils.seek"].Single().Arguments[0]));
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");   // a comma before the decimals
+        try { await page.InvokeAsync(() => player.Instance.PlayerjsEvents("time", "playerjs-player", "42.7")); }
+        finally { CultureInfo.CurrentCulture = culture; }
+        Assert.Equal(42, player.Instance.PlayContentDto.SeekTo);
+    }
+
+    [Fact]
+    public async Task A_closed_player_is_released_by_the_script()
+    {
+        SeedCourse(DateTime.Now.AddDays(30), Video());
+        var page = Open(VideoId);
+        page.WaitForComponent<VodPlayer>();
+        page.WaitForAssertion(() => Assert.NotEmpty(JSInterop.Invocations["BitPlayerJSUtils.init"]));
+        var reference = (Microsoft.JSInterop.DotNetObjectReference<VodPlayer>)JSInterop.Invocations["BitPlayerJSUtils.init"][0].Arguments[0]!;
+
+        await DisposeComponentsAsync();
+
+        Assert.Throws<ObjectDisposedException>(() => reference.Value);
     }
 
     private static async Task WaitFor(Func<Task<bool>> condition)

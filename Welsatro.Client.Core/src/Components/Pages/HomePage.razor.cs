@@ -223,7 +223,7 @@ public partial class HomePage
     {
         playlistItems.Clear();
         var dbContext = await dbContextFactory.CreateDbContextAsync(CurrentCancellationToken);
-        await dbContext.Playlists.ExecuteDeleteAsync();
+        await dbContext.Playlists.Where(p => p.LocalUserId == 0).ExecuteDeleteAsync();
         await dbContext.SaveChangesAsync();
         await infiniteScrolling.RefreshDataAsync();
     }

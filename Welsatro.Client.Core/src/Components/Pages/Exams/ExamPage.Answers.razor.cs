@@ -11,10 +11,6 @@ using static Welsatro.Shared.Commands.Exams.SetAttemptStateCommand;
 
 namespace Welsatro.Client.Core.Components.Pages.Exams;
 
-[Route("/exam")]
-[Route("{culture?}/exam")]
-[Route("/exam/{ExamId:guid?}")]
-[Route("{culture?}/exam/{ExamId:guid?}")]
 public partial class ExamPage : AppPageBase
 {
     public async Task save(Guid? examSetId, int? questionIndex, string? answer)

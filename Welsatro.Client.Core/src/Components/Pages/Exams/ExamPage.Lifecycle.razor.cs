@@ -10,10 +10,6 @@ using Math = System.Math;
 
 namespace Welsatro.Client.Core.Components.Pages.Exams;
 
-[Route("/exam")]
-[Route("{culture?}/exam")]
-[Route("/exam/{ExamId:guid?}")]
-[Route("{culture?}/exam/{ExamId:guid?}")]
 public partial class ExamPage : AppPageBase
 {
     #region Lifecycle Methods

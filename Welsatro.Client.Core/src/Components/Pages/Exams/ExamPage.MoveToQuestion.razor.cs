@@ -10,10 +10,6 @@ using static Welsatro.Client.Core.Components.Common.QuestionEdit;
 
 namespace Welsatro.Client.Core.Components.Pages.Exams;
 
-[Route("/exam")]
-[Route("{culture?}/exam")]
-[Route("/exam/{ExamId:guid?}")]
-[Route("{culture?}/exam/{ExamId:guid?}")]
 public partial class ExamPage : AppPageBase
 {
     [Parameter] public Guid? ExamId { get; set; }

@@ -267,8 +267,9 @@ public class ExamResult : AppPageBase
             PrepareGridDataProvider();
 
         }
-        catch (Exception)
+        catch (Exception exp)
         {
+            ExceptionHandler.Handle(exp);
         }
 
         await base.OnInitAsync();

@@ -90,11 +90,11 @@ public partial class VodPlayer
         _dotnetObj = DotNetObjectReference.Create(this);
         // If the saved position is within 10 seconds of the end, the DTO's SeekTo is reset to 0,
         // e.g. duration 600 and SeekTo 595 give 5.
-        seek = PlayContentDto.SeekTo;
         if ((PlayContentDto.ContentDurationInSeconds - PlayContentDto.SeekTo) <= 10)
         {
             PlayContentDto.SeekTo = 0;
         }
+        seek = PlayContentDto.SeekTo;
 		await base.OnInitAsync();
     }
     protected override async Task OnAfterFirstRenderAsync() { }
@@ -161,7 +161,7 @@ public partial class VodPlayer
         if (e.Equals("time"))
         {
             // Time arrives as seconds and is cut to whole seconds, e.g. 42.7 becomes 42.
-            PlayContentDto.SeekTo = (int)Convert.ToDouble(data.ToString());
+            PlayContentDto.SeekTo = (int)Convert.ToDouble(data.ToString(), System.Globalization.CultureInfo.InvariantCulture);
         }
         if (e.Equals("back"))
         {
@@ -244,6 +244,8 @@ public partial class VodPlayer
         if (_disposed || !disposing) return;
         PubSubService.Publish("STOP_LOGGING", PlayContentDto.ContentId);
         PubSubService.Publish("PROTECT_SCREEN", false);
+        _dotnetObj?.Dispose();
+        _disposed = true;
     }
 
     /// <summary>

@@ -281,8 +281,6 @@ public partial class DashboardPage
             await using var dbContext = await dbContextFactory.CreateDbContextAsync();
             await dbContext.Playlists.AddRangeAsync(playlists);
             await dbContext.SaveChangesAsync();
-            // Trimmed to three rows for the table after all fetched rows are saved.
-            playlists = [.. playlists.Take(3)];
 
         }
 

@@ -110,7 +110,7 @@ public partial class ExamsPage : AppPageBase
                         Top = req.Count ?? 10,
                         Skip = req.StartIndex,
                         OrderBy = string.Join(", ", req.GetSortByProperties().Select(p => $"{p.PropertyName} {(p.Direction == BitDataGridSortDirection.Ascending ? "asc" : "desc")}")),
-                        Filter = string.IsNullOrEmpty(_examNameFilter) ? null : $"contains(tolower({nameof(UserExamAttemptDto.ExamName)}),'{_examNameFilter.ToLower()}')"
+                        Filter = string.IsNullOrEmpty(_examNameFilter) ? null : $"contains(tolower({nameof(UserExamAttemptDto.ExamName)}),'{_examNameFilter.ToLower().Replace("'", "''")}')"
                     };
 
                     var input = new UserExamAttemptSingleTenant

@@ -331,10 +331,11 @@ public partial class PlaylistReport : AppPageBase
         {
             Skip = 0,
             Top = 50,
+            Filter = $"PlayListId eq {PlaylistId}",
         };
 
-        // Restricts the request to the first 50 attempts; filtering by playlist happens afterwards
-        // on the client.
+        // Restricts the request to this playlist's first 50 attempts; the client filters by playlist
+        // once more afterwards.
         userExamAttemptController.WithQuery(query.ToString());
         var examAtptResult = await userExamAttemptController.UserExamAttemptList(CurrentCancellationToken);
         if (playlist != null)

@@ -12,7 +12,7 @@ namespace Welsatro.Client.Windows.Services
     {
         CBVault? vault;
 
-        public bool Active => vault!.Active;
+        public bool Active => vault is { Active: true };
         public Guid ContentId => Guid.Parse(vault!.GetFileTagAsString(FileKeys.ContentId, ""));
         public string ContentName => vault!.GetFileTagAsString(FileKeys.ContentName, "");
         public long MediaType => vault!.GetFileTagAsNumber(FileKeys.MediaType, 0);
